@@ -30,7 +30,7 @@ namespace POS
         public class PAResp
         {
             public object Errors { get; set; }
-            public object Data { get; set; }
+            public dynamic Data { get; set; }
             public string Message { get; set; }
 
             public string Code { get; set; }

@@ -8,19 +8,14 @@ using System.Data.SqlClient;
 using System.IO.Ports;
 using System.Management;
 using System.Drawing;
-using POS.Business;
 using Model;
 using LitJson;
-using sdk_dotnet;
 using TPaySDK;
 using System.Net.NetworkInformation;
 using System.Net.Cache;
 using System.Web;
 using System.Web.Services.Protocols;
-using AxInterop.grdesLib;
-using AxInterop.grproLib;
 using Yitter.IdGenerator;
-using WXPAY.Business;
 
 namespace POS
 {

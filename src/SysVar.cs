@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Gac;
 using LitJson;
 using Model;
 using TPaySDK;

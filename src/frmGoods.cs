@@ -14,7 +14,6 @@ using System.Threading;
 using System.Windows.Forms; 
 using BaseLib;
 using System.Data.SqlClient;
-using DownLoadFile;
  
 
 namespace POS

@@ -9,8 +9,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 
 using BaseLib;
-using DownLoadFile;
-using grdesLib;
 using grproLib;
 using Loading;
 using NPOI.SS.UserModel;

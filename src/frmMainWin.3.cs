@@ -3,8 +3,6 @@ using ControlLib;
 using Loading;
 using Model;
 using NPOI.SS.UserModel;
-using Sdk.Cloud;
-using Sdk.Cloud.Message;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,14 +17,11 @@ using KeyEventHandler = System.Windows.Forms.KeyEventHandler;
 using Timer = System.Windows.Forms.Timer;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
-using TReadCsvTest;
-using static WXPAY.WxReverseResult;
 using System.Security.Policy;
 using KSSecurity;
 using static NPOI.POIFS.Crypt.CryptoFunctions;
 using System.Diagnostics.Eventing.Reader;
 using System.Security.Cryptography;
-using KSPOS.STQL;
 
 
 

@@ -8,8 +8,6 @@ using BaseLib;
 
 using Loading;
 
-using sdk.util;
-using WxPayAPI;
 using Model;
 using System.Linq;
 using Newtonsoft.Json;

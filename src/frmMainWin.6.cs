@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.IO.Ports;
@@ -16,7 +17,6 @@ using Newtonsoft.Json;
 using Yitter.IdGenerator;
 using System.Linq.Expressions;
 using PluSoft;
-using TPaySDK.GrsTenpay;
 using BaseLib;
 
 namespace POS

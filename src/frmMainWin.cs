@@ -278,7 +278,6 @@ namespace POS
         private DataTable dtGoodsList = null;
 
         #region 事件
-        public delegate void SetMemberCustDisp(string sCustInfo, decimal decCustIntegral, decimal decBillAmount, int BillState);
         /// <summary>
         /// The true branch does nothing. Only the false path clears the customer display. If
         /// nothing has subscribed to setMemberCustDisp, Invoke throws a NullReferenceException,
@@ -734,7 +733,6 @@ namespace POS
 
         #region 上电子秤
 
-        private delegate void SetTextCallback(string text);
         /// <summary>
         /// This is reached from the serial thread. The marshal to the UI thread happens only while
         /// the port is open, and Invoke failures during shutdown are ignored.

@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using System.Management;
 using Newtonsoft.Json;
 using TPaySDK;
-using WXPAY;
 
 namespace POS
 {

@@ -1,0 +1,7 @@
+using BaseLib;
+
+namespace POS
+{
+    /// <summary>Member registration / detail form (opened from frmSelMember.btnSave).</summary>
+    public class frmMemberInfo : BaseForm { }
+}

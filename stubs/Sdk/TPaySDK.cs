@@ -1,0 +1,171 @@
+// Stand-in for the TPaySDK payment library (Shouqianba/XPay/Wosai clients): a billing stand-in.
+// Declared types only until the checkout and refund issues give them their behaviour.
+using System;
+
+namespace TPaySDK
+{
+    /// <summary>Pay channel. frmMobilePay_Return uses WeChat/Alipay/WXTKQD, frmMobilePay_PAReturn uses WECHAT/ALIPAY/XJLWX; both sets must exist in ONE enum (the PAReturn file also imports WXPAY, so a second PayType there would be ambiguous). Numeric values unknown.</summary>
+    public enum PayType
+    {
+        /// <summary>WeChat (frmMobilePay_Return).</summary>
+        WeChat,
+        /// <summary>Alipay (frmMobilePay_Return).</summary>
+        Alipay,
+        /// <summary>WeChat refund channel "WXTKQD" (default in frmMobilePay_Return).</summary>
+        WXTKQD,
+        /// <summary>WeChat (default in frmMobilePay_PAReturn).</summary>
+        WECHAT,
+        /// <summary>Alipay (frmMobilePay_PAReturn).</summary>
+        ALIPAY,
+        /// <summary>XJL WeChat (frmMobilePay_PAReturn).</summary>
+        XJLWX,
+    }
+
+    /// <summary>Result of TPay/TPay2/Wosai calls (passed by ref, filled by the SDK).</summary>
+    public class PayResult
+    {
+        /// <summary>True when the refund/payment succeeded; also set by callers.</summary>
+        public bool isSuccess { get; set; }
+        /// <summary>Raw result text, written to the pay log.</summary>
+        public string Result_Text { get; set; }
+        /// <summary>Error text shown to the user (may contain '\0').</summary>
+        public string Error_Text { get; set; }
+        /// <summary>收钱吧 transaction number (read via frmMobilePay.Result).</summary>
+        public string Wosai_No { get; set; }
+    }
+
+    /// <summary>Pay/refund request parameters (filled before RefundCreate; only Amount is passed on).</summary>
+    public class PayParam
+    {
+        /// <summary>Remark ("").</summary>
+        public string Mark { get; set; }
+        /// <summary>Merchant order number.</summary>
+        public string OrderCode { get; set; }
+        /// <summary>Operator id ("p1").</summary>
+        public string Operator { get; set; }
+        /// <summary>Channel.</summary>
+        public PayType type { get; set; }
+        /// <summary>Shop id (SysVar.mbPay_shopid).</summary>
+        public string Shopid { get; set; }
+        /// <summary>Amount in fen (cents); assigned from int and (Int64).</summary>
+        public long Amount { get; set; }
+        /// <summary>Customer pay code ("" for refunds).</summary>
+        public string PayCode { get; set; }
+    }
+
+    /// <summary>Refund-approval request for XPaySDK.RefundApproval.</summary>
+    public class ApprovalReq
+    {
+        /// <summary>Merchant account (SysVar.mFPay_XJL_Code).</summary>
+        public string account { get; set; }
+        /// <summary>Merchant key (SysVar.mFPay_XJL_Key).</summary>
+        public string password { get; set; }
+        /// <summary>Original order number.</summary>
+        public string oldOrderNo { get; set; }
+        /// <summary>Refund order number from XPaySDK.RefundResults.refundInfo.newOrderNo.</summary>
+        public string newOrderNo { get; set; }
+    }
+
+    /// <summary>Result of XPaySDK calls (passed by ref).</summary>
+    public class Result
+    {
+        /// <summary>True on success.</summary>
+        public bool Success { get; set; }
+        /// <summary>Error text (may contain '\0'); logged and shown.</summary>
+        public string err_msg { get; set; }
+    }
+
+    /// <summary>Type of XPaySDK.RefundResults.refundInfo (name guessed; only reached through the property chain).</summary>
+    public class RefundInfo
+    {
+        /// <summary>Refund order number created by RefundCreate.</summary>
+        public string newOrderNo { get; set; }
+    }
+
+    /// <summary>Type of XPaySDK.RefundResults (name guessed).</summary>
+    public class RefundResults
+    {
+        /// <summary>Details of the created refund.</summary>
+        public RefundInfo refundInfo { get; set; }
+    }
+
+    /// <summary>柏联 pay client (SysVar.pay).</summary>
+    public class TPay
+    {
+        /// <summary>storeId/appId/appKey from SysVar.mbPay_*.</summary>
+        public TPay(string storeId, string appId, string appKey) => throw new NotImplementedException();
+        /// <summary>false = SDK shows no UI of its own.</summary>
+        public bool isUI { get; set; }
+        /// <summary>Initialises / signs in the client (called once after construction).</summary>
+        public void Start() => throw new NotImplementedException();
+        /// <summary>Refunds order orderCode of channel type for amount (fen); fills result.</summary>
+        public void RefundCreate(string orderCode, PayType type, long amount, ref PayResult result) => throw new NotImplementedException();
+    }
+
+    /// <summary>柏联/收钱吧 pay 2.0 client (SysVar.pay2, activation-code based).</summary>
+    public class TPay2
+    {
+        /// <summary>vendorSn/vendorKey/activateCode from SysVar.mbPay_*.</summary>
+        public TPay2(string vendorSn, string vendorKey, string activateCode) => throw new NotImplementedException();
+        /// <summary>Activates / signs in the terminal.</summary>
+        public void Start() => throw new NotImplementedException();
+        /// <summary>Refund: refundRequestNo = new refund no, orderCode = original order, refundSn = bill-based refund no, amount in fen, operatorId ("1001"); fills result.</summary>
+        public void RefundCreate(string refundRequestNo, string orderCode, string refundSn, PayType type, long amount, string operatorId, ref PayResult result) => throw new NotImplementedException();
+    }
+
+    /// <summary>XJL (通联) pay client (SysVar.XPay).</summary>
+    public class XPaySDK
+    {
+        /// <summary>code/key = SysVar.mFPay_XJL_Code / _Key.</summary>
+        public XPaySDK(string code, string key) => throw new NotImplementedException();
+        /// <summary>Initialises the client.</summary>
+        public void Start() => throw new NotImplementedException();
+        /// <summary>Refund application for orderNo with reason text; fills result and RefundResults.</summary>
+        public void RefundCreate(string orderNo, string reason, ref Result result) => throw new NotImplementedException();
+        /// <summary>Details of the last RefundCreate (refundInfo.newOrderNo).</summary>
+        public RefundResults RefundResults { get; set; }
+        /// <summary>Approves the pending refund described by req.</summary>
+        public void RefundApproval(ApprovalReq req, ref Result result) => throw new NotImplementedException();
+    }
+
+    /// <summary>XJL (通联) pay client v2 (SysVar.XPay2).</summary>
+    public class XPaySDK2
+    {
+        /// <summary>code/key = SysVar.mFPay_XJL_Code / _Key.</summary>
+        public XPaySDK2(string code, string key) => throw new NotImplementedException();
+        /// <summary>Initialises the client.</summary>
+        public void Start() => throw new NotImplementedException();
+        /// <summary>Refunds orderNo with new refundNo ("Re"+bill) and amount in yuan as text ("0.##"); fills result.</summary>
+        public void RefundCreate(string orderNo, string refundNo, string amount, ref TPaySDK.LFT.Result result) => throw new NotImplementedException();
+    }
+
+    /// <summary>收钱吧 (WoSai) pay base client; SysVar.pay_web is cast to it.</summary>
+    public class Wosai_APay
+    {
+        /// <summary>Folder of the exe (with trailing '\'), where the SDK keeps its files.</summary>
+        public string StartupPath { get; set; }
+        /// <summary>Activates / signs in the terminal.</summary>
+        public void Start() => throw new NotImplementedException();
+        /// <summary>Refund (same shape as TPay2.RefundCreate).</summary>
+        public void RefundCreate(string refundRequestNo, string orderCode, string refundSn, PayType type, long amount, string operatorId, ref PayResult result) => throw new NotImplementedException();
+    }
+
+    /// <summary>收钱吧 web-API client (SysVar.pay_web); must be (convertible to) Wosai_APay.</summary>
+    public class WoSai_WebPay : Wosai_APay
+    {
+        /// <summary>vendorSn, vendorKey, activateCode, API base URL (SysVar.mbPay_WebAPI_Http).</summary>
+        public WoSai_WebPay(string vendorSn, string vendorKey, string activateCode, string apiHttp) => throw new NotImplementedException();
+    }
+}
+
+namespace TPaySDK.LFT
+{
+    /// <summary>Result of XPaySDK2 calls (same members as TPaySDK.Result).</summary>
+    public class Result
+    {
+        /// <summary>True on success.</summary>
+        public bool Success { get; set; }
+        /// <summary>Error text.</summary>
+        public string err_msg { get; set; }
+    }
+}
