@@ -34,7 +34,7 @@ sealed partial class Executor
     static TSqlFragment Parse(string sql)
     {
         var frag = new TSql160Parser(true).Parse(new StringReader(sql), out var errors);
-        if (errors.Count > 0) throw new SqlError(102, errors[0].Message.Replace("Incorrect syntax near ", "Incorrect syntax near '").TrimEnd('.') + (errors[0].Message.StartsWith("Incorrect syntax near ") ? "'." : ".")) { Line = errors[0].Line };
+        if (errors.Count > 0) throw new SqlError(102, errors[0].Message) { Line = errors[0].Line };
         return frag;
     }
 
