@@ -573,7 +573,7 @@ sealed partial class Executor
     static long Trunc(DateTime d, long unit) => d.Ticks / unit * unit;
     static string DatePart(ScalarExpression e)
     {
-        var s = (e is ColumnReferenceExpression c ? c.MultiPartIdentifier.Identifiers[0].Value : e is StringLiteral l ? l.Value : e.ToString()).ToLowerInvariant();
+        var s = (e is StringLiteral l ? l.Value : e.ScriptTokenStream[e.FirstTokenIndex].Text).Trim('[', ']').ToLowerInvariant();
         return s switch { "yy" or "yyyy" => "year", "qq" or "q" => "quarter", "mm" or "m" => "month", "dd" or "d" => "day", "dy" or "y" => "dayofyear", "wk" or "ww" => "week", "dw" or "w" => "weekday", "hh" => "hour", "mi" or "n" => "minute", "ss" or "s" => "second", "ms" => "millisecond", _ => s };
     }
     static int DatePartOf(string part, DateTime d) => part switch
