@@ -135,6 +135,7 @@ public sealed class Session : IDisposable
     public int TranCount; public bool NoCount, FmtOnly, Browse;
     public long RowCount; public int FetchStatus = -1; public long? LastIdentity; public int LastError;
     public long TransactionId; internal bool Loading;
+    internal readonly HashSet<Table> IdentityInsert = new();
     static long sTran;
 
     internal Session(Engine engine, Database db) { Engine = engine; Db = db; }
@@ -195,6 +196,16 @@ public sealed class Session : IDisposable
             Db.Dirty = true;
         }
         UndoLog.RemoveRange(mark, UndoLog.Count - mark);
+    }
+
+    /// <summary>sp_reset_connection: options back to defaults, temp tables and cursors gone, open transaction rolled back.</summary>
+    internal void Reset(bool keepTransaction)
+    {
+        lock (Engine.Lock)
+        {
+            if (TranCount > 0 && !keepTransaction) { UndoTo(0); TranCount = 0; TransactionId = 0; SaveAll(); }
+            NoCount = FmtOnly = Browse = false; TempTables.Clear(); Cursors.Clear(); IdentityInsert.Clear();
+        }
     }
 
     public void Dispose()

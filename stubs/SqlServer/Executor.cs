@@ -133,7 +133,8 @@ sealed partial class Executor
                 if (ps.Options.HasFlag(SetOptions.FmtOnly)) mSession.FmtOnly = ps.IsOn;
                 if (ps.Options.HasFlag(SetOptions.ArithIgnore)) mSession.Browse = ps.IsOn;
                 break;
-            case SetIdentityInsertStatement:
+            case SetIdentityInsertStatement si:
+                { var t = FindTable(si.Table); if (si.IsOn) mSession.IdentityInsert.Add(t); else mSession.IdentityInsert.Remove(t); break; }
             case SetTransactionIsolationLevelStatement: case SetCommandStatement: case SetRowCountStatement: case CreateIndexStatement: case SetStatisticsStatement: case SetOnOffStatement:
                 break;
             case BeginTransactionStatement: mSession.BeginTran(); break;
@@ -529,13 +530,14 @@ sealed partial class Executor
             {
                 var c = t.Columns[cols[k]];
                 if (vals[k] is DBNull) continue;
-                if (c.Identity) throw new SqlError(544, $"Cannot insert explicit value for identity column in table '{t.Name}' when IDENTITY_INSERT is set to OFF.");
+                if (c.Identity && mSession.IdentityInsert.Contains(t)) { var id = Values.ToInteger(vals[k]); if (!t.IdentUsed || id > t.IdentCurrent) { t.IdentCurrent = id; t.IdentUsed = true; } }
+                else if (c.Identity) throw new SqlError(544, $"Cannot insert explicit value for identity column in table '{t.Name}' when IDENTITY_INSERT is set to OFF.");
                 row[cols[k]] = Values.ConvertTo(vals[k], c.Type); given[cols[k]] = true;
             }
             for (var i = 0; i < row.Length; i++)
             {
                 var c = t.Columns[i];
-                if (c.Identity) { row[i] = Values.ConvertTo(t.NextIdentity(c), c.Type); mSession.LastIdentity = t.IdentCurrent; }
+                if (c.Identity && !given[i]) { row[i] = Values.ConvertTo(t.NextIdentity(c), c.Type); mSession.LastIdentity = t.IdentCurrent; }
                 else if (!given[i]) row[i] = DefaultOf(c);
                 if (row[i] == null && !c.Nullable) throw new SqlError(515, $"Cannot insert the value NULL into column '{c.Name}', table '{mSession.Db.Name}.dbo.{t.Name}'; column does not allow nulls. INSERT fails.");
             }

@@ -333,6 +333,18 @@ sealed partial class Executor
             case IntegerLiteral il: return long.TryParse(il.Value, out var l) && l is > int.MaxValue or < int.MinValue ? new SqlType(Kind.Decimal, 0, 19, 0) : SqlType.Int;
             case VariableReference v: return FindVar(v.Name, false)?.Type;
             case ParenthesisExpression p: return StaticType(p.Expression, ctx);
+            case UnaryExpression u: return StaticType(u.Expression, ctx);
+            case BinaryExpression b:
+                {
+                    SqlType x = StaticType(b.FirstExpression, ctx), y = StaticType(b.SecondExpression, ctx);
+                    if (x == null || y == null) return null;
+                    if (x.IsString && y.IsString) return new SqlType(SqlType.Wider(x, y).Kind, x.Length < 0 || y.Length < 0 ? -1 : Math.Min(8000, x.Length + y.Length));
+                    var w = SqlType.Wider(x, y);
+                    if (w.Kind is not (Kind.Decimal or Kind.Money)) return w.IsString ? null : w;
+                    int sx = x.Kind is Kind.Decimal or Kind.Money ? x.Scale : 0, sy = y.Kind is Kind.Decimal or Kind.Money ? y.Scale : 0;
+                    var scale = b.BinaryExpressionType switch { BinaryExpressionType.Multiply => sx + sy, BinaryExpressionType.Divide => Math.Max(6, sx + 6), _ => Math.Max(sx, sy) };
+                    return new SqlType(Kind.Decimal, 0, 38, (byte)Math.Min(scale, 20));
+                }
             case IdentityFunctionCall id: return SqlType.From(id.DataType);
             case SearchedCaseExpression sc: return sc.WhenClauses.Select(w => StaticType(w.ThenExpression, ctx)).Append(sc.ElseExpression == null ? null : StaticType(sc.ElseExpression, ctx)).Aggregate((SqlType)null, SqlType.Wider);
             case SimpleCaseExpression sc: return sc.WhenClauses.Select(w => StaticType(w.ThenExpression, ctx)).Append(sc.ElseExpression == null ? null : StaticType(sc.ElseExpression, ctx)).Aggregate((SqlType)null, SqlType.Wider);

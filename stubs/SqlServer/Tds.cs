@@ -20,8 +20,9 @@ sealed class TdsConnection
         {
             while (true)
             {
-                var (type, data) = ReadMessage();
+                var (type, data, status) = ReadMessage();
                 if (data == null) break;
+                if ((status & 0x18) != 0 && mSession != null) mSession.Reset((status & 0x10) != 0); // a pooled connection handed out again
                 if (Trace) Console.Error.WriteLine($"<- {type:X2} {data.Length}: " + (type is 1 ? Encoding.Unicode.GetString(data, SkipHeaders(data), data.Length - SkipHeaders(data)) : Convert.ToHexString(data[..Math.Min(data.Length, 200)])));
                 switch (type)
                 {
@@ -40,16 +41,17 @@ sealed class TdsConnection
         finally { mSession?.Dispose(); mStream.Dispose(); }
     }
 
-    (byte, byte[]) ReadMessage()
+    (byte, byte[], int) ReadMessage()
     {
-        var ms = new MemoryStream(); byte type = 0; var header = new byte[8];
+        var ms = new MemoryStream(); var header = new byte[8]; var status = -1;
         while (true)
         {
-            if (!ReadFull(header)) return (0, null);
-            type = header[0]; var len = header[2] << 8 | header[3];
-            var body = new byte[len - 8]; if (!ReadFull(body)) return (0, null);
+            if (!ReadFull(header)) return (0, null, 0);
+            if (status < 0) status = header[1];
+            var len = header[2] << 8 | header[3];
+            var body = new byte[len - 8]; if (!ReadFull(body)) return (0, null, 0);
             ms.Write(body);
-            if ((header[1] & 1) != 0) return (type, ms.ToArray());
+            if ((header[1] & 1) != 0) return (header[0], ms.ToArray(), status);
         }
     }
     bool ReadFull(byte[] b) { var n = 0; while (n < b.Length) { var k = mStream.Read(b, n, b.Length - n); if (k <= 0) return false; n += k; } return true; }

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("SqlServer")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+d2a02977e0a90081441768d24bf2896fd2e08708")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+9097d0397ad02526afd0d0ff90213405ece75c13")]
 [assembly: System.Reflection.AssemblyProductAttribute("SqlServer")]
 [assembly: System.Reflection.AssemblyTitleAttribute("SqlServer")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
