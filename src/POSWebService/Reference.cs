@@ -143,323 +143,1054 @@ namespace POS.POSWebService {
 
 namespace POS.POSWebService {
     using System;
-    using System.ComponentModel;
     using System.Web.Services;
+    using System.Diagnostics;
     using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    using System.ComponentModel;
     
-    /// <summary>SOAP client for {SysVar.sWebServiceUrl}/interfaces/POSWebService.asmx; callers set Url before each call. byte[] arguments/results are UnZipClass-compressed DataSets (base64Binary in SOAP).</summary>
-    [WebServiceBinding(Name = "POSWebServiceSoap", Namespace = "http://tempuri.org/")]
-    public partial class POSWebService : SoapHttpClientProtocol
-    {
-        /// <summary>Generated default constructor (sets the design-time Url).</summary>
-        public POSWebService() { }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="POSWebServiceSoap", Namespace="http://tempuri.org/")]
+    public partial class POSWebService : System.Web.Services.Protocols.SoapHttpClientProtocol {
+        
+        /// <remarks/>
+        public POSWebService() {
+            this.Url = "http://127.0.0.1:6001/interfaces/POSWebService.asmx";
+        }
+        
         /// <summary>Changes WeChat member password (修改微信会员的密码).</summary>
-        [SoapDocumentMethod("http://tempuri.org/ChangeMemberPassword")]
-        public byte[] ChangeMemberPassword(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ChangeMemberPassword", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] ChangeMemberPassword([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("ChangeMemberPassword", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Checks WeChat member password (检查微信会员密码); zipped DataTable.</summary>
-        [SoapDocumentMethod("http://tempuri.org/CheckMemberPassword")]
-        public byte[] CheckMemberPassword(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/CheckMemberPassword", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] CheckMemberPassword([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("CheckMemberPassword", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Coupon budget query; JSON text in (PluSoft JSON of bill lines) and DES-encoded JSON text out.</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetCouponBudget")]
-        public string GetCouponBudget(string text) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetCouponBudget", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string GetCouponBudget(string text) {
+            object[] results = this.Invoke("GetCouponBudget", new object[] {
+                        text});
+            return ((string)(results[0]));
+        }
+        
         /// <summary>Coupon write-off / support (获取券支撑).</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetCouponWithdraw")]
-        public byte[] GetCouponWithdraw(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetCouponWithdraw", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetCouponWithdraw([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetCouponWithdraw", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Mall bill list; zipped DataTable.</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetMallBillList")]
-        public byte[] GetMallBillList(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetMallBillList", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetMallBillList([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetMallBillList", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Member balance (获取会员余额).</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetMemberBalance")]
-        public byte[] GetMemberBalance(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetMemberBalance", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetMemberBalance([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetMemberBalance", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>WeChat member info (获取微信会员信息).</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetMemberInfo")]
-        public byte[] GetMemberInfo(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetMemberInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetMemberInfo([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetMemberInfo", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Member list (获取会员列表).</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetMemberList")]
-        public byte[] GetMemberList(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetMemberList", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetMemberList([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetMemberList", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Downloads POS base data (获取POS中的基础数据) for the request DataSet; returns zipped DataSet.</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetPosBaseData")]
-        public byte[] GetPosBaseData(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetPosBaseData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetPosBaseData([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetPosBaseData", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Downloads POS bills (获取POS单据).</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetPosBillData")]
-        public byte[] GetPosBillData(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetPosBillData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetPosBillData([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetPosBillData", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Runs the (DES-encoded) query text on the server (获取数据集); returns zipped DataSet.</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetPosDataSet")]
-        public byte[] GetPosDataSet(string text) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetPosDataSet", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetPosDataSet(string text) {
+            object[] results = this.Invoke("GetPosDataSet", new object[] {
+                        text});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Paged item list (table name, class id, number, page size/index in the request DataSet); zipped DataTable.</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetPosItemList")]
-        public byte[] GetPosItemList(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetPosItemList", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetPosItemList([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetPosItemList", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Goods statistics (获取商品统计).</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetProductTotal")]
-        public byte[] GetProductTotal(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetProductTotal", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetProductTotal([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetProductTotal", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Stock query (获取库存).</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetStockTotalTime")]
-        public byte[] GetStockTotalTime(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetStockTotalTime", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetStockTotalTime([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetStockTotalTime", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Batch upload of sales (批量上传); zipped DataTable of results.</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetUpPosDataBatch")]
-        public byte[] GetUpPosDataBatch(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetUpPosDataBatch", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetUpPosDataBatch([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetUpPosDataBatch", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Reads upload receipts of POS data (读取上传POS回单数据); zipped DataTable.</summary>
-        [SoapDocumentMethod("http://tempuri.org/GetUpPosDataOff")]
-        public byte[] GetUpPosDataOff(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetUpPosDataOff", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] GetUpPosDataOff([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("GetUpPosDataOff", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Coupon budget commit; JSON text in/out.</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetCouponBudget")]
-        public string SetCouponBudget(string text) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetCouponBudget", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string SetCouponBudget(string text) {
+            object[] results = this.Invoke("SetCouponBudget", new object[] {
+                        text});
+            return ((string)(results[0]));
+        }
+        
         /// <summary>Updates mall bill status (KInterID, FDataType, status).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetMallBillStatus")]
-        public byte[] SetMallBillStatus(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetMallBillStatus", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetMallBillStatus([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetMallBillStatus", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Member stored-value consumption (会员消费).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetMemberConsume")]
-        public byte[] SetMemberConsume(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetMemberConsume", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetMemberConsume([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetMemberConsume", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Member consumption reversal (会员消费冲正); returns message text.</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetMemberConsumeUn")]
-        public string SetMemberConsumeUn(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetMemberConsumeUn", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string SetMemberConsumeUn([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetMemberConsumeUn", new object[] {
+                        buffer});
+            return ((string)(results[0]));
+        }
+        
         /// <summary>Member recharge (会员充值).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetMemberDeposit")]
-        public byte[] SetMemberDeposit(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetMemberDeposit", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetMemberDeposit([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetMemberDeposit", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Member recharge reversal (会员充值冲正).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetMemberIntAmt")]
-        public byte[] SetMemberIntAmt(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetMemberIntAmt", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetMemberIntAmt([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetMemberIntAmt", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Member online order (会员提交线上单).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetMemberOnline")]
-        public byte[] SetMemberOnline(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetMemberOnline", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetMemberOnline([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetMemberOnline", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Member consumption refund (会员消费退款).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetMemberRefund")]
-        public byte[] SetMemberRefund(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetMemberRefund", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetMemberRefund([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetMemberRefund", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>WeChat member registration (微信注册会员).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetMemberRegiste")]
-        public byte[] SetMemberRegiste(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetMemberRegiste", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetMemberRegiste([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetMemberRegiste", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Uploads POS bills (更新POS单据数据); returns a status/count int.</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetPOSBillData")]
-        public int SetPOSBillData(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetPOSBillData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int SetPOSBillData([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetPOSBillData", new object[] {
+                        buffer});
+            return ((int)(results[0]));
+        }
+        
         /// <summary>Uploads shift (班次) data (把POS中的基础数据回写入后台); returns a status/count int.</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetPOSClassData")]
-        public int SetPOSClassData(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetPOSClassData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int SetPOSClassData([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetPOSClassData", new object[] {
+                        buffer});
+            return ((int)(results[0]));
+        }
+        
         /// <summary>Uploads return/refund bills for automatic refund (退货退款单 自动退款).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetPOSClassDataToAPI")]
-        public byte[] SetPOSClassDataToAPI(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetPOSClassDataToAPI", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetPOSClassDataToAPI([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetPOSClassDataToAPI", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Uploads a pre-order (SetPOSPrayOrder).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetPOSPrayOrder")]
-        public byte[] SetPOSPrayOrder(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetPOSPrayOrder", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetPOSPrayOrder([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetPOSPrayOrder", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
+        
         /// <summary>Generic save: zipped DataSet + group JSON (table → select/keys) + identity JSON; returns result text.</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetPosSaveData")]
-        public string SetPosSaveData(byte[] buffer, string groupJson, string identifyJson) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetPosSaveData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string SetPosSaveData([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer, string groupJson, string identifyJson) {
+            object[] results = this.Invoke("SetPosSaveData", new object[] {
+                        buffer,
+                        groupJson,
+                        identifyJson});
+            return ((string)(results[0]));
+        }
+        
         /// <summary>Uploads the user operation log; returns a status/count int.</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetPosUserLog")]
-        public int SetPosUserLog(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetPosUserLog", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int SetPosUserLog([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetPosUserLog", new object[] {
+                        buffer});
+            return ((int)(results[0]));
+        }
+        
         /// <summary>Updates the call-back table (更新回调表).</summary>
-        [SoapDocumentMethod("http://tempuri.org/SetReceiveData")]
-        public byte[] SetReceiveData(byte[] buffer) => throw new System.NotImplementedException();
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/SetReceiveData", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [return: System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] SetReceiveData([System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer) {
+            object[] results = this.Invoke("SetReceiveData", new object[] {
+                        buffer});
+            return ((byte[])(results[0]));
+        }
     }
-    /// <summary>Generated event args of ChangeMemberPasswordAsync (only named by the delegate ChangeMemberPasswordCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class ChangeMemberPasswordCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal ChangeMemberPasswordCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class ChangeMemberPasswordCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal ChangeMemberPasswordCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of CheckMemberPasswordAsync (only named by the delegate CheckMemberPasswordCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class CheckMemberPasswordCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal CheckMemberPasswordCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class CheckMemberPasswordCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal CheckMemberPasswordCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetCouponBudgetAsync (only named by the delegate GetCouponBudgetCompletedEventHandler in src/). Result type: string.</summary>
-    public partial class GetCouponBudgetCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetCouponBudgetCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public string Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetCouponBudgetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetCouponBudgetCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetCouponWithdrawAsync (only named by the delegate GetCouponWithdrawCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetCouponWithdrawCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetCouponWithdrawCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetCouponWithdrawCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetCouponWithdrawCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetMallBillListAsync (only named by the delegate GetMallBillListCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetMallBillListCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetMallBillListCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetMallBillListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetMallBillListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetMemberBalanceAsync (only named by the delegate GetMemberBalanceCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetMemberBalanceCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetMemberBalanceCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetMemberBalanceCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetMemberBalanceCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetMemberInfoAsync (only named by the delegate GetMemberInfoCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetMemberInfoCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetMemberInfoCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetMemberInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetMemberInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetMemberListAsync (only named by the delegate GetMemberListCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetMemberListCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetMemberListCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetMemberListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetMemberListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetPosBaseDataAsync (only named by the delegate GetPosBaseDataCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetPosBaseDataCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetPosBaseDataCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetPosBaseDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetPosBaseDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetPosBaseInfoAsync (only named by the delegate GetPosBaseInfoCompletedEventHandler in src/). Result type: unknown (web method not called from src/).</summary>
-    public partial class GetPosBaseInfoCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetPosBaseInfoCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetPosBaseInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal GetPosBaseInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
     }
-    /// <summary>Generated event args of GetPosBillDataAsync (only named by the delegate GetPosBillDataCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetPosBillDataCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetPosBillDataCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetPosBillDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetPosBillDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetPosDataSetAsync (only named by the delegate GetPosDataSetCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetPosDataSetCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetPosDataSetCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetPosDataSetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetPosDataSetCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetPosItemListAsync (only named by the delegate GetPosItemListCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetPosItemListCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetPosItemListCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetPosItemListCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetPosItemListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetProductTotalAsync (only named by the delegate GetProductTotalCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetProductTotalCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetProductTotalCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetProductTotalCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetProductTotalCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetStockTotalTimeAsync (only named by the delegate GetStockTotalTimeCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetStockTotalTimeCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetStockTotalTimeCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetStockTotalTimeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetStockTotalTimeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetUpPosDataBatchAsync (only named by the delegate GetUpPosDataBatchCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetUpPosDataBatchCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetUpPosDataBatchCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetUpPosDataBatchCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetUpPosDataBatchCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of GetUpPosDataOffAsync (only named by the delegate GetUpPosDataOffCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class GetUpPosDataOffCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal GetUpPosDataOffCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class GetUpPosDataOffCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal GetUpPosDataOffCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of HelloWorldAsync (only named by the delegate HelloWorldCompletedEventHandler in src/). Result type: unknown (web method not called from src/).</summary>
-    public partial class HelloWorldCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal HelloWorldCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class HelloWorldCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal HelloWorldCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
     }
-    /// <summary>Generated event args of SetClientPosInfoAsync (only named by the delegate SetClientPosInfoCompletedEventHandler in src/). Result type: unknown (web method not called from src/).</summary>
-    public partial class SetClientPosInfoCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetClientPosInfoCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetClientPosInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal SetClientPosInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
     }
-    /// <summary>Generated event args of SetCouponBudgetAsync (only named by the delegate SetCouponBudgetCompletedEventHandler in src/). Result type: string.</summary>
-    public partial class SetCouponBudgetCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetCouponBudgetCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public string Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetCouponBudgetCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetCouponBudgetCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetMallBillStatusAsync (only named by the delegate SetMallBillStatusCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetMallBillStatusCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetMallBillStatusCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetMallBillStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetMallBillStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetMemberConsumeAsync (only named by the delegate SetMemberConsumeCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetMemberConsumeCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetMemberConsumeCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetMemberConsumeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetMemberConsumeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetMemberConsumeUnAsync (only named by the delegate SetMemberConsumeUnCompletedEventHandler in src/). Result type: string.</summary>
-    public partial class SetMemberConsumeUnCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetMemberConsumeUnCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public string Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetMemberConsumeUnCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetMemberConsumeUnCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetMemberDepositAsync (only named by the delegate SetMemberDepositCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetMemberDepositCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetMemberDepositCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetMemberDepositCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetMemberDepositCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetMemberIntAmtAsync (only named by the delegate SetMemberIntAmtCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetMemberIntAmtCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetMemberIntAmtCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetMemberIntAmtCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetMemberIntAmtCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetMemberOnlineAsync (only named by the delegate SetMemberOnlineCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetMemberOnlineCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetMemberOnlineCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetMemberOnlineCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetMemberOnlineCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetMemberRefundAsync (only named by the delegate SetMemberRefundCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetMemberRefundCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetMemberRefundCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetMemberRefundCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetMemberRefundCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetMemberRegisteAsync (only named by the delegate SetMemberRegisteCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetMemberRegisteCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetMemberRegisteCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetMemberRegisteCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetMemberRegisteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetPOSBillDataAsync (only named by the delegate SetPOSBillDataCompletedEventHandler in src/). Result type: int.</summary>
-    public partial class SetPOSBillDataCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetPOSBillDataCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public int Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetPOSBillDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetPOSBillDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public int Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetPOSClassDataAsync (only named by the delegate SetPOSClassDataCompletedEventHandler in src/). Result type: int.</summary>
-    public partial class SetPOSClassDataCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetPOSClassDataCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public int Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetPOSClassDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetPOSClassDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public int Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetPOSClassDataToAPIAsync (only named by the delegate SetPOSClassDataToAPICompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetPOSClassDataToAPICompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetPOSClassDataToAPICompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetPOSClassDataToAPICompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetPOSClassDataToAPICompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetPOSPrayOrderAsync (only named by the delegate SetPOSPrayOrderCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetPOSPrayOrderCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetPOSPrayOrderCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetPOSPrayOrderCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetPOSPrayOrderCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetPosExecuteSQLAsync (only named by the delegate SetPosExecuteSQLCompletedEventHandler in src/). Result type: unknown (web method not called from src/).</summary>
-    public partial class SetPosExecuteSQLCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetPosExecuteSQLCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetPosExecuteSQLCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        internal SetPosExecuteSQLCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+        }
     }
-    /// <summary>Generated event args of SetPosSaveDataAsync (only named by the delegate SetPosSaveDataCompletedEventHandler in src/). Result type: string.</summary>
-    public partial class SetPosSaveDataCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetPosSaveDataCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public string Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetPosSaveDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetPosSaveDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public string Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetPosUserLogAsync (only named by the delegate SetPosUserLogCompletedEventHandler in src/). Result type: int.</summary>
-    public partial class SetPosUserLogCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetPosUserLogCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public int Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetPosUserLogCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetPosUserLogCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public int Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((int)(this.results[0]));
+            }
+        }
     }
-    /// <summary>Generated event args of SetReceiveDataAsync (only named by the delegate SetReceiveDataCompletedEventHandler in src/). Result type: byte[].</summary>
-    public partial class SetReceiveDataCompletedEventArgs : AsyncCompletedEventArgs
-    {
-        internal SetReceiveDataCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : base(exception, cancelled, userState) { }
-        public byte[] Result => throw new System.NotImplementedException();
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class SetReceiveDataCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        internal SetReceiveDataCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public byte[] Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((byte[])(this.results[0]));
+            }
+        }
     }
 }
