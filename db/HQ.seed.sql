@@ -1,6 +1,6 @@
 -- Head office data of the demo chain (identity 'Dratenia'), matching the till's db/C8POS.seed.sql:
--- store 1 with till 2001, cashiers 1001 / 123 (plain) and 1002 / 456 (stored as MD5), a stopped
--- cashier 1003, member 1 (card 88000001, phone 13812345678, balance 100, points 100), the promotions,
+-- store 1 with till 2001, cashiers 1001 / 123 (plain) and 1002 / 456 (stored as MD5), a cashier
+-- 1004 / 111 the till does not have yet, a stopped cashier 1003, member 1 (card 88000001, phone 13812345678, balance 100, points 100), the promotions,
 -- price change and gift scheme the head office sends down, one handed-over shift with one bill, one
 -- paid mall order.
 
@@ -16,6 +16,9 @@ VALUES(1001, '1001', N'店长', '123', 1, 1, 0, '1001', 0, '10019999', NULL, N'�
     '{"CanEditOrder":1,"CanEditPosPrice":1,"CanGoodsDiscount":1,"CanOrderDiscount":1,"CanPresentGift":1}')
 INSERT INTO handlers(haID, hazdm, hamc, password, ha_grID, sysmode, usesystem, uses_name, FModifyTime, FRightCodeBar, FToken, storeName, storeId, deleted, isDel, attrs)
 VALUES(1002, '1002', N'收银员', '250CF8B51C773F3F8DC8B4BE867A9A02', 2, 1, 0, '1002', 0, '10029999', NULL, N'演示门店', 1, 0, 0,
+    '{"CanEditOrder":1,"CanEditPosPrice":0,"CanGoodsDiscount":0,"CanOrderDiscount":0,"CanPresentGift":0}')
+INSERT INTO handlers(haID, hazdm, hamc, password, ha_grID, sysmode, usesystem, uses_name, FModifyTime, FRightCodeBar, FToken, storeName, storeId, deleted, isDel, attrs)
+VALUES(1004, '1004', N'新收银员', '111', 2, 1, 0, '1004', 0, '10049999', NULL, N'演示门店', 1, 0, 0,
     '{"CanEditOrder":1,"CanEditPosPrice":0,"CanGoodsDiscount":0,"CanOrderDiscount":0,"CanPresentGift":0}')
 INSERT INTO handlers(haID, hazdm, hamc, password, ha_grID, sysmode, usesystem, uses_name, FModifyTime, FRightCodeBar, FToken, storeName, storeId, deleted, isDel, attrs)
 VALUES(1003, '1003', N'离职收银员', '789', 2, 1, 0, '1003', 0, '10039999', NULL, N'演示门店', 1, 1, 1, NULL)

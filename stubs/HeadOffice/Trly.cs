@@ -14,6 +14,19 @@ namespace HeadOffice
     {
         public static (int, string) Handle(string action, string authorization, string body)
         {
+            try
+            {
+                return Serve(action, authorization, body);
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine(action + ": " + ex);
+                return (500, Resp(500, ex.Message, null));
+            }
+        }
+
+        static (int, string) Serve(string action, string authorization, string body)
+        {
             JsonNode req = string.IsNullOrWhiteSpace(body) ? new JsonObject() : JsonNode.Parse(body) ?? new JsonObject();
             if (action == "GetPosToken")
                 return (200, GetPosToken(Text(req, "identify")));
@@ -31,6 +44,9 @@ namespace HeadOffice
             }
         }
 
+        /// <summary>Chinese text as is, like the head office's own answers.</summary>
+        public static readonly JsonSerializerOptions Json = new JsonSerializerOptions { Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
         static string Text(JsonNode node, string name)
         {
             JsonNode v = node[name];
@@ -39,7 +55,7 @@ namespace HeadOffice
 
         public static string Resp(int code, string msg, JsonNode data, JsonNode otherData = null)
         {
-            return new JsonObject { ["code"] = code, ["msg"] = msg, ["data"] = data, ["otherData"] = otherData }.ToJsonString();
+            return new JsonObject { ["code"] = code, ["msg"] = msg, ["data"] = data, ["otherData"] = otherData }.ToJsonString(Json);
         }
 
         static string GetPosToken(string identify)
@@ -148,6 +164,19 @@ namespace HeadOffice
     {
         public static (int, string) Handle(string action, string body)
         {
+            try
+            {
+                return Serve(action, body);
+            }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine(action + ": " + ex);
+                return (500, Resp(500, ex.Message, null));
+            }
+        }
+
+        static (int, string) Serve(string action, string body)
+        {
             JsonNode req = JsonNode.Parse(body);
             switch (action)
             {
@@ -166,7 +195,7 @@ namespace HeadOffice
 
         static string Resp(int code, string msg, JsonNode data)
         {
-            return new JsonObject { ["code"] = code, ["msg"] = msg, ["data"] = data }.ToJsonString();
+            return new JsonObject { ["code"] = code, ["msg"] = msg, ["data"] = data }.ToJsonString(Trly.Json);
         }
 
         /// <summary>0: the uploaded bill is on file under its shift; 100: the number is on file under another shift.</summary>
