@@ -159,7 +159,7 @@ namespace POS.POSWebService {
         
         /// <remarks/>
         public POSWebService() {
-            this.Url = "http://127.0.0.1:6001/interfaces/POSWebService.asmx";
+            this.Url = global::POS.SysVar.sWebServiceUrl + "/interfaces/POSWebService.asmx";
         }
         
         /// <summary>Changes WeChat member password (修改微信会员的密码).</summary>
