@@ -1,13 +1,38 @@
 using System;
+using System.Text;
 
 namespace POS
 {
-    /// <summary>Reversible text encoding used for the licence/verification cookie.</summary>
+    /// <summary>
+    /// 授权信息编码：UTF-8 字节与密钥循环异或后转 Base64
+    /// </summary>
     public static class Encry
     {
-        /// <summary>Encodes the verification text before it is stored (SysFunction.cs:1859, 1943).</summary>
-        public static string Encode(string text) => throw new NotImplementedException();
-        /// <summary>Decodes the stored licence cookie / verification text.</summary>
-        public static string Decode(string text) => throw new NotImplementedException();
+        private static readonly byte[] mKey = Encoding.ASCII.GetBytes("KSPOS-C8-Encry");
+
+        /// <summary>
+        /// 编码
+        /// </summary>
+        public static string Encode(string text)
+        {
+            return Convert.ToBase64String(Xor(Encoding.UTF8.GetBytes(text)));
+        }
+
+        /// <summary>
+        /// 解码
+        /// </summary>
+        public static string Decode(string text)
+        {
+            return Encoding.UTF8.GetString(Xor(Convert.FromBase64String(text)));
+        }
+
+        private static byte[] Xor(byte[] bytes)
+        {
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                bytes[i] = (byte)(bytes[i] ^ mKey[i % mKey.Length]);
+            }
+            return bytes;
+        }
     }
 }

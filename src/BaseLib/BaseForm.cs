@@ -3,14 +3,36 @@ using System.Windows.Forms;
 
 namespace BaseLib
 {
-    /// <summary>Common base of all POS forms (every form in src/ derives from it).</summary>
+    /// <summary>
+    /// 所有窗体的基类：窗体显示后调用 FormShowed，确定操作 DoOK（回车、屏幕键盘的确定键），功能块按钮点击 ItemClick
+    /// </summary>
     public class BaseForm : Form
     {
-        /// <summary>Hook run after the form is first shown (Shown event); overrides call base then set focus / load data.</summary>
-        protected virtual void FormShowed(object sender, EventArgs e) { }
-        /// <summary>"Confirm" action (Enter key / OK button); dialogs override it and also call it directly.</summary>
-        public virtual void DoOK() { }
-        /// <summary>Callback raised by a ksPageGroup on this form when one of its buttons is clicked: sID = row id, iFlag = the group's Flag.</summary>
-        public virtual void ItemClick(string sID, int iFlag) { }
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            FormShowed(this, e);
+        }
+
+        /// <summary>
+        /// 窗体第一次显示后执行
+        /// </summary>
+        protected virtual void FormShowed(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// 确定
+        /// </summary>
+        public virtual void DoOK()
+        {
+        }
+
+        /// <summary>
+        /// 窗体上的 ksPageGroup 按钮点击：sID 为该行编号，iFlag 为该组的 Flag
+        /// </summary>
+        public virtual void ItemClick(string sID, int iFlag)
+        {
+        }
     }
 }

@@ -1,11 +1,24 @@
-using System;
+using System.Windows.Forms;
 
 namespace Loading
 {
-    /// <summary>Semi-transparent "please wait" overlay helper.</summary>
+    /// <summary>
+    /// 半透明“请稍候”遮罩层
+    /// </summary>
     public class OpaqueCommand
     {
-        /// <summary>Removes the overlay shown earlier (ShowOpaqueLayer is not called from src/).</summary>
-        public void HideOpaqueLayer() => throw new NotImplementedException();
+        private Control m_OpaqueLayer = null;   //遮罩层，显示后才有
+
+        /// <summary>
+        /// 隐藏遮罩层
+        /// </summary>
+        public void HideOpaqueLayer()
+        {
+            if (m_OpaqueLayer != null)
+            {
+                m_OpaqueLayer.Visible = false;
+                m_OpaqueLayer.Enabled = false;
+            }
+        }
     }
 }
