@@ -66,7 +66,7 @@ namespace POS
                 int iPos = s.IndexOf('=');
                 if (iPos > 0 && string.Equals(s.Substring(0, iPos).Trim(), key, StringComparison.OrdinalIgnoreCase))
                 {
-                    lines[i] = sNewLine;
+                    lines[i] = s.Substring(0, iPos).Trim() + "=" + value;
                     File.WriteAllLines(filePath, lines, new UTF8Encoding(false));
                     return;
                 }
