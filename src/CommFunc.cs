@@ -99,17 +99,20 @@ namespace POS
             }
         }
 
+        /// <summary>
+        /// 空值得 1900-01-01（SQL Server 的空日期），结果常作 SqlDbType.DateTime 参数，不能早于 1753 年
+        /// </summary>
         public static DateTime ConvertDBNullToDateTime(object value)
         {
             if (IsEmpty(value))
-                return DateTime.MinValue;
+                return new DateTime(1900, 1, 1);
             try
             {
                 return Convert.ToDateTime(value);
             }
             catch
             {
-                return DateTime.MinValue;
+                return new DateTime(1900, 1, 1);
             }
         }
 

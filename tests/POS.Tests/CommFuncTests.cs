@@ -21,7 +21,10 @@ namespace POS.Tests
             Assert.Equal("", CommFunc.ConvertDBNullToString(DBNull.Value));
             Assert.False(CommFunc.ConvertDBNullToBool(DBNull.Value));
             Assert.True(CommFunc.ConvertDBNullToBool("1"));
-            Assert.Equal(DateTime.MinValue, CommFunc.ConvertDBNullToDateTime(""));
+            // NULL dates are sent on as SqlDbType.DateTime parameters (SysDownRmoData), which refuse
+            // anything before 1753.
+            Assert.Equal(new DateTime(1900, 1, 1), CommFunc.ConvertDBNullToDateTime(DBNull.Value));
+            Assert.Equal(new DateTime(2024, 5, 6), CommFunc.ConvertDBNullToDateTime("2024-05-06"));
         }
 
         [Fact]
