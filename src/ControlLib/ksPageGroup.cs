@@ -129,9 +129,7 @@ namespace ControlLib
                     KsButton btn = new KsButton();
                     btn.Size = childBtnSize;
                     btn.Location = new Point((i - iStart) % iCols * childBtnSize.Width, (i - iStart) / iCols * childBtnSize.Height);
-                    btn.Font = this.Font;
-                    btn.BackColor = this.BackColor;
-                    btn.ForeColor = this.ForeColor;
+                    btn.BackColor = Color.FromArgb(250, 250, 250);
                     btn.Tag = Convert.ToString(dr[0]);
                     string sText = Convert.ToString(dr[colName]);
                     if (colPrice != null && dr[colPrice] != DBNull.Value)
