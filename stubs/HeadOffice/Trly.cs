@@ -147,7 +147,7 @@ namespace HeadOffice
             DataTable k = Table("select k.KInterID, c.ncStatus from Pr_PosK k left join Pr_PosClass c on k.mClassID = c.KInterID where k.PBillNo = @no",
                 P("@no", billNo));
             if (k.Rows.Count == 0)
-                return Resp(1, "单据未上传到服务端，不能退货!", null);
+                return Resp(1, "单据未上传到服务端，不能退货（提示：请交换数据后退货）!", null);
             if (k.Rows[0]["ncStatus"] != DBNull.Value && Convert.ToInt32(k.Rows[0]["ncStatus"]) >= 2)
                 return Resp(2, "单据所在班次已交班到NC，不能退货!", null);
             DataTable back = Table("select count(*) from Pr_PosK where FSourceInterID = @id", P("@id", k.Rows[0]["KInterID"]));
