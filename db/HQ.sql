@@ -397,7 +397,7 @@ CREATE TABLE [dbo].[AutoID] (
 GO
 
 CREATE TABLE [dbo].[t_WebServiceLog] (
-    [MInterID] int NOT NULL PRIMARY KEY,
+    [MInterID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [FDateTime] datetime NULL,
     [FItemType] int NULL,
     [FSendStr] text NULL,

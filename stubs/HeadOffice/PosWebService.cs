@@ -73,13 +73,19 @@ namespace HeadOffice
         /// <summary>Inserts the row's columns that table has (less skip), with overrides, into table.</summary>
         static void InsertRow(string table, DataRow row, Dictionary<string, object> overrides, params string[] skip)
         {
+            InsertRow(table, row, overrides, false, skip);
+        }
+
+        /// <summary>As above; skipNulls leaves out the row's NULL values so that the table's defaults and identity fill them.</summary>
+        static void InsertRow(string table, DataRow row, Dictionary<string, object> overrides, bool skipNulls, params string[] skip)
+        {
             DataTable schema = Table("select * from " + table + " where 1 = 0");
             var values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             if (row != null)
             {
                 foreach (DataColumn c in row.Table.Columns)
                 {
-                    if (schema.Columns.Contains(c.ColumnName) && !skip.Contains(c.ColumnName, StringComparer.OrdinalIgnoreCase))
+                    if (schema.Columns.Contains(c.ColumnName) && !skip.Contains(c.ColumnName, StringComparer.OrdinalIgnoreCase) && !(skipNulls && row[c] == DBNull.Value))
                         values[schema.Columns[c.ColumnName].ColumnName] = row[c];
                 }
             }
@@ -266,7 +272,7 @@ namespace HeadOffice
                     string target = words[from + 1];
                     if (!target.All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.')) throw new InvalidOperationException("表名错误 " + target);
                     foreach (DataRow row in ds.Tables[g.Key].Rows)
-                        InsertRow(target, row, null);
+                        InsertRow(target, row, null, true);
                 }
                 return "";
             }
