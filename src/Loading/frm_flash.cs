@@ -3,10 +3,17 @@ using System.Windows.Forms;
 
 namespace Loading
 {
-    /// <summary>Start-up splash form shown while the DB connection is checked.</summary>
-    public class frm_flash : Form
+    /// <summary>
+    /// 启动画面
+    /// </summary>
+    public partial class frm_flash : Form
     {
-        /// <summary>message = status text to show ("" at start-up).</summary>
-        public frm_flash(string message) => throw new NotImplementedException();
+        public frm_flash(string message)
+        {
+            InitializeComponent();
+            lblTitle.Text = POS.SysVar.sVersion;
+            if (message != "")
+                lblMessage.Text = message;
+        }
     }
 }
