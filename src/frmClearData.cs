@@ -16,9 +16,6 @@ namespace POS
 
         public override void DoOK()
         {
-            if (MessageBox.Show("清理后数据不能恢复，确定清理吗?", "询问", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
-                return;
-
             string strSQL = "Delete From Pr_PosK\r\n" +
                             "Delete From Pr_PosMx\r\n" +
                             "Delete From Pr_PosPay\r\n" +
