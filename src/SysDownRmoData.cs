@@ -781,7 +781,7 @@ namespace POS
                     sqlcommand.Parameters.Add("@haID", SqlDbType.Int).Value = user.id;
                     sqlcommand.Parameters.Add("@hazdm", SqlDbType.Int).Value =3;
                     sqlcommand.Parameters.Add("@hamc", SqlDbType.VarChar ).Value =user.nickName ;
-                    sqlcommand.Parameters.Add("@password", SqlDbType.VarChar).Value =user;
+                    sqlcommand.Parameters.Add("@password", SqlDbType.VarChar).Value =user.passWord;
                     sqlcommand.Parameters.Add("@ha_grID", SqlDbType.Int).Value =1;
                     sqlcommand.Parameters.Add("@sysmode", SqlDbType.Int).Value =1;
                     sqlcommand.Parameters.Add("@usesystem",SqlDbType.Int).Value =0;

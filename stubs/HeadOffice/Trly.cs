@@ -110,10 +110,10 @@ namespace HeadOffice
             return Resp(0, "", User(r));
         }
 
-        /// <summary>The stores' users; cashiers only (not deleted) for the clerk list.</summary>
+        /// <summary>The stores' users that are not removed; the clerk list leaves out disabled ones too.</summary>
         static string Users(string identify, bool clerks)
         {
-            DataTable t = Table(UserSql + (clerks ? " and isnull(h.deleted,0) = 0" : "") + " order by h.haID", P("@i", identify));
+            DataTable t = Table(UserSql + " and isnull(h.deleted,0) = 0" + (clerks ? " and isnull(h.isDel,0) = 0" : "") + " order by h.haID", P("@i", identify));
             var list = new JsonArray();
             foreach (DataRow r in t.Rows) list.Add(User(r));
             return Resp(0, "", list);

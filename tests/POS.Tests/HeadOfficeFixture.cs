@@ -57,9 +57,16 @@ namespace POS.Tests
             PointTill();
         }
 
-        /// <summary>Points the till's head-office settings at the stand-in and turns the link on.</summary>
+        /// <summary>
+        /// Points the till's head-office settings at the stand-in (and, when the local database is up,
+        /// Parameter_Pos.FWebServiceUrl and Set.Ini [Remote] Server) and turns the link on.
+        /// </summary>
         public void PointTill()
         {
+            if (!string.IsNullOrEmpty(SysVar.sLocalCon))
+                DataHelperLocal.ExecuteSQL("UPDATE Parameter_Pos SET FWebServiceUrl = '" + Url + "'");
+            if (!string.IsNullOrEmpty(API.sIniFile))
+                API.IniWriteValue("Remote", "Server", Url, API.sIniFile);
             SysVar.sWebServiceUrl = Url;
             API.strServer = Url;
             SysVar.bWebServiceFlag = true;
