@@ -1,7 +1,95 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
 using BaseLib;
 
 namespace POS
 {
-    /// <summary>Start-of-shift (开班) dialog shown by frmLogin.showClassBegin after the server closed the shift; Cancel = continue login.</summary>
-    public class frmClassBegin : BaseForm { }
+    /// <summary>
+    /// 当班（开始班次）
+    /// </summary>
+    public partial class frmClassBegin : BaseForm
+    {
+        public frmClassBegin()
+        {
+            InitializeComponent();
+        }
+
+        private void frmClassBegin_Load(object sender, EventArgs e)
+        {
+            txtUser.Text = SysVar.sUCode + " " + SysVar.sUName;
+            txtPosID.Text = SysVar.iClientPosID.ToString();
+            txtDate.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+
+            DataTable dtClassInfo = DataHelperLocal.GetDataTable("SELECT FItemID,FClassName FROM B_ClassInfo order by FItemID");
+            cmbClass.DisplayMember = "FClassName";
+            cmbClass.ValueMember = "FItemID";
+            cmbClass.DataSource = dtClassInfo;
+
+            object oMoney = DataHelperLocal.GetValue("SELECT InBoxMoney FROM Parameter_Pos");
+            txtMoney.Text = CommFunc.ConvertDBNullToDecimal(oMoney).ToString("0.00");
+        }
+
+        protected override void FormShowed(object sender, EventArgs e)
+        {
+            base.FormShowed(sender, e);
+            txtMoney.Focus();
+            txtMoney.SelectAll();
+        }
+
+        //开始班次
+        public override void DoOK()
+        {
+            decimal dMoney;
+            if (!decimal.TryParse(txtMoney.Text.Trim(), out dMoney) || dMoney < 0)
+            {
+                MessageBox.Show("请输入正确的钱箱备用金！", "提示");
+                txtMoney.Focus();
+                return;
+            }
+
+            int iClassItemID = cmbClass.SelectedValue == null ? 0 : CommFunc.ConvertDBNullToInt32(cmbClass.SelectedValue);
+            SysFunction sysF = new SysFunction();
+            int iClassID = sysF.GetMaxID("Pr_PosClass", "KInterID");
+            string sClassBillNo = sysF.GetBillNo("POSBC", "Pr_PosClass", "ClassBillNo");
+            string strSQL = string.Format(@"INSERT INTO Pr_PosClass(KInterID, ClassBillNo, mClassItemID, mClassName, mPosID, BeginTime, ClassDate, CLczyID, 
+                            FBoxBeginAmount, FBoxEndAmount, FVIPSpareAmount, K_UpBz, FStockID, FOffWorkFlag, FBillCount)
+                            VALUES({0}, '{1}', {2}, '{3}', {3}, GETDATE(), GETDATE(), {4}, {5}, 0, 0, 1, {6}, 0, 0)
+                            Update Parameter_Pos set ClassUser = '{7}',PosClassInterID = {0},ClassTime = GETDATE(),InBoxMoney = {5}",
+                            iClassID, sClassBillNo, iClassItemID, SysVar.iClientPosID, SysVar.iUserID, dMoney, SysVar.iStockID, SysVar.sUCode.Replace("'", "''"));
+            string sResult = DataHelperLocal.ExecuteSQL(strSQL);
+            if (sResult != "")
+            {
+                MessageBox.Show("当班失败：" + sResult, "提示");
+                return;
+            }
+
+            SysVar.iClassID = iClassID;
+            SysVar.iClassBillNo = sClassBillNo;
+            DialogResult = DialogResult.OK;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            this.DoOK();
+        }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void txtMoney_KeyDown(object sender, KeyEventArgs e)
+        {
+            switch (e.KeyValue)
+            {
+                case 13:
+                    this.DoOK();
+                    break;
+                case 27:
+                    this.Close();
+                    break;
+            }
+        }
+    }
 }
