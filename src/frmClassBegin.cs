@@ -66,6 +66,12 @@ namespace POS
 
             SysVar.iClassID = iClassID;
             SysVar.iClassBillNo = sClassBillNo;
+
+            //班次上传总部
+            RmoWebService.GetRmoState(true);
+            DataSet dsClass = DataHelperLocal.GetDataSet("SELECT * FROM Pr_PosClass WHERE KInterID = " + iClassID.ToString());
+            dsClass.Tables[0].TableName = "Pr_PosClass";
+            RmoWebService.SetPOSClassData(dsClass);
             DialogResult = DialogResult.OK;
         }
 
