@@ -30,7 +30,6 @@ namespace POS
             // 
             this.gridPosInfo.AllowUserToAddRows = false;
             this.gridPosInfo.AllowUserToDeleteRows = false;
-            this.gridPosInfo.AutoGenerateColumns = false;
             this.gridPosInfo.BackgroundColor = System.Drawing.Color.White;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.gridPosInfo.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;

@@ -25,6 +25,7 @@ namespace POS
                 MessageBox.Show("无法连接远程服务器，不能获取机台号！", "提示");
                 return;
             }
+            gridPosInfo.AutoGenerateColumns = false;
             gridPosInfo.DataSource = dtPosInfo;
         }
 
