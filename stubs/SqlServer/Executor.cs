@@ -43,7 +43,7 @@ sealed partial class Executor
     {
         // the client's browse-mode switches are not T-SQL the parser knows: NO_BROWSETABLE becomes ARITHIGNORE, which nothing else uses
         sql = Regex.Replace(sql, @"\bSET\s+NO_BROWSETABLE\s+(ON|OFF)", "SET ARITHIGNORE $1", RegexOptions.IgnoreCase);
-        if (parameters != null) foreach (var p in parameters) mFrame.Vars[p.Key] = new Var { Type = p.Value.Item1, Value = p.Value.Item2 };
+        if (parameters != null) foreach (var p in parameters) mFrame.Vars[p.Key] = new Var { Type = p.Value.Item1, Value = Values.ConvertTo(p.Value.Item2, p.Value.Item1) };
         try { RunText(sql); }
         catch (SqlError e) { mSession.LastError = e.Number; mOut.Error(e); }
         return mFrame;

@@ -337,7 +337,7 @@ sealed partial class Executor
             case BinaryExpression b:
                 {
                     SqlType x = StaticType(b.FirstExpression, ctx), y = StaticType(b.SecondExpression, ctx);
-                    if (x == null || y == null) return null;
+                    if (x == null || y == null) return b.FirstExpression is NullLiteral || b.SecondExpression is NullLiteral ? x ?? y : null;
                     if (x.IsString && y.IsString) return new SqlType(SqlType.Wider(x, y).Kind, x.Length < 0 || y.Length < 0 ? -1 : Math.Min(8000, x.Length + y.Length));
                     var w = SqlType.Wider(x, y);
                     if (w.Kind is not (Kind.Decimal or Kind.Money)) return w.IsString ? null : w;
@@ -373,7 +373,7 @@ sealed partial class Executor
         {
             case null: return null;
             case ColumnReferenceExpression c: return Column(c, ctx);
-            case IntegerLiteral i: return long.TryParse(i.Value, out var l) && l is >= int.MinValue and <= int.MaxValue ? (int)l : decimal.Parse(i.Value, CultureInfo.InvariantCulture);
+            case IntegerLiteral i: return long.TryParse(i.Value, out var l) && l is >= int.MinValue and <= int.MaxValue ? (object)(int)l : decimal.Parse(i.Value, CultureInfo.InvariantCulture);
             case NumericLiteral n: return n.Value.Contains('e', StringComparison.OrdinalIgnoreCase) ? double.Parse(n.Value, CultureInfo.InvariantCulture) : decimal.Parse(n.Value, CultureInfo.InvariantCulture);
             case RealLiteral r: return double.Parse(r.Value, CultureInfo.InvariantCulture);
             case MoneyLiteral m: return decimal.Parse(m.Value.TrimStart('$', '¥'), CultureInfo.InvariantCulture);

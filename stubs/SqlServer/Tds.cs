@@ -387,8 +387,8 @@ sealed class Reader
                     if (len == 0) return (t, null);
                     object v = type switch
                     {
-                        0x26 => len switch { 1 => b[0], 2 => BitConverter.ToInt16(b), 8 => BitConverter.ToInt64(b), _ => BitConverter.ToInt32(b) },
-                        0x68 => b[0] != 0, 0x6D => len == 4 ? BitConverter.ToSingle(b) : BitConverter.ToDouble(b),
+                        0x26 => len switch { 1 => (object)b[0], 2 => BitConverter.ToInt16(b), 8 => BitConverter.ToInt64(b), _ => BitConverter.ToInt32(b) },
+                        0x68 => b[0] != 0, 0x6D => len == 4 ? (object)BitConverter.ToSingle(b) : BitConverter.ToDouble(b),
                         0x6E => len == 4 ? BitConverter.ToInt32(b) / 10000m : MoneyOf(b),
                         0x6F => len == 4 ? Values.Epoch.AddDays(BitConverter.ToUInt16(b)).AddMinutes(BitConverter.ToUInt16(b, 2)) : DateTimeOf(b),
                         _ => new Guid(b)
