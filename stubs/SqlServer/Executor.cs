@@ -21,6 +21,7 @@ sealed partial class Executor
     readonly Session mSession; readonly IOutput mOut;
     Frame mFrame = new(); int mDepth; string mText = "";
     static readonly Dictionary<string, ScalarExpression> sDefaults = new();
+    static readonly HashSet<int> StatementOnly = new() { 515, 544, 2627, 2714, 2705, 3701, 4901, 8134, 16916, 16917, 3902, 3903 };
 
     public Executor(Session session, IOutput output) { mSession = session; mOut = output; }
 
@@ -84,6 +85,12 @@ sealed partial class Executor
     {
         var mark = mSession.UndoLog.Count;
         try { return ExecInner(s); }
+        catch (SqlError e) when (StatementOnly.Contains(e.Number) && s is not (BeginEndBlockStatement or IfStatement or WhileStatement or ExecuteStatement))
+        {
+            // like SQL Server, these errors end the statement only; the batch goes on
+            if (e.Line == 1 && s.StartLine > 0 && mDepth == 0) e.Line = s.StartLine;
+            mSession.UndoTo(mark); mSession.LastError = e.Number; mOut.Error(e); return Flow.Next;
+        }
         catch (SqlError e) { if (e.Line == 1 && s.StartLine > 0 && mDepth == 0) e.Line = s.StartLine; mSession.UndoTo(mark); throw; }
         catch (Exception e) when (e is InvalidCastException or FormatException or OverflowException or ArgumentException or IndexOutOfRangeException or NullReferenceException or KeyNotFoundException or InvalidOperationException)
         { mSession.UndoTo(mark); throw new SqlError(50000, "Internal error: " + e.Message); }
