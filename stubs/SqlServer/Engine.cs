@@ -62,6 +62,8 @@ public sealed class Engine
         }
     }
 
+    internal List<string> DatabaseNames() { lock (Lock) return mDatabases.Keys.ToList(); }
+
     public void Save(Database db)
     {
         if (!db.Dirty) return;

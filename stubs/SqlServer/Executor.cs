@@ -231,7 +231,7 @@ sealed partial class Executor
         var name = n.BaseIdentifier.Value;
         if (name.StartsWith('#')) return mSession.TempTables.TryGetValue(name, out var tt) ? tt : throw Invalid(name);
         var schema = n.SchemaIdentifier?.Value;
-        var db = n.DatabaseIdentifier == null ? mSession.Db : mSession.Engine.GetDatabase(n.DatabaseIdentifier.Value, false);
+        var db = n.DatabaseIdentifier == null ? mSession.Db : mSession.Engine.GetDatabase(n.DatabaseIdentifier.Value, Values.EqualsCI(n.DatabaseIdentifier.Value, "master"));
         if (Values.EqualsCI(schema ?? "", "sys") || (schema == null || Values.EqualsCI(schema, "dbo")) && name.ToLowerInvariant() is "syscolumns" or "sysobjects" or "sysdatabases")
             return SystemTable(db, name.ToLowerInvariant()) ?? throw Invalid(name);
         return db.Tables.TryGetValue(name, out var t) ? t : throw Invalid(name);
@@ -268,7 +268,7 @@ sealed partial class Executor
                     return t;
                 }
             case "sysdatabases": case "databases":
-                { var t = T(("name", nv), ("dbid", new SqlType(Kind.SmallInt)), ("crdate", SqlType.DateTime)); t.Rows.Add(new object[] { db.Name, (short)5, now }); return t; }
+                { var t = T(("name", nv), ("dbid", new SqlType(Kind.SmallInt)), ("crdate", SqlType.DateTime)); t.Rows = mSession.Engine.DatabaseNames().Select((n, i) => new object[] { n, (short)(i + 1), now }).ToList(); return t; }
         }
         return null;
     }
@@ -657,7 +657,7 @@ sealed partial class Executor
             if (args[i].output != null) bound.Add((pname, args[i].output));
         }
         foreach (var p in body.Parameters)
-            if (p.Value == null && !args.Any(a => a.name != null ? Values.EqualsCI(a.name, p.VariableName.Value) : args.IndexOf(a) == body.Parameters.IndexOf(p)))
+            if (p.Value == null && !args.Where((a, i) => a.name != null ? Values.EqualsCI(a.name, p.VariableName.Value) : i == body.Parameters.IndexOf(p)).Any())
                 throw new SqlError(201, $"Procedure or function '{r.Name}' expects parameter '{p.VariableName.Value}', which was not supplied.");
         var old = mFrame; var oldText = mText; var oldNoCount = mSession.NoCount; mFrame = frame; mText = r.Text; mDepth++;
         try { Block(body.StatementList.Statements); }
