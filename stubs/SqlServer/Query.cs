@@ -246,6 +246,8 @@ sealed partial class Executor
         }
         if (hasVarAssign)
         {
+            if (s.OrderByClause != null) units = Sort(units.Select(u => (r: u, k: s.OrderByClause.OrderByElements.Select(o => Eval(o.Expression, u)).ToArray())).ToList(), s.OrderByClause).Select(x => x.r).ToList();
+            if (s.TopRowFilter != null) units = units.Take((int)Values.ToInteger(Eval(s.TopRowFilter.Expression, new Ctx { Schema = new(), Outer = outer }))).ToList();
             foreach (var u in units)
                 foreach (var sv in s.SelectElements.OfType<SelectSetVariable>()) Assign(sv.Variable.Name, sv.AssignmentKind, Eval(sv.Expression, u));
             mSession.RowCount = units.Count;

@@ -83,7 +83,6 @@ sealed class TdsConnection
 
     TokenWriter Login(byte[] d)
     {
-        var r = new Reader(d);
         string Str(int pos) { int off = BitConverter.ToUInt16(d, pos), len = BitConverter.ToUInt16(d, pos + 2); return Encoding.Unicode.GetString(d, off, len * 2); }
         var version = BitConverter.ToUInt32(d, 4);
         mPacketSize = Math.Clamp((int)BitConverter.ToUInt32(d, 8), 512, 32767);

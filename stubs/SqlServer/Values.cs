@@ -267,7 +267,6 @@ public static class Values
             else if (c == '[') { var j = p.IndexOf(']', i + 1); if (j < 0) { sb.Append("\\["); continue; } var cls = p[(i + 1)..j]; sb.Append('[').Append(cls.StartsWith('^') ? "^" + cls[1..].Replace("\\", "\\\\") : cls.Replace("\\", "\\\\")).Append(']'); i = j; }
             else sb.Append(System.Text.RegularExpressions.Regex.Escape(c.ToString()));
         }
-        return System.Text.RegularExpressions.Regex.IsMatch(s.TrimEnd(' '), sb.Append("$").ToString().Replace(".*$", ".*$"), System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline)
-            || System.Text.RegularExpressions.Regex.IsMatch(s, sb.ToString(), System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+        return System.Text.RegularExpressions.Regex.IsMatch(s, sb.Append('$').ToString(), System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
     }
 }
