@@ -352,7 +352,7 @@ namespace HeadOffice
             return answer;
         }
 
-        /// <summary>Top-up (FDataType 1/3) or points reversal (FIntegral): adds to balance, points and quantity.</summary>
+        /// <summary>Top-up (FDataType 1/3: FAmount to the balance) or points record (FDataType 0: FIntegral to the points).</summary>
         static DataTable SetMemberDeposit(DataSet ds)
         {
             DataRow req = ds.Tables[0].Rows[0];
@@ -365,7 +365,8 @@ namespace HeadOffice
                 return answer;
             }
             decimal begin = D(member, "mSpareJe");
-            decimal balance = begin + D(req, "FAmount");
+            // FDataType 0 is a points record (FAmount then repeats the points); 1 and 3 are top-ups.
+            decimal balance = begin + (I(req, "FDataType") == 0 ? 0 : D(req, "FAmount"));
             decimal points = D(member, "mSpareFs") + D(req, "FIntegral");
             decimal qty = D(member, "FStockQty") + D(req, "FQty");
             int id = Book(req, member, balance, points, qty, I(req, "FDataType"));
