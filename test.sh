@@ -7,7 +7,7 @@ dotnet build C8POS.slnx -nologo -v:q -clp:ErrorsOnly || { echo "0 passed, 1 fail
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 export MONO_IOMAP=all LANG=zh_CN.UTF-8
 out=$(mktemp)
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/POS.Tests/bin/Debug/net48/POS.Tests.dll -noshadow -xml "$out" 2>&1
+timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/POS.Tests/bin/Debug/net48/POS.Tests.dll -noshadow -xml "$out" 2>&1
 rc=$?
 python3 - "$out" <<'PY'
 import sys, xml.etree.ElementTree as ET
