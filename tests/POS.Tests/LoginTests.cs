@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using POS;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>
+    /// Start and login (issue 7): frmLogin shown as Program.Main shows it, typed into and confirmed as a
+    /// cashier does, against the local database and the head-office stand-in.
+    /// </summary>
+    [Collection("Database")]
+    public class LoginTests : IClassFixture<HeadOfficeFixture>
+    {
+        private readonly DatabaseFixture mDb;
+        private readonly HeadOfficeFixture mHq;
+
+        public LoginTests(DatabaseFixture db, HeadOfficeFixture hq)
+        {
+            mDb = db;
+            mHq = hq;
+            API.sIniFile = db.IniFile;
+            DataHelperLocal.CheckLocalConn();
+            hq.PointTill();
+            // frmLogin's load runs the patches of StartupPath\Data and moves them to StartupPath\Temp.
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Data"));
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Temp"));
+        }
+
+        /// <summary>
+        /// Shows frmLogin modally as Program.Main does; once it is up, types user and password and
+        /// presses F8 when offline, then clicks 登录. A shift dialog is filled with money 100 and
+        /// confirmed. Message boxes are closed and returned as "caption|text".
+        /// </summary>
+        private DialogResult Login(string user, string password, bool offline, List<string> shown)
+        {
+            using (MessageBoxWatcher watcher = new MessageBoxWatcher())
+            using (frmLogin frm = new frmLogin())
+            using (Timer type = new Timer())
+            using (Timer shift = new Timer())
+            {
+                // a timer does not tick again while its own tick runs a modal dialog, so the shift
+                // dialog has its own timer
+                shift.Interval = 300;
+                shift.Tick += delegate
+                {
+                    foreach (frmClassBegin begin in Application.OpenForms.OfType<frmClassBegin>().Where(f => f.Visible).ToList())
+                    {
+                        begin.Controls.Find("txtMoney", true)[0].Text = "100";
+                        begin.DoOK();
+                    }
+                };
+                type.Interval = 300;
+                type.Tick += delegate
+                {
+                    if (!frm.Visible) return;
+                    type.Stop();
+                    frm.Controls.Find("textBox1", true)[0].Text = user;
+                    frm.Controls.Find("textBox2", true)[0].Text = password;
+                    if (offline)
+                        Raise(frm, "OnKeyDown", new KeyEventArgs(Keys.F8));
+                    Raise(frm.Controls.Find("lbOK", true)[0], "OnClick", EventArgs.Empty);
+                    if (frm.DialogResult == DialogResult.None)
+                        frm.Close();
+                };
+                shift.Start();
+                type.Start();
+                DialogResult result = frm.ShowDialog();
+                shown.AddRange(watcher.Shown);
+                return result;
+            }
+        }
+
+        private static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
+        }
+
+        /// <summary>Shows frmLogin (its load runs) and closes it at once.</summary>
+        private static frmLogin ShowAndClose()
+        {
+            frmLogin frm = new frmLogin();
+            frm.Shown += delegate { frm.Close(); };
+            frm.ShowDialog();
+            return frm;
+        }
+
+        private static void CloseShift()
+        {
+            Assert.Equal("", DataHelperLocal.ExecuteSQL("Update Parameter_Pos set ClassUser = '', InBoxMoney = 0"));
+        }
+
+        [Fact]
+        public void CashiersLogInBeginAndContinueTheirShift()
+        {
+            CloseShift();
+            List<string> shown = new List<string>();
+
+            // plain password, no open shift: a shift is begun with money 100 and sent to head office
+            Assert.Equal(DialogResult.OK, Login("1001", "123", false, shown));
+            DataRow pos = DataHelperLocal.GetDataTable("select ClassUser, PosClassInterID, InBoxMoney from Parameter_Pos").Rows[0];
+            Assert.Equal("1001", pos["ClassUser"]);
+            Assert.Equal(SysVar.iClassID, Convert.ToInt32(pos["PosClassInterID"]));
+            Assert.Equal(100m, Convert.ToDecimal(pos["InBoxMoney"]));
+            DataRow shift = DataHelperLocal.GetDataTable("select * from Pr_PosClass where KInterID = " + SysVar.iClassID).Rows[0];
+            Assert.Equal(1001, Convert.ToInt32(shift["CLczyID"]));
+            Assert.Equal(100m, Convert.ToDecimal(shift["FBoxBeginAmount"]));
+            Assert.Equal(SysVar.iClassBillNo, shift["ClassBillNo"]);
+            Assert.Equal(2001, SysVar.iClientPosID);
+
+            // another cashier may not take the till while 1001 has not handed over
+            Assert.Equal(DialogResult.Cancel, Login("1002", "456", false, shown));
+            Assert.Contains("|用户[1001]未交班，不能当班!", shown);
+
+            // MD5-stored password; then the same cashier continues the open shift (head office knows it)
+            CloseShift();
+            Assert.Equal(DialogResult.OK, Login("1002", "456", false, shown));
+            int classId = SysVar.iClassID;
+            Assert.Equal(DialogResult.OK, Login("1002", "456", false, shown));
+            Assert.Equal(classId, SysVar.iClassID);
+            Assert.Equal("1002", SysVar.sUCode);
+            Assert.Equal(new[] { "|用户[1001]未交班，不能当班!" }, shown);
+        }
+
+        [Fact]
+        public void WrongPasswordAndUnknownUserAreRefused()
+        {
+            List<string> shown = new List<string>();
+            Assert.Equal(DialogResult.Cancel, Login("1001", "999", false, shown));
+            Assert.Equal(DialogResult.Cancel, Login("nobody", "123", false, shown));
+            Assert.Equal(new[] { "提示|输入的用户密码错误!", "提示|用户不存在!" }, shown);
+        }
+
+        [Fact]
+        public void OfflineLoginSkipsHeadOffice()
+        {
+            CloseShift();
+            string url = "http://127.0.0.1:" + DatabaseFixture.FreePort();
+            DataHelperLocal.ExecuteSQL("Update Parameter_Pos set FWebServiceUrl = '" + url + "'");
+            API.strServer = url;
+            List<string> shown = new List<string>();
+            try
+            {
+                Assert.Equal(DialogResult.OK, Login("1001", "123", true, shown));
+                Assert.False(SysVar.bWebServiceFlag);
+            }
+            finally
+            {
+                mHq.PointTill();
+            }
+            Assert.Equal("1001", DataHelperLocal.GetValue("select ClassUser from Parameter_Pos"));
+            // the head-office login answers nothing: its message is shown and the login goes on
+            Assert.Single(shown);
+            Assert.StartsWith("提示|", shown[0]);
+        }
+
+        [Fact]
+        public void LastUserIsRemembered()
+        {
+            CloseShift();
+            List<string> shown = new List<string>();
+            Assert.Equal(DialogResult.OK, Login("1002", "456", false, shown));
+            Assert.Equal("1002", API.IniReadValue("Local", "UserID", API.sIniFile));
+            RegistryHelper.WriteValue("username", "1001");   // Set.Ini wins over the registry
+            Assert.Equal("1002", ShowAndClose().Controls.Find("textBox1", true)[0].Text);
+        }
+
+        [Fact]
+        public void LoadUpgradesTheDatabaseAndRunsNewPatchesOnce()
+        {
+            string name = "29990101001";
+            string patch = Path.Combine(Application.StartupPath, "Data", name + ".sql");
+            string moved = Path.Combine(Application.StartupPath, "Temp", name + ".sql");
+            File.Delete(moved);
+            File.WriteAllText(patch, "create table t_PatchTest(FID int, FName nvarchar(20))\r\nGO\r\ninsert into t_PatchTest values(1, N'补丁')\r\n");
+            try
+            {
+                ShowAndClose();
+                Assert.False(File.Exists(patch));
+                Assert.True(File.Exists(moved));
+                File.Copy(moved, patch);   // a patch already run is not run again
+                ShowAndClose();
+                Assert.True(File.Exists(patch));
+                Assert.Equal("补丁", DataHelperLocal.GetValue("select FName from t_PatchTest"));
+                Assert.Equal(1, Convert.ToInt32(DataHelperLocal.GetValue("select count(*) from t_PatchTest")));
+                Assert.Equal(20220305, Convert.ToInt32(DataHelperLocal.GetValue("select FLastID from AutoID where FName = 'PosDBVersion'")));
+            }
+            finally
+            {
+                File.Delete(patch);
+                File.Delete(moved);
+            }
+        }
+    }
+}
