@@ -446,6 +446,22 @@ CREATE TABLE [dbo].[B_POSTerminal] (
 )
 GO
 
+-- lease (registration) requests a till sends from frmVerificationPay; head office grants a lease by
+-- writing B_POSTerminal itself
+CREATE TABLE [dbo].[B_POSTerminalPay] (
+    [KInterID] int NOT NULL PRIMARY KEY,
+    [FBillNo] varchar(50) NULL,
+    [FClientID] int NULL,
+    [FStockID] int NULL,
+    [FUserID] int NULL,
+    [FPayType] int NULL,
+    [FAmount] int NULL,
+    [FDate] datetime NULL,
+    [FDays] int NULL,
+    [FSendFlag] int NULL
+)
+GO
+
 CREATE TABLE [dbo].[t_Mall_BillMaster] (
     [KInterID] int NOT NULL PRIMARY KEY,
     [FBillNo] varchar(50) NULL,

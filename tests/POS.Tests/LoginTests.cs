@@ -197,5 +197,20 @@ namespace POS.Tests
                 File.Delete(moved);
             }
         }
+
+        [Fact]
+        public void RegistrationRequestIsRefusedByHeadOffice()
+        {
+            SysVar.iClientPosID = 2001;
+            using (frmVerificationPay pay = new frmVerificationPay())
+            {
+                int id = pay.SaveSysLeasePay("POSDH-TEST", 7, 0);
+                Assert.True(id > 0);
+                Assert.False(pay.SendSysLeasePay(id, 15));
+            }
+            DataTable sent = RmoWebService.GetPosDataTableBySql("select FClientID, FDays, FSendFlag from B_POSTerminalPay where FBillNo = 'POSDH-TEST'");
+            Assert.Equal(2001, Convert.ToInt32(sent.Rows[0]["FClientID"]));
+            Assert.Equal(15, Convert.ToInt32(sent.Rows[0]["FDays"]));
+        }
     }
 }
