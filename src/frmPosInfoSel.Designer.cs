@@ -16,6 +16,7 @@ namespace POS
         private void InitializeComponent()
         {
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             this.gridPosInfo = new System.Windows.Forms.DataGridView();
             this.FItemID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.FPosName = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -38,6 +39,8 @@ namespace POS
             this.FItemID,
             this.FPosName,
             this.FPosNumber});
+            dataGridViewCellStyle2.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.gridPosInfo.DefaultCellStyle = dataGridViewCellStyle2;
             this.gridPosInfo.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.gridPosInfo.Location = new System.Drawing.Point(12, 45);
             this.gridPosInfo.MultiSelect = false;

@@ -35,7 +35,7 @@ namespace POS.Tests
         /// <summary>
         /// Shows frmLogin modally as Program.Main does; once it is up, types user and password and
         /// presses F8 when offline, then clicks 登录. A shift dialog is filled with money 100 and
-        /// confirmed. Message boxes are closed and returned as "caption|text".
+        /// confirmed; in the till dialog the first till is chosen. Message boxes are closed and returned as "caption|text".
         /// </summary>
         private DialogResult Login(string user, string password, bool offline, List<string> shown)
         {
@@ -54,6 +54,8 @@ namespace POS.Tests
                         begin.Controls.Find("txtMoney", true)[0].Text = "100";
                         begin.DoOK();
                     }
+                    foreach (frmPosInfoSel till in Application.OpenForms.OfType<frmPosInfoSel>().Where(f => f.Visible).ToList())
+                        till.DoOK();
                 };
                 type.Interval = 300;
                 type.Tick += delegate
@@ -126,6 +128,18 @@ namespace POS.Tests
             Assert.Equal(classId, SysVar.iClassID);
             Assert.Equal("1002", SysVar.sUCode);
             Assert.Equal(new[] { "|用户[1001]未交班，不能当班!" }, shown);
+        }
+
+        [Fact]
+        public void TillIsChosenFromHeadOfficeWhenTheLocalOneIsInvalid()
+        {
+            CloseShift();
+            Assert.Equal("", DataHelperLocal.ExecuteSQL("Update B_POSInfo set FItemID = 1"));
+            List<string> shown = new List<string>();
+            Assert.Equal(DialogResult.OK, Login("1001", "123", false, shown));
+            Assert.Equal(new[] { "|机台号无效，请选择机台号！" }, shown);
+            Assert.Equal(2001, SysVar.iClientPosID);
+            Assert.Equal(2001, Convert.ToInt32(DataHelperLocal.GetValue("select FItemID from B_POSInfo")));
         }
 
         [Fact]
