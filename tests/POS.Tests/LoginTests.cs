@@ -17,12 +17,10 @@ namespace POS.Tests
     [Collection("Database")]
     public class LoginTests : IClassFixture<HeadOfficeFixture>
     {
-        private readonly DatabaseFixture mDb;
         private readonly HeadOfficeFixture mHq;
 
         public LoginTests(DatabaseFixture db, HeadOfficeFixture hq)
         {
-            mDb = db;
             mHq = hq;
             API.sIniFile = db.IniFile;
             DataHelperLocal.CheckLocalConn();
@@ -35,7 +33,8 @@ namespace POS.Tests
         /// <summary>
         /// Shows frmLogin modally as Program.Main does; once it is up, types user and password and
         /// presses F8 when offline, then clicks 登录. A shift dialog is filled with money 100 and
-        /// confirmed; in the till dialog the first till is chosen. Message boxes are closed and returned as "caption|text".
+        /// confirmed; in the till dialog the first till is chosen. Message boxes are closed and
+        /// returned as "caption|text".
         /// </summary>
         private DialogResult Login(string user, string password, bool offline, List<string> shown)
         {
@@ -44,8 +43,8 @@ namespace POS.Tests
             using (Timer type = new Timer())
             using (Timer shift = new Timer())
             {
-                // a timer does not tick again while its own tick runs a modal dialog, so the shift
-                // dialog has its own timer
+                // a timer does not tick again while its own tick runs a modal dialog, so the dialogs
+                // that login opens have their own timer
                 shift.Interval = 300;
                 shift.Tick += delegate
                 {
@@ -192,6 +191,7 @@ namespace POS.Tests
             string patch = Path.Combine(Application.StartupPath, "Data", name + ".sql");
             string moved = Path.Combine(Application.StartupPath, "Temp", name + ".sql");
             File.Delete(moved);
+            DataHelperLocal.ExecuteSQL("Update AutoID set FLastID = 0 where FName = 'PosDBVersion'");
             File.WriteAllText(patch, "create table t_PatchTest(FID int, FName nvarchar(20))\r\nGO\r\ninsert into t_PatchTest values(1, N'补丁')\r\n");
             try
             {
