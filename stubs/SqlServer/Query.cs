@@ -329,8 +329,8 @@ sealed partial class Executor
         switch (e)
         {
             case ColumnReferenceExpression c: if (c.MultiPartIdentifier == null) return null; for (var x = ctx; x != null; x = x.Outer) { var f = x.Schema == null ? null : TryField(c, x); if (f != null) return f.Type; } return null;
-            case CastCall cc: return SqlType.From(cc.DataType);
-            case ConvertCall cv: return SqlType.From(cv.DataType);
+            case CastCall cc: return SqlType.From(cc.DataType, true);
+            case ConvertCall cv: return SqlType.From(cv.DataType, true);
             case StringLiteral sl: return new SqlType(sl.IsNational ? Kind.NVarChar : Kind.VarChar, Math.Max(1, sl.Value.Length));
             case IntegerLiteral il: return long.TryParse(il.Value, out var l) && l is > int.MaxValue or < int.MinValue ? new SqlType(Kind.Decimal, 0, 19, 0) : SqlType.Int;
             case VariableReference v: return FindVar(v.Name, false)?.Type;
@@ -398,10 +398,10 @@ sealed partial class Executor
                     return x switch { int i => -i, long i => -i, decimal d => -d, double d => -d, float f => -f, short s => -s, byte b => -b, _ => Values.Arith(BinaryExpressionType.Subtract, 0, x) };
                 }
             case BinaryExpression b: return Values.Arith(b.BinaryExpressionType, Eval(b.FirstExpression, ctx), Eval(b.SecondExpression, ctx));
-            case CastCall c: return Values.ConvertTo(Eval(c.Parameter, ctx), SqlType.From(c.DataType));
+            case CastCall c: return Values.ConvertTo(Eval(c.Parameter, ctx), SqlType.From(c.DataType, true));
             case ConvertCall c:
                 {
-                    var t = SqlType.From(c.DataType); var style = c.Style == null ? -1 : (int)Values.ToInteger(Eval(c.Style, ctx));
+                    var t = SqlType.From(c.DataType, true); var style = c.Style == null ? -1 : (int)Values.ToInteger(Eval(c.Style, ctx));
                     var v = Eval(c.Parameter, ctx);
                     if (v is string && t.Kind is Kind.DateTime or Kind.Date or Kind.SmallDateTime && style == 112 && ((string)v).Trim().Length == 8) v = DateTime.ParseExact(((string)v).Trim(), "yyyyMMdd", CultureInfo.InvariantCulture);
                     return Values.ConvertTo(v, t, style);

@@ -47,11 +47,12 @@ public sealed class SqlType
             _ => throw new SqlError(2715, $"Column, parameter, or variable #1: Cannot find data type {text}.")
         };
     }
-    public static SqlType From(DataTypeReference dt)
+    /// <summary>Type of a declaration; in CAST/CONVERT a character type without length is 30 long.</summary>
+    public static SqlType From(DataTypeReference dt, bool cast = false)
     {
         if (dt is not SqlDataTypeReference sd) return Parse(dt.Name.BaseIdentifier.Value);
         var name = sd.Name.BaseIdentifier.Value;
-        if (sd.Parameters.Count == 0) return Parse(name);
+        if (sd.Parameters.Count == 0) { var t = Parse(name); if (cast && t.Kind is Kind.Char or Kind.VarChar or Kind.NChar or Kind.NVarChar or Kind.Binary or Kind.VarBinary) t.Length = 30; return t; }
         return Parse(name + "(" + string.Join(",", sd.Parameters.Select(p => p is MaxLiteral ? "max" : p.Value)) + ")");
     }
     /// <summary>Type of a runtime value (for expressions without a declared type).</summary>
@@ -181,7 +182,7 @@ public static class Values
             120 or 20 => d.ToString("yyyy-MM-dd HH:mm:ss"), 121 or 21 or 126 => d.ToString(style == 126 ? "yyyy-MM-ddTHH:mm:ss.fff" : "yyyy-MM-dd HH:mm:ss.fff"),
             112 => d.ToString("yyyyMMdd"), 12 => d.ToString("yyMMdd"), 108 or 8 or 24 => d.ToString("HH:mm:ss"), 111 => d.ToString("yyyy/MM/dd"), 102 => d.ToString("yyyy.MM.dd"),
             23 => d.ToString("yyyy-MM-dd"), 114 => d.ToString("HH:mm:ss:fff"),
-            _ => d.ToString("MMM d yyyy h:mmtt", CultureInfo.InvariantCulture).Replace(" ", "  ").Replace("  ", " ")
+            _ => $"{d.ToString("MMM", CultureInfo.InvariantCulture)} {d.Day,2} {d.Year} {(d.Hour + 11) % 12 + 1,2}:{d:mm}{(d.Hour < 12 ? "AM" : "PM")}"
         },
         byte[] b => Encoding.GetEncoding(936).GetString(b), Guid g => g.ToString().ToUpperInvariant(),
         _ => Convert.ToString(v, CultureInfo.InvariantCulture)
