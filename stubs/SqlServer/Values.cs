@@ -102,7 +102,7 @@ public static class Values
         {
             switch (t.Kind)
             {
-                case Kind.Bit: return v is string s0 ? s0.Trim().ToLowerInvariant() switch { "true" => true, "false" => false, _ => ToDecimal(s0) != 0 } : v is DateTime ? throw Bad(v, t) : ToDecimal(v) != 0;
+                case Kind.Bit: return v is string s0 ? s0.Trim().ToLowerInvariant() switch { "true" => true, "false" => false, _ => ToInteger(s0) != 0 } : v is DateTime ? throw Bad(v, t) : ToDecimal(v) != 0;
                 case Kind.TinyInt: return checked((byte)ToInteger(v));
                 case Kind.SmallInt: return checked((short)ToInteger(v));
                 case Kind.Int: return checked((int)ToInteger(v));
@@ -144,6 +144,7 @@ public static class Values
     {
         bool b => b ? 1 : 0, byte b => b, short s => s, int i => i, long l => l,
         decimal d => (long)decimal.Truncate(d), double f => checked((long)Math.Truncate(f)), float f => checked((long)Math.Truncate(f)),
+        string s when s.Trim() == "" => 0,
         string s => long.Parse(s.Trim(), NumberStyles.AllowLeadingSign | NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite, CultureInfo.InvariantCulture),
         DateTime d => (long)(d - Epoch).TotalDays, _ => throw new FormatException()
     };
