@@ -88,8 +88,9 @@ sealed class TdsConnection
         mPacketSize = Math.Clamp((int)BitConverter.ToUInt32(d, 8), 512, 32767);
         var database = Str(68);
         var w = new TokenWriter();
-        try { mSession = mEngine.OpenSession(database == "" ? "master" : database);  }
-        catch (SqlError e) { w.Error(e); w.Done(2, 0, 0); return w; }
+        if (database == "") database = "master";
+        try { mEngine.GetDatabase(database, Values.EqualsCI(database, "master")); mSession = mEngine.OpenSession(database); }
+        catch (SqlError) { w.Error(new SqlError(4060, $"Cannot open database \"{database}\" requested by the login. The login failed.", 11)); w.Done(2, 0, 0); return w; }
         w.EnvChange(1, W(mSession.Db.Name), W("master"));
         w.EnvChange(2, W("us_english"), W(""));
         w.EnvChange(7, B(Collation), B(Array.Empty<byte>()));
