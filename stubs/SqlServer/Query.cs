@@ -111,7 +111,7 @@ sealed partial class Executor
         switch (q)
         {
             case QueryParenthesisExpression p:
-                { var rs = Query(p.QueryExpression, outer, browse); return Finish(rs, null, p.OrderByClause, null, outer); }
+                { var rs = Query(p.QueryExpression, outer, browse); return Finish(rs, p.OrderByClause, outer); }
             case BinaryQueryExpression b:
                 {
                     var l = Query(b.FirstQueryExpression, outer); var r = Query(b.SecondQueryExpression, outer);
@@ -125,7 +125,7 @@ sealed partial class Executor
                         default: rs.Rows = Distinct(l.Rows.Where(x => rk.Contains(RowKey(x))).ToList()); break;
                     }
                     foreach (var row in rs.Rows) for (var i = 0; i < row.Length; i++) row[i] = Values.ConvertTo(row[i], rs.Columns[i].Type);
-                    return Finish(rs, null, b.OrderByClause, null, outer);
+                    return Finish(rs, b.OrderByClause, outer);
                 }
             case QuerySpecification s: return Spec(s, outer, browse);
             default: throw new SqlError(40000, "Unsupported query " + q.GetType().Name);
@@ -135,8 +135,8 @@ sealed partial class Executor
     static string RowKey(object[] r) => string.Join("\u0001", r.Select(v => Values.Key(v).ToString()));
     static List<object[]> Distinct(List<object[]> rows) { var seen = new HashSet<string>(); return rows.Where(r => seen.Add(RowKey(r))).ToList(); }
 
-    /// <summary>ORDER BY / TOP on an already-projected result (UNION and parenthesised queries).</summary>
-    ResultSet Finish(ResultSet rs, TopRowFilter top, OrderByClause order, object _, Ctx outer)
+    /// <summary>ORDER BY on an already-projected result (UNION and parenthesised queries).</summary>
+    ResultSet Finish(ResultSet rs, OrderByClause order, Ctx outer)
     {
         if (order != null)
         {
