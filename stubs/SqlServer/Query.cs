@@ -578,16 +578,15 @@ sealed partial class Executor
             case "object_name": { var v = A(0); if (v == null) return null; var id = (int)Values.ToInteger(v); return (object)mSession.Db.Tables.Values.FirstOrDefault(t => t.Id == id)?.Name ?? mSession.Db.Routines.Values.FirstOrDefault(r => r.Id == id)?.Name; }
             case "db_name": return mSession.Db.Name;
             case "newid": return Guid.NewGuid();
-            case "pwdencrypt": { var v = A(0); return v == null ? null : PwdHash(Values.ToStr(v), System.Security.Cryptography.RandomNumberGenerator.GetBytes(4)); }
-            case "pwdcompare": { var v = A(0); var h = A(1) as byte[]; return v == null || h == null ? null : h.Length == 70 && h.AsSpan().SequenceEqual(PwdHash(Values.ToStr(v), h[2..6])) ? 1 : 0; }
+            // pwdcompare is reached only by the till's registration (licence) queries: the stand-in never
+            // matches a stored hash, so no licence can be made here and pwdencrypt is not offered.
+            case "pwdcompare": { var v = A(0); var h = A(1) as byte[]; return v == null || h == null ? null : 0; }
             case "serverproperty": return Values.ToStr(A(0)).ToLowerInvariant() switch { "machinename" or "servername" => Environment.MachineName, "productversion" => "11.0.0.0", _ => null };
             case "scope_identity": case "ident_current": return mSession.LastIdentity.HasValue ? (decimal?)mSession.LastIdentity : null;
             default: throw new SqlError(195, $"'{f.FunctionName.Value}' is not a recognized built-in function name.");
         }
     }
     /// <summary>SQL Server 2012 password hash: 0x0200, 4-byte salt, SHA-512 of the UTF-16 password and the salt.</summary>
-    static byte[] PwdHash(string pwd, byte[] salt) =>
-        new byte[] { 2, 0 }.Concat(salt).Concat(System.Security.Cryptography.SHA512.HashData(System.Text.Encoding.Unicode.GetBytes(pwd).Concat(salt).ToArray())).ToArray();
     static decimal Pow(int n) { decimal r = 1; for (var i = 0; i < n; i++) r *= 10; return r; }
     static long Trunc(DateTime d, long unit) => d.Ticks / unit * unit;
     static string DatePart(ScalarExpression e)
