@@ -4,7 +4,10 @@
 set -o pipefail
 cd "$(dirname "$0")"
 dotnet build C8POS.slnx -nologo -v:q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# The runner's folder is the program's start-up folder under test (Set.Ini, Data\, Temp\, log\): use a copy
+# inside this checkout so that runs of other checkouts don't share it.
+rm -rf tests/POS.Tests/bin/runner && cp -r ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 tests/POS.Tests/bin/runner
+runner=tests/POS.Tests/bin/runner/xunit.console.exe
 export MONO_IOMAP=all LANG=zh_CN.UTF-8
 out=$(mktemp)
 timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/POS.Tests/bin/Debug/net48/POS.Tests.dll -noshadow -xml "$out" 2>&1
