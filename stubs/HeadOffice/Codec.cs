@@ -1,31 +1,12 @@
 using System.Data;
-using System.IO.Compression;
 
 namespace HeadOffice
 {
     /// <summary>
-    /// The till's byte[] format for DataSets (its UnZipClass): the DataSet written as XML with its
-    /// schema, then GZip-compressed.
+    /// Result tables for the till's byte[] format (UnZipClass, compiled in from src/).
     /// </summary>
     public static class ZipData
     {
-        public static DataSet ToDataSet(byte[] buffer)
-        {
-            if (buffer == null || buffer.Length == 0) return null;
-            var ds = new DataSet();
-            using (var input = new GZipStream(new MemoryStream(buffer), CompressionMode.Decompress))
-                ds.ReadXml(input, XmlReadMode.ReadSchema);
-            return ds;
-        }
-
-        public static byte[] ToBuffer(DataSet ds)
-        {
-            var output = new MemoryStream();
-            using (var zip = new GZipStream(output, CompressionMode.Compress, true))
-                ds.WriteXml(zip, XmlWriteMode.WriteSchema);
-            return output.ToArray();
-        }
-
         /// <summary>Wraps result tables in a DataSet named and numbered like SqlDataAdapter.Fill does.</summary>
         public static DataSet Wrap(IEnumerable<DataTable> tables)
         {

@@ -1,4 +1,6 @@
 using System.Data;
+using KSSecurity;
+using POS;
 using System.Text.Json;
 using static HeadOffice.Program;
 
@@ -32,12 +34,12 @@ namespace HeadOffice
 
         static DataSet In(Dictionary<string, string> args)
         {
-            return ZipData.ToDataSet(Convert.FromBase64String(args["buffer"]));
+            return UnZipClass.ConvertZipBufferToDataSet(Convert.FromBase64String(args["buffer"]));
         }
 
         static byte[] Zip(params DataTable[] tables)
         {
-            return ZipData.ToBuffer(ZipData.Wrap(tables));
+            return UnZipClass.ConvertDataSetToZipBuffer(ZipData.Wrap(tables));
         }
 
         #region 取值
@@ -113,7 +115,7 @@ namespace HeadOffice
             if (i < 0 || j < i) throw new InvalidOperationException("请求格式错误");
             CheckIdentify(Between(json, "\"FIdentify\":\"", "\""));
             string sql = json.Substring(i + head.Length, j - i - head.Length);
-            return ZipData.ToBuffer(ZipData.Wrap(Query(sql)));
+            return UnZipClass.ConvertDataSetToZipBuffer(ZipData.Wrap(Query(sql)));
         }
 
         static string Between(string text, string head, string tail)

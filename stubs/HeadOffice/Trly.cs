@@ -1,4 +1,5 @@
 using System.Data;
+using KSSecurity;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using static HeadOffice.Program;
@@ -103,7 +104,7 @@ namespace HeadOffice
                 return Resp(1, "用户不存在!", null);
             DataRow r = t.Rows[0];
             string stored = Convert.ToString(r["password"]);
-            if (stored != password && !stored.Equals(Md5.For32(password), StringComparison.OrdinalIgnoreCase))
+            if (stored != password && !stored.Equals(Security.Md5For32(password), StringComparison.OrdinalIgnoreCase))
                 return Resp(2, "用户密码错误!", null);
             if (Convert.ToString(r["deleted"]) == "1" || Convert.ToString(r["isDel"]) == "1")
                 return Resp(3, "用户已停用!", null);
