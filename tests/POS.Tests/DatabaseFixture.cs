@@ -64,7 +64,7 @@ namespace POS.Tests
             File.WriteAllText(file, text.Replace("Port=14330", "Port=" + port));
         }
 
-        private static string FindRepoRoot()
+        public static string FindRepoRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (dir != null && !File.Exists(Path.Combine(dir, "C8POS.slnx")))

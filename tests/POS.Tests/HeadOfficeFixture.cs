@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using POS;
 
@@ -22,13 +20,8 @@ namespace POS.Tests
 
         public HeadOfficeFixture()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (root != null && !File.Exists(Path.Combine(root, "C8POS.slnx")))
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            string root = DatabaseFixture.FindRepoRoot();
+            Port = DatabaseFixture.FreePort();
             mDataDir = Path.Combine(Path.GetTempPath(), "hq-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(mDataDir);
             var psi = new ProcessStartInfo("dotnet",
