@@ -7,6 +7,7 @@ dotnet build C8POS.slnx -nologo -v:q -clp:ErrorsOnly || { echo "0 passed, 1 fail
 # The runner's folder is the program's start-up folder under test (Set.Ini, Data\, Temp\, log\): use a copy
 # inside this checkout so that runs of other checkouts don't share it.
 rm -rf tests/POS.Tests/bin/runner && cp -r ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 tests/POS.Tests/bin/runner
+mkdir -p tests/POS.Tests/bin/runner/Data tests/POS.Tests/bin/runner/Temp   # as the till's output folder has them
 runner=tests/POS.Tests/bin/runner/xunit.console.exe
 export MONO_IOMAP=all LANG=zh_CN.UTF-8
 out=$(mktemp)

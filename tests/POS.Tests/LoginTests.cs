@@ -25,9 +25,6 @@ namespace POS.Tests
             API.sIniFile = db.IniFile;
             DataHelperLocal.CheckLocalConn();
             hq.PointTill();
-            // frmLogin's load runs the patches of StartupPath\Data and moves them to StartupPath\Temp.
-            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Data"));
-            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Temp"));
         }
 
         /// <summary>
