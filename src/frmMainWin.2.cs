@@ -108,6 +108,7 @@ namespace POS
             txtSendKey.Focus();
 
             A_SetDataExStar();
+            _timer = new System.Threading.Timer(ExecuteTask, null, 0, 60000);
 
             //弹出生日统计
             ShowBirthdayMember();

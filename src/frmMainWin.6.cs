@@ -510,8 +510,14 @@ namespace POS
         /// </summary>
         private void binDetail_ListChanged(object sender, ListChangedEventArgs e)
         {
-            A_CalTotal();
+            // .NET's BindingSource moves to a line that AddNew adds, and raises no ListChanged while A_CalTotal
+            // writes to the lines; Mono's does neither by itself
+            if (e.ListChangedType == ListChangedType.ItemAdded) binDetail.Position = e.NewIndex;
+            if (bInListChanged) return;
+            bInListChanged = true;
+            try { A_CalTotal(); } finally { bInListChanged = false; }
         }
+        private bool bInListChanged = false;
         /// <summary>
         /// 设置任务输入焦点
         /// </summary>

@@ -16,10 +16,11 @@ namespace Yitter.IdGenerator
 
     public static class YitIdHelper
     {
-        // 2020-01-01 UTC in milliseconds; 6 bits of worker id and 16 bits of sequence per millisecond.
+        // 2020-01-01 UTC in milliseconds; 6 bits of worker id and 6 bits of sequence per millisecond, so an
+        // id has 15 or 16 digits and still fits a long with the till's number in front (SysFunction.GetBillNo).
         private static readonly DateTime BaseTime = new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         private const int WorkerBits = 6;
-        private const int SeqBits = 16;
+        private const int SeqBits = 6;
         private static readonly object Lock = new object();
         private static IdGeneratorOptions _options = new IdGeneratorOptions(1);
         private static long _lastTick;

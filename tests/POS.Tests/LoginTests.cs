@@ -27,57 +27,14 @@ namespace POS.Tests
             hq.PointTill();
         }
 
-        /// <summary>
-        /// Shows frmLogin modally as Program.Main does; once it is up, types user and password and
-        /// presses F8 when offline, then clicks 登录. A shift dialog is filled with money 100 and
-        /// confirmed; in the till dialog the first till is chosen. Message boxes are closed and
-        /// returned as "caption|text".
-        /// </summary>
-        private DialogResult Login(string user, string password, bool offline, List<string> shown)
+        private static DialogResult Login(string user, string password, bool offline, List<string> shown)
         {
-            using (MessageBoxWatcher watcher = new MessageBoxWatcher())
-            using (frmLogin frm = new frmLogin())
-            using (Timer type = new Timer())
-            using (Timer shift = new Timer())
-            {
-                // a timer does not tick again while its own tick runs a modal dialog, so the dialogs
-                // that login opens have their own timer
-                shift.Interval = 300;
-                shift.Tick += delegate
-                {
-                    foreach (frmClassBegin begin in Application.OpenForms.OfType<frmClassBegin>().Where(f => f.Visible).ToList())
-                    {
-                        begin.Controls.Find("txtMoney", true)[0].Text = "100";
-                        begin.DoOK();
-                    }
-                    foreach (frmPosInfoSel till in Application.OpenForms.OfType<frmPosInfoSel>().Where(f => f.Visible).ToList())
-                        till.DoOK();
-                };
-                type.Interval = 300;
-                type.Tick += delegate
-                {
-                    if (!frm.Visible) return;
-                    type.Stop();
-                    frm.Controls.Find("textBox1", true)[0].Text = user;
-                    frm.Controls.Find("textBox2", true)[0].Text = password;
-                    if (offline)
-                        Raise(frm, "OnKeyDown", new KeyEventArgs(Keys.F8));
-                    Raise(frm.Controls.Find("lbOK", true)[0], "OnClick", EventArgs.Empty);
-                    if (frm.DialogResult == DialogResult.None)
-                        frm.Close();
-                };
-                shift.Start();
-                type.Start();
-                DialogResult result = frm.ShowDialog();
-                shown.AddRange(watcher.Shown);
-                return result;
-            }
+            return SaleWindow.Login(user, password, offline, shown);
         }
 
         private static void Raise(Control control, string method, EventArgs e)
         {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
-                .Invoke(control, new object[] { e });
+            SaleWindow.Raise(control, method, e);
         }
 
         /// <summary>Shows frmLogin (its load runs) and closes it at once.</summary>
