@@ -1,5 +1,7 @@
-// Stand-in for the TPaySDK payment library (Shouqianba/XPay/Wosai clients): a billing stand-in.
-// Declared types only until the checkout and refund issues give them their behaviour.
+// Stand-in for the TPaySDK payment library (its TPay/TPay2 clients, the Shouqianba/WoSai web client and the
+// XJL XPaySDK/XPaySDK2 clients): a billing stand-in. No gateway is reached: every refund answers declined,
+// with a plain error text, unless a test has set Sdk.Billing.Approve; then it answers done, with the refund
+// numbers derived from the request.
 using System;
 
 namespace TPaySDK
@@ -89,54 +91,113 @@ namespace TPaySDK
         public RefundInfo refundInfo { get; set; }
     }
 
+    /// <summary>The gateway's answer to a refund, shared by the clients below.</summary>
+    internal static class Gateway
+    {
+        /// <summary>Text of a declined refund of orderCode.</summary>
+        internal static string Declined(string orderCode)
+        {
+            return "支付网关拒绝退款：订单[" + orderCode + "]未找到已支付的交易";
+        }
+
+        /// <summary>Answers the refund refundNo of amount (fen) of orderCode in result.</summary>
+        internal static void Refund(string refundNo, string orderCode, PayType type, long amount, ref PayResult result)
+        {
+            if (result == null) result = new PayResult();
+            if (Sdk.Billing.Approve)
+            {
+                result.isSuccess = true;
+                result.Error_Text = "";
+                result.Result_Text = string.Format("退款成功：订单[{0}]，退款单号[{1}]，渠道[{2}]，金额[{3}]分", orderCode, refundNo, type, amount);
+            }
+            else
+            {
+                result.isSuccess = false;
+                result.Error_Text = Declined(orderCode);
+                result.Result_Text = result.Error_Text;
+            }
+        }
+    }
+
     /// <summary>柏联 pay client (SysVar.pay).</summary>
     public class TPay
     {
         /// <summary>storeId/appId/appKey from SysVar.mbPay_*.</summary>
-        public TPay(string storeId, string appId, string appKey) => throw new NotImplementedException();
+        public TPay(string storeId, string appId, string appKey) { }
         /// <summary>false = SDK shows no UI of its own.</summary>
         public bool isUI { get; set; }
-        /// <summary>Initialises / signs in the client (called once after construction).</summary>
-        public void Start() => throw new NotImplementedException();
+        /// <summary>Initialises / signs in the client (called once after construction); there is no gateway to sign in to here.</summary>
+        public void Start() { }
         /// <summary>Refunds order orderCode of channel type for amount (fen); fills result.</summary>
-        public void RefundCreate(string orderCode, PayType type, long amount, ref PayResult result) => throw new NotImplementedException();
+        public void RefundCreate(string orderCode, PayType type, long amount, ref PayResult result)
+        {
+            Gateway.Refund(orderCode + "R", orderCode, type, amount, ref result);
+        }
     }
 
     /// <summary>柏联/收钱吧 pay 2.0 client (SysVar.pay2, activation-code based).</summary>
     public class TPay2
     {
         /// <summary>vendorSn/vendorKey/activateCode from SysVar.mbPay_*.</summary>
-        public TPay2(string vendorSn, string vendorKey, string activateCode) => throw new NotImplementedException();
-        /// <summary>Activates / signs in the terminal.</summary>
-        public void Start() => throw new NotImplementedException();
+        public TPay2(string vendorSn, string vendorKey, string activateCode) { }
+        /// <summary>Activates / signs in the terminal; there is no gateway to sign in to here.</summary>
+        public void Start() { }
         /// <summary>Refund: refundRequestNo = new refund no, orderCode = original order, refundSn = bill-based refund no, amount in fen, operatorId ("1001"); fills result.</summary>
-        public void RefundCreate(string refundRequestNo, string orderCode, string refundSn, PayType type, long amount, string operatorId, ref PayResult result) => throw new NotImplementedException();
+        public void RefundCreate(string refundRequestNo, string orderCode, string refundSn, PayType type, long amount, string operatorId, ref PayResult result)
+        {
+            Gateway.Refund(refundRequestNo, orderCode, type, amount, ref result);
+        }
     }
 
     /// <summary>XJL (通联) pay client (SysVar.XPay).</summary>
     public class XPaySDK
     {
         /// <summary>code/key = SysVar.mFPay_XJL_Code / _Key.</summary>
-        public XPaySDK(string code, string key) => throw new NotImplementedException();
-        /// <summary>Initialises the client.</summary>
-        public void Start() => throw new NotImplementedException();
+        public XPaySDK(string code, string key) { }
+        /// <summary>Initialises the client; there is no gateway to sign in to here.</summary>
+        public void Start() { }
         /// <summary>Refund application for orderNo with reason text; fills result and RefundResults.</summary>
-        public void RefundCreate(string orderNo, string reason, ref Result result) => throw new NotImplementedException();
+        public void RefundCreate(string orderNo, string reason, ref Result result)
+        {
+            result = new Result();
+            RefundResults = null;
+            if (Sdk.Billing.Approve)
+            {
+                RefundResults = new RefundResults { refundInfo = new RefundInfo { newOrderNo = "R" + orderNo } };
+                result.Success = true;
+                result.err_msg = "";
+            }
+            else
+            {
+                result.Success = false;
+                result.err_msg = Gateway.Declined(orderNo);
+            }
+        }
         /// <summary>Details of the last RefundCreate (refundInfo.newOrderNo).</summary>
         public RefundResults RefundResults { get; set; }
-        /// <summary>Approves the pending refund described by req.</summary>
-        public void RefundApproval(ApprovalReq req, ref Result result) => throw new NotImplementedException();
+        /// <summary>Approves the pending refund described by req: the one the last RefundCreate made.</summary>
+        public void RefundApproval(ApprovalReq req, ref Result result)
+        {
+            result = new Result();
+            result.Success = Sdk.Billing.Approve && RefundResults != null && req.newOrderNo == RefundResults.refundInfo.newOrderNo;
+            result.err_msg = result.Success ? "" : "退款审核失败：没有待审核的退款单[" + req.newOrderNo + "]";
+        }
     }
 
     /// <summary>XJL (通联) pay client v2 (SysVar.XPay2).</summary>
     public class XPaySDK2
     {
         /// <summary>code/key = SysVar.mFPay_XJL_Code / _Key.</summary>
-        public XPaySDK2(string code, string key) => throw new NotImplementedException();
-        /// <summary>Initialises the client.</summary>
-        public void Start() => throw new NotImplementedException();
+        public XPaySDK2(string code, string key) { }
+        /// <summary>Initialises the client; there is no gateway to sign in to here.</summary>
+        public void Start() { }
         /// <summary>Refunds orderNo with new refundNo ("Re"+bill) and amount in yuan as text ("0.##"); fills result.</summary>
-        public void RefundCreate(string orderNo, string refundNo, string amount, ref TPaySDK.LFT.Result result) => throw new NotImplementedException();
+        public void RefundCreate(string orderNo, string refundNo, string amount, ref TPaySDK.LFT.Result result)
+        {
+            result = new TPaySDK.LFT.Result();
+            result.Success = Sdk.Billing.Approve;
+            result.err_msg = result.Success ? "" : Gateway.Declined(orderNo);
+        }
     }
 
     /// <summary>收钱吧 (WoSai) pay base client; SysVar.pay_web is cast to it.</summary>
@@ -144,17 +205,20 @@ namespace TPaySDK
     {
         /// <summary>Folder of the exe (with trailing '\'), where the SDK keeps its files.</summary>
         public string StartupPath { get; set; }
-        /// <summary>Activates / signs in the terminal.</summary>
-        public void Start() => throw new NotImplementedException();
+        /// <summary>Activates / signs in the terminal; there is no gateway to sign in to here.</summary>
+        public void Start() { }
         /// <summary>Refund (same shape as TPay2.RefundCreate).</summary>
-        public void RefundCreate(string refundRequestNo, string orderCode, string refundSn, PayType type, long amount, string operatorId, ref PayResult result) => throw new NotImplementedException();
+        public void RefundCreate(string refundRequestNo, string orderCode, string refundSn, PayType type, long amount, string operatorId, ref PayResult result)
+        {
+            Gateway.Refund(refundRequestNo, orderCode, type, amount, ref result);
+        }
     }
 
     /// <summary>收钱吧 web-API client (SysVar.pay_web); must be (convertible to) Wosai_APay.</summary>
     public class WoSai_WebPay : Wosai_APay
     {
         /// <summary>vendorSn, vendorKey, activateCode, API base URL (SysVar.mbPay_WebAPI_Http).</summary>
-        public WoSai_WebPay(string vendorSn, string vendorKey, string activateCode, string apiHttp) => throw new NotImplementedException();
+        public WoSai_WebPay(string vendorSn, string vendorKey, string activateCode, string apiHttp) { }
     }
 }
 
