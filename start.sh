@@ -13,11 +13,12 @@ data="${C8POS_DATA:-$root/.data}"
 
 # Build when an output is missing or a source file is newer than the till.
 if [ ! -f "$bin/POS.exe" ] || [ ! -f "$sqldll" ] || [ ! -f "$hqdll" ] ||
-   [ -n "$(find src stubs db -newer "$bin/POS.exe" -type f \( -name '*.cs' -o -name '*.csproj' -o -name '*.Ini' -o -name '*.resx' \) \
+   [ -n "$(find src stubs db -newer "$bin/POS.exe" -type f \( -name '*.cs' -o -name '*.csproj' -o -name '*.Ini' -o -name '*.resx' -o -name '*.config' -o -name '*.txt' \) \
           -not -path '*/bin/*' -not -path '*/obj/*' -print -quit)" ]; then
   echo "building..."
   dotnet build C8POS.slnx -nologo -v:q -clp:ErrorsOnly
 fi
+bash stubs/native/build.sh "$bin"   # the device stand-ins, mapped by <dllmap> in POS.exe.config
 
 # [section] key from an INI file (CRLF tolerated).
 ini() {

@@ -4,10 +4,12 @@
 set -o pipefail
 cd "$(dirname "$0")"
 dotnet build C8POS.slnx -nologo -v:q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
+bash stubs/native/build.sh src/bin/Debug/net48 tests/POS.Tests/bin/Debug/net48 || { echo "0 passed, 1 failed"; exit 1; }
 # The runner's folder is the program's start-up folder under test (Set.Ini, Data\, Temp\, log\): use a copy
 # inside this checkout so that runs of other checkouts don't share it.
 rm -rf tests/POS.Tests/bin/runner && cp -r ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 tests/POS.Tests/bin/runner
 mkdir -p tests/POS.Tests/bin/runner/Data tests/POS.Tests/bin/runner/Temp   # as the till's output folder has them
+cp -r tests/POS.Tests/bin/Debug/net48/Report tests/POS.Tests/bin/runner/      # the print layouts
 runner=tests/POS.Tests/bin/runner/xunit.console.exe
 export MONO_IOMAP=all LANG=zh_CN.UTF-8
 out=$(mktemp)

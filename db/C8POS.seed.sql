@@ -1,5 +1,5 @@
 -- C8POS demo store: one store, till 2001, two cashiers, a few goods, pay types, a member and promotions.
--- Loaded after db/C8POS.sql. No scale, LED, card reader or bank terminal is switched on.
+-- Loaded after db/C8POS.sql. No scale, LED, card reader or bank terminal is switched on; the cash drawer is on LPT1.
 -- Cashiers (login name / password): 1001 / 123 (stored plain, every right),
 --                                   1002 / 456 (stored as its MD5, no discount rights).
 
@@ -24,7 +24,7 @@ INSERT INTO Parameter_Pos(mFullScreeFlag, LED_Type, LED_ComNeber, LED_ComMode, D
     mFAutoDeletePosDays, ClassUser, PosClassInterID, FSetClassType, ClassTime, InBoxMoney, mFScaleType, mFScalePort, mFBaudRate,
     mFCstShow_Flag, mFShowGoodsList, mFLgDisFlag, mFMPayRtTime, PosTemp_Max, mFGetRightType, mDefaultPaymentType,
     mMerchantCode, mTerminalId, mPAStoreId)
-VALUES(0, 3, 0, 1, 1, 2, 0,
+VALUES(0, 3, 0, 1, 1, 2, 1,
     0, 0, 0, '01', 0, 0, 0, 0, 0,
     0, 0, 3, 0, 0, 0, 1, 'http://127.0.0.1:6001',
     0, 0, 0, 0, 0, 0, 0, 0,
