@@ -56,6 +56,9 @@ namespace POS.Tests
 
         public List<string> Shown { get { return mBoxes.Shown; } }
 
+        /// <summary>Answers for the next message boxes, in turn (a box is closed when none is left).</summary>
+        public Queue<DialogResult> BoxAnswers { get { return mBoxes.Answers; } }
+
         /// <summary>The bill's lines (binDetail).</summary>
         public DataTable Lines { get { return (DataTable)Form.binDetail.DataSource; } }
 
