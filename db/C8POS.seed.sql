@@ -118,7 +118,7 @@ VALUES(1004, '2100001', '2100001', N'苹果(称重)', 'PG', N'散装', 12.0000, 
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
 VALUES(1005, '1005', '6901234567922', N'饮料组合装', 'YLZHZ', N'2瓶', 4.5000, 4.5000, 1, 0, 2, 4, 1, 1005,
-    0, 0, 3, 1, 1, 0, N'合格', N'中国', 'shop', 1, 0)
+    0, 0, 0, 1, 1, 0, N'合格', N'中国', 'shop', 1, 0)
 
 INSERT INTO corecmsgoodsdetailgroup(id, mainGoodsId, goodsId, productsId, quantity, price, amount) VALUES(1, 1005, 1001, 1001, 1, 1.8000, 1.8000)
 INSERT INTO corecmsgoodsdetailgroup(id, mainGoodsId, goodsId, productsId, quantity, price, amount) VALUES(2, 1005, 1002, 1002, 1, 2.7000, 2.7000)

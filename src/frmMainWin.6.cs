@@ -510,9 +510,7 @@ namespace POS
         /// </summary>
         private void binDetail_ListChanged(object sender, ListChangedEventArgs e)
         {
-            // .NET's BindingSource moves to a line that AddNew adds, and raises no ListChanged while A_CalTotal
-            // writes to the lines; Mono's does neither by itself
-            if (e.ListChangedType == ListChangedType.ItemAdded) binDetail.Position = e.NewIndex;
+            // A_CalTotal writes to the lines: .NET's BindingSource raises no ListChanged meanwhile, Mono's does
             if (bInListChanged) return;
             bInListChanged = true;
             try { A_CalTotal(); } finally { bInListChanged = false; }

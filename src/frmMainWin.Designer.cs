@@ -11,6 +11,11 @@ namespace POS
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.ListViewItem listViewItem1 = new System.Windows.Forms.ListViewItem(new string[] {
                         "Enter",
                         "结算"}, -1);
@@ -305,7 +310,7 @@ namespace POS
             // 
             this.label4.AutoSize = true;
             this.label4.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.label4.Location = new System.Drawing.Point(560, 14);
+            this.label4.Location = new System.Drawing.Point(470, 14);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(60, 16);
             this.label4.TabIndex = 2;
@@ -315,7 +320,7 @@ namespace POS
             // 
             this.lbStatus.AutoSize = true;
             this.lbStatus.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lbStatus.Location = new System.Drawing.Point(750, 14);
+            this.lbStatus.Location = new System.Drawing.Point(664, 14);
             this.lbStatus.Name = "lbStatus";
             this.lbStatus.Size = new System.Drawing.Size(60, 16);
             this.lbStatus.TabIndex = 3;
@@ -328,7 +333,7 @@ namespace POS
             this.btn_NewBill.ForeColor = System.Drawing.Color.Black;
             this.btn_NewBill.Visible = false;
             this.btn_NewBill.Font = new System.Drawing.Font("宋体", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btn_NewBill.Location = new System.Drawing.Point(850, 6);
+            this.btn_NewBill.Location = new System.Drawing.Point(790, 6);
             this.btn_NewBill.Name = "btn_NewBill";
             this.btn_NewBill.Size = new System.Drawing.Size(130, 32);
             this.btn_NewBill.TabIndex = 4;
@@ -341,10 +346,10 @@ namespace POS
             this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.button1.BackColor = System.Drawing.SystemColors.Control;
             this.button1.ForeColor = System.Drawing.Color.Black;
-            this.button1.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.button1.Location = new System.Drawing.Point(982, 6);
+            this.button1.Font = new System.Drawing.Font("宋体", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.button1.Location = new System.Drawing.Point(926, 6);
             this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(38, 32);
+            this.button1.Size = new System.Drawing.Size(90, 32);
             this.button1.TabIndex = 5;
             this.button1.TabStop = false;
             this.button1.Text = "数据更新";
@@ -1640,6 +1645,9 @@ namespace POS
             // mFQty
             // 
             this.mFQty.DataPropertyName = "mFQty";
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            dataGridViewCellStyle1.Format = "0.###";
+            this.mFQty.DefaultCellStyle = dataGridViewCellStyle1;
             this.mFQty.HeaderText = "数量";
             this.mFQty.Name = "mFQty";
             this.mFQty.ReadOnly = true;
@@ -1648,6 +1656,9 @@ namespace POS
             // mFPrice
             // 
             this.mFPrice.DataPropertyName = "mFPrice";
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            dataGridViewCellStyle2.Format = "0.00";
+            this.mFPrice.DefaultCellStyle = dataGridViewCellStyle2;
             this.mFPrice.HeaderText = "单价";
             this.mFPrice.Name = "mFPrice";
             this.mFPrice.ReadOnly = true;
@@ -1656,6 +1667,9 @@ namespace POS
             // mFActualPrice
             // 
             this.mFActualPrice.DataPropertyName = "mFActualPrice";
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            dataGridViewCellStyle3.Format = "0.00";
+            this.mFActualPrice.DefaultCellStyle = dataGridViewCellStyle3;
             this.mFActualPrice.HeaderText = "实价";
             this.mFActualPrice.Name = "mFActualPrice";
             this.mFActualPrice.ReadOnly = true;
@@ -1664,6 +1678,9 @@ namespace POS
             // mFDiscount
             // 
             this.mFDiscount.DataPropertyName = "mFDiscount";
+            dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            dataGridViewCellStyle4.Format = "0.###";
+            this.mFDiscount.DefaultCellStyle = dataGridViewCellStyle4;
             this.mFDiscount.HeaderText = "折扣";
             this.mFDiscount.Name = "mFDiscount";
             this.mFDiscount.ReadOnly = true;
@@ -1673,6 +1690,9 @@ namespace POS
             // mFActualAmount
             // 
             this.mFActualAmount.DataPropertyName = "mFActualAmount";
+            dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            dataGridViewCellStyle5.Format = "0.00";
+            this.mFActualAmount.DefaultCellStyle = dataGridViewCellStyle5;
             this.mFActualAmount.HeaderText = "金额";
             this.mFActualAmount.Name = "mFActualAmount";
             this.mFActualAmount.ReadOnly = true;
@@ -2012,7 +2032,7 @@ namespace POS
             // 
             // tmrStatus
             // 
-            this.tmrStatus.Interval = 10000;
+            this.tmrStatus.Interval = 1000;
             this.tmrStatus.Tick += new System.EventHandler(this.tmrStatus_Tick);
             // 
             // tmr_runDataEx

@@ -359,7 +359,7 @@ namespace POS
                 // 4 and 5 are length-checked as 18 characters but fall through to the prefix
                 // query.
                 string str = sNumber.Substring(0, 7);
-                sql = "SELECT prtm as FNumber FROM ProductK where (prtm = '" + str.Replace("'", "''") + "') and (FPriceMode > 0) and (isuse > 0)";
+                sql = "SELECT FNumber FROM ProductK where (prtm = '" + str.Replace("'", "''") + "') and (FPriceMode > 0) and (isuse > 0)";
             }
             DataTable dt = DataHelperLocal.GetDataTable(sql);
             if (dt.Rows.Count > 0)
