@@ -168,3 +168,14 @@ INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 6, 'mFActualPrice', N'实价', 80, 1, 12, 32, 12, 32)
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 7, 'mFActualAmount', N'金额', 90, 1, 12, 32, 12, 32)
 GO
+
+-- 会员价: 会员等级 1 买矿泉水 1.80 (corecmspromotion, 按会员等级与商品)；会员积分领取赠品 (ProductK.posPoint 每件所需积分)
+INSERT INTO corecmspromotion(id, name, type, sort, maxNums, maxGoodsNums, maxRecevieNums, startTime, endTime, isExclusive,
+    isAutoReceive, isEnable, isDel, effectiveDays, effectiveHours, storeScope, getNumber, conditions, results, FModifyTime, conditionalType)
+VALUES(2, N'会员价矿泉水', 1, 2, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
+    0, 1, 0, 0, '', '[all]', 0,
+    '[{"code":"USER_GRADE","parameters":"{\"grades\":\"1\"}"},{"code":"GOODS_PRODUCTSIDS","parameters":"{\"productsId\":\"1001\"}"}]',
+    '[{"code":"GOODS_PRICE","parameters":"[{\"productsId\":\"1001\",\"price\":1.8}]"}]', 0, 'AND')
+UPDATE ProductK SET posPoint = 20 WHERE FItemID = 1001
+UPDATE ProductK SET posPoint = 50 WHERE FItemID = 1003
+GO

@@ -100,3 +100,14 @@ INSERT INTO t_Mall_Payment(FItemID, FName) VALUES(1, N'微信支付')
 INSERT INTO t_Mall_BillMaster(KInterID, FBillNo, FStockID, FStateID, FApproveFlag, FDate, FAmount) VALUES(1, 'M0001', 1, 1, 0, '2024-01-01 09:00:00', 8.0000)
 INSERT INTO t_Mall_BillPayment(MInterID, FPayID, FAmount) VALUES(1, 1, 8.0000)
 GO
+
+-- 会员 3 (卡号 88000003, 电话 13900000003): 只在总部, 今天过生日 (会员生日提醒)
+INSERT INTO VIP_UserInfo(VIP_InterID, VIP_VGID, CardNo, UserName, Telephone, Email, Address, VIPspace, FPapers, FOhterStr, FJob,
+    FRemark, FIntroduce, FUser, FSourceName, Password, FAmountStr, VIPagio, BeginDate, EndDate, Birthday, CardType, CardMadeBz,
+    PutOutBz, CardState, mSpareFs, mSpareJe, BeginMoney, Updata_Fs, Updata_Je, FStockQty, mSpareFsFlag, FVIP_Type, FModifyTime,
+    FStockID, FEmpID, FMallMemberID, FSourceID, FSex, FCompID)
+VALUES(3, 1, '88000003', N'王五', '13900000003', '', '', '', '', '', '',
+    '', '', '', N'门店办卡', '', '', 1.0000, '2024-01-01', '2099-12-31', DATEADD(year, -28, GETDATE()), 0, 1,
+    1, 0, 30.0000, 0, 0, 0, 0, 0, 0, 1, 0,
+    1, 0, 0, 1, N'女', 1)
+GO

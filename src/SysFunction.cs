@@ -197,7 +197,7 @@ namespace POS
                     set @EndRecord = @StartRecord + @PageSize
                     Select @RowCount=Count({0}) {2}
                     select *,@RowCount as FRowCount from (select row_number() over (order by {0}) as FRowId,
-                    {1} {2}) as t where FRowId between @StartRecord and @EndRecord", sPrimary, sFieldList, sql);
+                    {1} {2}) as t where FRowId > @StartRecord and FRowId <= @EndRecord", sPrimary, sFieldList, sql);
             return sPageSql;
         }
 

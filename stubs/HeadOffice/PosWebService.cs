@@ -28,6 +28,7 @@ namespace HeadOffice
                 case "SetMemberRefund": return Zip(SetMemberRefund(In(args)));
                 case "SetMemberIntAmt": return Zip(SetMemberIntAmt(In(args)));
                 case "CheckMemberPassword": return Zip(CheckMemberPassword(In(args)));
+                case "SetMemberRegiste": return Zip(SetMemberRegiste(In(args)));
                 default: throw new InvalidOperationException("服务器不支持方法 " + method);
             }
         }
@@ -424,6 +425,30 @@ namespace HeadOffice
             Book(req, member, D(member, "mSpareJe"), points, D(member, "FStockQty"), I(req, "FDataType"));
             answer.Rows.Add(D(member, "mSpareJe"), points, D(member, "FStockQty"), I(member, "VIP_InterID"), "");
             return answer;
+        }
+
+        /// <summary>
+        /// Registers a member by phone (FMobile, FName, FSex, FBirthday) in the till's store with the next card
+        /// number: T0 the new VIP_UserInfo row, T1 FStateID (the member, -1 when the phone is taken) and FMessage.
+        /// </summary>
+        static DataTable[] SetMemberRegiste(DataSet ds)
+        {
+            DataRow req = ds.Tables[0].Rows[0];
+            CheckIdentify(S(req, "FIdentify"));
+            DataTable answer = Answer("FStateID", "FMessage");
+            if (Table("select VIP_InterID from VIP_UserInfo where Telephone = @m", P("@m", S(req, "FMobile"))).Rows.Count > 0)
+            {
+                answer.Rows.Add(-1, "该手机号已是会员!");
+                return new[] { Table("select * from VIP_UserInfo where 1 = 0"), answer };
+            }
+            int id = NewId("VIP_UserInfo", "VIP_InterID");
+            DataRow store = Table("select FCompID, (select min(VGItemID) from VIP_Group) as FGroupID from Storage where stid = @s", P("@s", I(req, "FStockID"))).Rows[0];
+            string cardNo = "88" + id.ToString("D6");
+            InsertRow("VIP_UserInfo", null, P("VIP_InterID", id, "VIP_VGID", store["FGroupID"], "CardNo", cardNo, "UserName", S(req, "FName"),
+                "Telephone", S(req, "FMobile"), "FSex", S(req, "FSex"), "Birthday", V(req, "FBirthday"), "VIPagio", 1m, "BeginDate", DateTime.Today,
+                "CardState", 0, "mSpareFs", 0m, "mSpareJe", 0m, "FStockID", I(req, "FStockID"), "FCompID", store["FCompID"], "FSourceName", "门店办卡"));
+            answer.Rows.Add(id, "会员注册成功，卡号：" + cardNo);
+            return new[] { Table("select * from VIP_UserInfo where VIP_InterID = @id", P("@id", id)), answer };
         }
 
         /// <summary>Compares FPassword with the member's password: VIP_InterID 0 and FRemark when wrong.</summary>
