@@ -40,7 +40,7 @@ namespace POS
                 dtGoods = new DataTable();
             iRowCount = dtGoods.Rows.Count > 0 ? CommFunc.ConvertDBNullToInt32(dtGoods.Rows[0]["FRowCount"]) : 0;
             gridList.DataSource = dtGoods;
-            lblPage.Text = string.Format("今天过生日的会员共 {0} 人，第 {1}/{2} 页", iRowCount, iPageIndex + 1, Math.Max(1, (iRowCount + iPageSize - 1) / iPageSize));
+            lblPage.Text = string.Format("共 {0} 人，第 {1}/{2} 页", iRowCount, iPageIndex + 1, Math.Max(1, (iRowCount + iPageSize - 1) / iPageSize));
         }
 
         private void btnPrePage_Click(object sender, EventArgs e)
