@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using POS;
 using Xunit;
@@ -58,12 +57,6 @@ namespace POS.Tests
             }
         }
 
-        private static void Raise(Control control, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
-                .Invoke(control, new object[] { e });
-        }
-
         private static T Find<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
@@ -74,9 +67,158 @@ namespace POS.Tests
         {
             TextBox txt = Find<TextBox>(form, box);
             txt.Text = text;
-            Raise(txt, "OnKeyDown", new KeyEventArgs(key));
+            SaleWindow.Raise(txt, "OnKeyDown", new KeyEventArgs(key));
         }
 
+        /// <summary>On frmSelMember: the phone typed in, F7 to look it up.</summary>
+        private static void LookUp(frmSelMember f, string phone)
+        {
+            Find<TextBox>(f, "txtSendKey").Text = phone;
+            SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F7));
+        }
+
+        private static decimal Price(SaleWindow win)
+        {
+            return Convert.ToDecimal(win.Lines.Rows[0]["mFActualPrice"]);
+        }
+
+        // J18: F7 opens frmSelMember; a card number is not a phone, an unknown phone is not a member at
+        // head office; the seed member's grade gets the member price; F7 then F4 clears the member.
+        [Fact]
+        public void MemberIsAttachedWithF7ThenCleared()
+        {
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    win.Scan("1001");
+                    win.Answer<frmSelMember>(f =>
+                    {
+                        LookUp(f, "88000001");
+                        LookUp(f, "13900009999");
+                        LookUp(f, "13812345678");
+                        Type(f, "txtSendKey", "13812345678", Keys.Enter);
+                    });
+                    win.Key(Keys.F7);
+                    Assert.Equal(new[] { "|手机号码格式不正确", "|会员不存在" }, win.Shown);
+                    Assert.Equal(1.8m, Price(win));
+                    Assert.Equal(1, Convert.ToInt32(win.Master["mVIP_ID"]));
+                    Assert.Equal("会  员:13812345678", win.Text("lblVIP"));
+                    Assert.Equal("1.80", win.Text("lbMoney"));
+
+                    win.Answer<frmSelMember>(f => SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F4)));
+                    win.Key(Keys.F7);
+                    Assert.Null(SysVar.member);
+                    Assert.Equal(2m, Price(win));
+                    Assert.Equal(0, Convert.ToInt32(win.Master["mVIP_ID"]));
+                    Assert.Equal("会  员:", win.Text("lblVIP"));
+                }
+            }
+            finally
+            {
+                SysVar.member = null;
+            }
+        }
+
+        // Menu 118 (其它功能, Ins) opens frmGetMember: the member found at head office goes on the bill.
+        [Fact]
+        public void MemberIsLookedUpFromTheFunctionsMenu()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                win.Scan("1001");
+                win.Answer<frmOther>(f => { f.txtKey.Text = "118"; f.DoOK(); });
+                win.Answer<frmGetMember>(f =>
+                {
+                    Type(f, "txtKey", "13900009999", Keys.Enter);
+                    Type(f, "txtKey", "13812345678", Keys.Enter);
+                    Type(f, "txtKey", "13812345678", Keys.Enter);
+                });
+                win.Key(Keys.Insert);
+                Assert.Equal(new[] { "|会员不存在" }, win.Shown);
+                Assert.Equal(1, Convert.ToInt32(win.Master["mVIP_ID"]));
+                Assert.Equal("张三", win.Master["vipName"]);
+                Assert.Equal("会  员:13812345678", win.Text("lblVIP"));
+            }
+        }
+
+        // J19: Ctrl+F7 needs a member on the bill; frmSelVIPPresentGoods takes the gift's points off the
+        // member at head office (not more than the member has), then the bill starts afresh.
+        [Fact]
+        public void MemberCollectsAGiftForPoints()
+        {
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    win.Key(Keys.Control | Keys.F7);
+                    win.Answer<frmSelMember>(f =>
+                    {
+                        LookUp(f, "13812345678");
+                        f.DoOK();
+                    });
+                    win.Key(Keys.F7);
+                    win.Scan("1001");
+                    string given = null;
+                    win.Answer<frmSelVIPPresentGoods>(f =>
+                    {
+                        given = f.txtCardNo.Text + " " + f.iVipID.Text + " " + f.txtVipName.Text + " " + f.txtSpareFs.Text;
+                        DataGridView grid = Find<DataGridView>(f, "gridGoods");
+                        grid.CurrentCell = grid.Rows[1].Cells[0];
+                        Type(f, "txtQty", "3", Keys.Enter);
+                        Type(f, "txtQty", "1", Keys.Enter);
+                    });
+                    win.Key(Keys.Control | Keys.F7);
+                    Assert.Equal("13812345678 1 张三 100", given);
+                    Assert.Equal(new[] { "|请先选择会员资料!", "提示|会员积分不足，不能领取!", "提示|苏打饼干 1个 领取成功，扣除积分 50" }, win.Shown);
+                    Assert.Null(SysVar.member);
+                    Assert.Equal(0, win.Lines.Rows.Count);
+                }
+                Assert.Equal(50m, Convert.ToDecimal(RmoWebService.GetPosDataTableBySql("select mSpareFs from VIP_UserInfo where VIP_InterID = 1").Rows[0][0]));
+                Assert.Equal(50m, Convert.ToDecimal(DataHelperLocal.GetValue("select mSpareFs from VIP_UserInfo where VIP_InterID = 1")));
+            }
+            finally
+            {
+                RmoWebService.GetPosDataSetBySql("update VIP_UserInfo set mSpareFs = 100 where VIP_InterID = 1");
+                DataHelperLocal.ExecuteSQL("update VIP_UserInfo set mSpareFs = 0 where VIP_InterID = 1");
+                SysVar.member = null;
+            }
+        }
+
+        // With the member link on (Parameter.mVIP_Link), the sale window opens on the list of members
+        // whose birthday is today, from head office.
+        [Fact]
+        public void BirthdayMembersAreListedAtStartUp()
+        {
+            DataHelperLocal.ExecuteSQL("update Parameter set mVIP_Link = 1");
+            List<string> listed = new List<string>();
+            try
+            {
+                using (new Answer<frmVIPBirthdayInfo>(f => listed.AddRange(f.dtGoods.Rows.Cast<DataRow>().Select(r => r["CardNo"] + " " + r["UserName"]))))
+                using (SaleWindow.Open("1001", "123"))
+                {
+                }
+                Assert.Equal(new[] { "88000003 王五" }, listed);
+            }
+            finally
+            {
+                DataHelperLocal.ExecuteSQL("update Parameter set mVIP_Link = 0");
+            }
+        }
+
+        // The birthday list's pages (SysFunction.GetPageSQL): page 2 of 2 rows starts after page 1 ends.
+        [Fact]
+        public void ListPagesFollowEachOther()
+        {
+            string sql = "Declare @PageIndex int Declare @PageSize int Set @PageIndex = 1 Set @PageSize = 2 " +
+                SysFunction.GetPageSQL("FItemID", "FItemID", "from ProductK where FItemID between 1001 and 1005");
+            DataTable page = DataHelperLocal.GetDataTable(sql);
+            Assert.Equal(new[] { 1003, 1004 }, page.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["FItemID"])));
+            Assert.Equal(5, Convert.ToInt32(page.Rows[0]["FRowCount"]));
+        }
+
+        // frmSelMember's F11 opens frmMemberInfo: the phone is registered at head office (once), the card it
+        // is given is kept locally, and the new member is found by phone.
         [Fact]
         public void NewMemberIsRegisteredAtHeadOfficeAndFoundByPhone()
         {
@@ -93,10 +235,10 @@ namespace POS.Tests
                 }))
                 using (new Answer<frmSelMember>(f =>
                 {
-                    Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F11));     // 新增会员
-                    Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F11));     // the same phone again is refused
+                    SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F11));     // 新增会员
+                    SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F11));     // the same phone again is refused
                     Find<TextBox>(f, "txtSendKey").Text = "13700000001";
-                    Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F7));
+                    SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F7));
                     Type(f, "txtSendKey", "13700000001", Keys.Enter);
                 }))
                 {
@@ -119,6 +261,9 @@ namespace POS.Tests
             }
         }
 
+        // frmSelVipUser (card or phone) through SysMemberService.GetMemberInfo: several local matches open
+        // frmGetVipUser; a card the till lacks comes from head office and is kept; a lost or unknown card is
+        // not found.
         [Fact]
         public void CardMembersAreFoundLocallyOrFetchedFromHeadOffice()
         {
