@@ -1,7 +1,7 @@
 // Stand-in for the TPaySDK payment library (its TPay/TPay2 clients, the Shouqianba/WoSai web client and the
-// XJL XPaySDK/XPaySDK2 clients): a billing stand-in. No gateway is reached: every refund answers declined,
-// with a plain error text, unless a test has set Sdk.Billing.Approve; then it answers done, with the refund
-// numbers derived from the request.
+// XJL XPaySDK/XPaySDK2 clients): a billing stand-in. No gateway is reached: every payment and refund answers
+// declined, with a plain error text, unless a test has set Sdk.Billing.Approve; then it answers done, with the
+// transaction and refund numbers derived from the request.
 using System;
 
 namespace TPaySDK
@@ -36,7 +36,7 @@ namespace TPaySDK
         public string Wosai_No { get; set; }
     }
 
-    /// <summary>Pay/refund request parameters (filled before RefundCreate; only Amount is passed on).</summary>
+    /// <summary>Pay/refund request parameters (Pay takes them all; before RefundCreate they are filled, but only Amount is passed on).</summary>
     public class PayParam
     {
         /// <summary>Remark ("").</summary>
@@ -51,7 +51,7 @@ namespace TPaySDK
         public string Shopid { get; set; }
         /// <summary>Amount in fen (cents); assigned from int and (Int64).</summary>
         public long Amount { get; set; }
-        /// <summary>Customer pay code ("" for refunds).</summary>
+        /// <summary>Customer pay code scanned at the till ("" for refunds).</summary>
         public string PayCode { get; set; }
     }
 
@@ -100,6 +100,31 @@ namespace TPaySDK
             return "支付网关拒绝退款：订单[" + orderCode + "]未找到已支付的交易";
         }
 
+        /// <summary>Text of a declined payment with the customer's pay code.</summary>
+        internal static string PayDeclined(string payCode)
+        {
+            return "支付网关拒绝交易：付款码[" + payCode + "]的支付未完成";
+        }
+
+        /// <summary>Answers the payment param (amount in fen, customer's PayCode) in result.</summary>
+        internal static void Pay(PayParam param, ref PayResult result)
+        {
+            if (result == null) result = new PayResult();
+            if (Sdk.Billing.Approve)
+            {
+                result.isSuccess = true;
+                result.Error_Text = "";
+                result.Wosai_No = "T" + param.OrderCode;
+                result.Result_Text = string.Format("支付成功：订单[{0}]，交易号[{1}]，渠道[{2}]，金额[{3}]分", param.OrderCode, result.Wosai_No, param.type, param.Amount);
+            }
+            else
+            {
+                result.isSuccess = false;
+                result.Error_Text = PayDeclined(param.PayCode);
+                result.Result_Text = result.Error_Text;
+            }
+        }
+
         /// <summary>Answers the refund refundNo of amount (fen) of orderCode in result.</summary>
         internal static void Refund(string refundNo, string orderCode, PayType type, long amount, ref PayResult result)
         {
@@ -128,6 +153,11 @@ namespace TPaySDK
         public bool isUI { get; set; }
         /// <summary>Initialises / signs in the client (called once after construction); there is no gateway to sign in to here.</summary>
         public void Start() { }
+        /// <summary>Pays param (order param.OrderCode, amount in fen, customer's PayCode); fills result.</summary>
+        public void Pay(PayParam param, ref PayResult result)
+        {
+            Gateway.Pay(param, ref result);
+        }
         /// <summary>Refunds order orderCode of channel type for amount (fen); fills result.</summary>
         public void RefundCreate(string orderCode, PayType type, long amount, ref PayResult result)
         {
@@ -142,6 +172,11 @@ namespace TPaySDK
         public TPay2(string vendorSn, string vendorKey, string activateCode) { }
         /// <summary>Activates / signs in the terminal; there is no gateway to sign in to here.</summary>
         public void Start() { }
+        /// <summary>Pays param (order param.OrderCode, amount in fen, customer's PayCode); fills result.</summary>
+        public void Pay(PayParam param, ref PayResult result)
+        {
+            Gateway.Pay(param, ref result);
+        }
         /// <summary>Refund: refundRequestNo = new refund no, orderCode = original order, refundSn = bill-based refund no, amount in fen, operatorId ("1001"); fills result.</summary>
         public void RefundCreate(string refundRequestNo, string orderCode, string refundSn, PayType type, long amount, string operatorId, ref PayResult result)
         {
@@ -156,6 +191,13 @@ namespace TPaySDK
         public XPaySDK(string code, string key) { }
         /// <summary>Initialises the client; there is no gateway to sign in to here.</summary>
         public void Start() { }
+        /// <summary>Pays param (order param.OrderCode, amount in fen, customer's PayCode); fills result.</summary>
+        public void Pay(PayParam param, ref Result result)
+        {
+            result = new Result();
+            result.Success = Sdk.Billing.Approve;
+            result.err_msg = result.Success ? "" : Gateway.PayDeclined(param.PayCode);
+        }
         /// <summary>Refund application for orderNo with reason text; fills result and RefundResults.</summary>
         public void RefundCreate(string orderNo, string reason, ref Result result)
         {
@@ -191,6 +233,13 @@ namespace TPaySDK
         public XPaySDK2(string code, string key) { }
         /// <summary>Initialises the client; there is no gateway to sign in to here.</summary>
         public void Start() { }
+        /// <summary>Pays param (order param.OrderCode, amount in fen, customer's PayCode); fills result.</summary>
+        public void Pay(PayParam param, ref TPaySDK.LFT.Result result)
+        {
+            result = new TPaySDK.LFT.Result();
+            result.Success = Sdk.Billing.Approve;
+            result.err_msg = result.Success ? "" : Gateway.PayDeclined(param.PayCode);
+        }
         /// <summary>Refunds orderNo with new refundNo ("Re"+bill) and amount in yuan as text ("0.##"); fills result.</summary>
         public void RefundCreate(string orderNo, string refundNo, string amount, ref TPaySDK.LFT.Result result)
         {
@@ -207,6 +256,11 @@ namespace TPaySDK
         public string StartupPath { get; set; }
         /// <summary>Activates / signs in the terminal; there is no gateway to sign in to here.</summary>
         public void Start() { }
+        /// <summary>Pays param (order param.OrderCode, amount in fen, customer's PayCode); fills result.</summary>
+        public void Pay(PayParam param, ref PayResult result)
+        {
+            Gateway.Pay(param, ref result);
+        }
         /// <summary>Refund (same shape as TPay2.RefundCreate).</summary>
         public void RefundCreate(string refundRequestNo, string orderCode, string refundSn, PayType type, long amount, string operatorId, ref PayResult result)
         {
