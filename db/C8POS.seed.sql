@@ -168,3 +168,8 @@ INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 6, 'mFActualPrice', N'实价', 80, 1, 12, 32, 12, 32)
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 7, 'mFActualAmount', N'金额', 90, 1, 12, 32, 12, 32)
 GO
+
+-- 结账时买赠 (issue 13): 主商品按原价销售 (mFLgDisFlag 1)。为 0 时主商品改按方案的 PLKprdj 计价，
+-- 而 LG0001 的 PLKprdj 0 是 pr_GetLargessSome2 的倍数开关，饼干会变成 0 元
+UPDATE Parameter_Pos SET mFLgDisFlag = 1
+GO
