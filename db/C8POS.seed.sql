@@ -168,3 +168,62 @@ INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 6, 'mFActualPrice', N'实价', 80, 1, 12, 32, 12, 32)
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 7, 'mFActualAmount', N'金额', 90, 1, 12, 32, 12, 32)
 GO
+
+-- 销售界面 (issue 12): 营业员、买赠、加购、礼包、提成商品
+-- 营业员 02 在用, 03 已停用
+INSERT INTO Employee(EmID, emzdm, emmc, emisuse) VALUES(2, '02', N'王导购', 1)
+INSERT INTO Employee(EmID, emzdm, emmc, emisuse) VALUES(3, '03', N'离职导购', 0)
+
+-- 1006 方便面 (买1送1根火腿肠 1007)、1008 牛奶 (可加购 1009 面包 1.00)、礼包 9900001 = 1010 坚果 + 2 × 1011 果汁; 1010/1011 有提成点数
+INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
+    minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
+VALUES(1006, '1006', '6901234567939', N'方便面', 'FBM', '100g', 4.5000, 4.5000, 1, 0, 1, 1, 1, 1006,
+    0, 0, 0, 5, 1, 0, N'合格', N'中国', 'shop', 0, 0)
+INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
+    minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
+VALUES(1007, '1007', '6901234567946', N'火腿肠', 'HTC', '30g', 1.5000, 1.5000, 1, 0, 1, 1, 1, 1007,
+    0, 0, 0, 5, 1, 0, N'合格', N'中国', 'shop', 0, 0)
+INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
+    minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
+VALUES(1008, '1008', '6901234567953', N'牛奶250ml', 'NN', '250ml', 6.0000, 5.8000, 1, 0, 2, 2, 1, 1008,
+    0, 0, 0, 6, 1, 0, N'合格', N'中国', 'shop', 0, 0)
+INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
+    minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
+VALUES(1009, '1009', '6901234567960', N'面包', 'MB', '200g', 5.0000, 5.0000, 1, 0, 1, 1, 1, 1009,
+    0, 0, 0, 6, 1, 0, N'合格', N'中国', 'shop', 0, 0)
+INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
+    minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
+VALUES(1010, '1010', '6901234567977', N'坚果', 'JG', '500g', 30.0000, 28.0000, 1, 0, 1, 1, 1, 1010,
+    0, 0, 0, 7, 1, 0, N'合格', N'中国', 'shop', 0, 5)
+INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
+    minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
+VALUES(1011, '1011', '6901234567984', N'果汁1L', 'GZ', '1L', 10.0000, 9.5000, 1, 0, 2, 2, 1, 1011,
+    0, 0, 0, 7, 1, 0, N'合格', N'中国', 'shop', 0, 3)
+GO
+
+-- 买方便面送火腿肠 (GIVE_GOODS)、买牛奶可 1.00 加购面包 (ADDPRICE_GOODS)
+INSERT INTO corecmspromotion(id, name, type, sort, maxNums, maxGoodsNums, maxRecevieNums, startTime, endTime, isExclusive,
+    isAutoReceive, isEnable, isDel, effectiveDays, effectiveHours, storeScope, getNumber, conditions, results, FModifyTime, conditionalType)
+VALUES(2, N'买方便面送火腿肠', 1, 2, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
+    0, 1, 0, 0, '', '[all]', 0,
+    '[{"code":"GOODS_IDS","parameters":"{\"goodsId\":\"1006\",\"nums\":1}"}]',
+    '[{"code":"GIVE_GOODS","parameters":"{\"productsId\":\"1007\",\"nums\":1}"}]', 0, 'OR')
+INSERT INTO corecmspromotion(id, name, type, sort, maxNums, maxGoodsNums, maxRecevieNums, startTime, endTime, isExclusive,
+    isAutoReceive, isEnable, isDel, effectiveDays, effectiveHours, storeScope, getNumber, conditions, results, FModifyTime, conditionalType)
+VALUES(3, N'买牛奶加购面包', 1, 3, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
+    0, 1, 0, 0, '', '[all]', 0,
+    '[{"code":"GOODS_IDS","parameters":"{\"goodsId\":\"1008\"}"}]',
+    '[{"code":"ADDPRICE_GOODS","parameters":"[{\"goodsId\":\"1009\",\"productsId\":\"1009\",\"price\":1.00,\"nums\":1}]"}]', 0, 'OR')
+
+-- 礼包 9900001 (Pr_LargessK PLtype 93): 坚果 1 × 25.00 + 果汁 2 × 7.50
+INSERT INTO Pr_LargessK(KInterID, PLKdh, PLKsj, BeginDate, EndDate, PLKshsj, PLstID, PLbrID, KFitemID, PLKczyID, PLKshyID, PLKcgyID,
+    Selectbz, FSProDateID, FSaleType, FTmp_FInterID, PLtype, BeginJe, EndJe, PLKprsl, PLKprdj, PLKprje, PLKshbz, PLstate, PLKspace,
+    FPackCode, FPackName)
+VALUES(2, 'LG0002', '2024-01-01', '2024-01-01', '2099-12-31', '2024-01-01', 1, 0, 0, 1001, 1001, 0,
+    0, 0, 0, 0, 93, 0, 0, 0, 0, 40.0000, 1, 1, N'坚果果汁礼包',
+    '9900001', N'坚果果汁礼包')
+INSERT INTO Pr_LargessMx(MEntryID, MInterID, mEntryNO, MFitemID, mF_Przdm, MUnit_ID, mFDataType, mFItemType, PLMxprsl, PLMxprdj, PLMxPrje, PLMxspace)
+VALUES(2, 2, 1, 1010, 1010, 1, 93, 0, 1, 25.0000, 25.0000, '')
+INSERT INTO Pr_LargessMx(MEntryID, MInterID, mEntryNO, MFitemID, mF_Przdm, MUnit_ID, mFDataType, mFItemType, PLMxprsl, PLMxprdj, PLMxPrje, PLMxspace)
+VALUES(3, 2, 2, 1011, 1011, 2, 93, 0, 2, 7.5000, 15.0000, '')
+GO

@@ -100,3 +100,12 @@ INSERT INTO t_Mall_Payment(FItemID, FName) VALUES(1, N'微信支付')
 INSERT INTO t_Mall_BillMaster(KInterID, FBillNo, FStockID, FStateID, FApproveFlag, FDate, FAmount) VALUES(1, 'M0001', 1, 1, 0, '2024-01-01 09:00:00', 8.0000)
 INSERT INTO t_Mall_BillPayment(MInterID, FPayID, FAmount) VALUES(1, 1, 8.0000)
 GO
+
+-- 门店库存 (GetStockTotalTime)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1001, 1, 120.0000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1002, 1, 80.0000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1003, 1, 45.0000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1004, 1, 30.5000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1010, 1, 12.0000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1011, 1, 24.0000)
+GO

@@ -543,3 +543,11 @@ BEGIN
       AND mVIPSpareJe > 0 AND mDatatype NOT IN (1, 3) AND ISNULL(FCheckFlag, 0) = 0
 END
 GO
+
+-- 门店实时库存 (GetStockTotalTime)
+CREATE TABLE [dbo].[ICInventory] (
+    [FItemID] int NOT NULL,
+    [FStockID] int NOT NULL,
+    [FQty] decimal(18,4) NULL
+)
+GO

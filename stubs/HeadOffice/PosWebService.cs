@@ -28,6 +28,7 @@ namespace HeadOffice
                 case "SetMemberRefund": return Zip(SetMemberRefund(In(args)));
                 case "SetMemberIntAmt": return Zip(SetMemberIntAmt(In(args)));
                 case "CheckMemberPassword": return Zip(CheckMemberPassword(In(args)));
+                case "GetStockTotalTime": return Zip(GetStockTotalTime(In(args)));
                 default: throw new InvalidOperationException("服务器不支持方法 " + method);
             }
         }
@@ -287,6 +288,18 @@ namespace HeadOffice
             {
                 return ex.Message;
             }
+        }
+        #endregion
+
+        #region 库存
+        /// <summary>Stock (ICInventory) of the requested goods (one FItemID a row) in every store of the chain.</summary>
+        static DataTable GetStockTotalTime(DataSet ds)
+        {
+            DataTable req = ds.Tables[0];
+            CheckIdentify(S(req.Rows[0], "FIdentify"));
+            string ids = string.Join(",", req.Rows.Cast<DataRow>().Select(r => I(r, "FItemID")));
+            return Table("select a.FItemID, a.FStockID, b.stmc, a.FQty from ICInventory a inner join Storage b on a.FStockID = b.stid " +
+                "where a.FItemID in (" + ids + ") order by a.FItemID, a.FStockID");
         }
         #endregion
 

@@ -1,0 +1,251 @@
+namespace POS
+{
+    partial class frmSelLargess
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.pnlTool = new System.Windows.Forms.Panel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.gridList = new System.Windows.Forms.DataGridView();
+            this.FSelect = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.PLKdh = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mFSetName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.prmc = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ggxh = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.UnitName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mFQty = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mFPrice = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.binDetail = new System.Windows.Forms.BindingSource(this.components);
+            this.pnlTool.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.binDetail)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // pnlTool
+            // 
+            this.pnlTool.Controls.Add(this.label1);
+            this.pnlTool.Controls.Add(this.btnCancel);
+            this.pnlTool.Controls.Add(this.btnOK);
+            this.pnlTool.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlTool.Location = new System.Drawing.Point(0, 0);
+            this.pnlTool.Name = "pnlTool";
+            this.pnlTool.Size = new System.Drawing.Size(784, 48);
+            this.pnlTool.TabIndex = 0;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(11, 18);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(317, 12);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "本单满足以下赠送方案：空格勾选赠品，回车确定，Esc不赠送";
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(690, 8);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(82, 32);
+            this.btnCancel.TabIndex = 1;
+            this.btnCancel.Text = "取消(Esc)";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(602, 8);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(82, 32);
+            this.btnOK.TabIndex = 0;
+            this.btnOK.Text = "确定(Enter)";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // gridList
+            // 
+            this.gridList.AllowUserToAddRows = false;
+            this.gridList.AllowUserToDeleteRows = false;
+            this.gridList.AllowUserToResizeRows = false;
+            this.gridList.AutoGenerateColumns = false;
+            this.gridList.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(251)))), ((int)(((byte)(227)))));
+            this.gridList.ColumnHeadersHeight = 30;
+            this.gridList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.FSelect,
+            this.PLKdh,
+            this.mFSetName,
+            this.FNumber,
+            this.prmc,
+            this.ggxh,
+            this.UnitName,
+            this.mFQty,
+            this.mFPrice});
+            this.gridList.DataSource = this.binDetail;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gridList.DefaultCellStyle = dataGridViewCellStyle1;
+            this.gridList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridList.Location = new System.Drawing.Point(0, 48);
+            this.gridList.MultiSelect = false;
+            this.gridList.Name = "gridList";
+            this.gridList.RowHeadersVisible = false;
+            this.gridList.RowTemplate.Height = 28;
+            this.gridList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.gridList.Size = new System.Drawing.Size(784, 313);
+            this.gridList.TabIndex = 1;
+            this.gridList.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridList_CellContentClick);
+            this.gridList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gridList_KeyDown);
+            // 
+            // FSelect
+            // 
+            this.FSelect.DataPropertyName = "FSelect";
+            this.FSelect.HeaderText = "选择";
+            this.FSelect.Name = "FSelect";
+            this.FSelect.Width = 50;
+            // 
+            // PLKdh
+            // 
+            this.PLKdh.DataPropertyName = "PLKdh";
+            this.PLKdh.HeaderText = "方案号";
+            this.PLKdh.Name = "PLKdh";
+            this.PLKdh.ReadOnly = true;
+            this.PLKdh.Width = 80;
+            // 
+            // mFSetName
+            // 
+            this.mFSetName.DataPropertyName = "mFSetName";
+            this.mFSetName.HeaderText = "促销名称";
+            this.mFSetName.Name = "mFSetName";
+            this.mFSetName.ReadOnly = true;
+            this.mFSetName.Width = 110;
+            // 
+            // FNumber
+            // 
+            this.FNumber.DataPropertyName = "FNumber";
+            this.FNumber.HeaderText = "货品编码";
+            this.FNumber.Name = "FNumber";
+            this.FNumber.ReadOnly = true;
+            this.FNumber.Width = 100;
+            // 
+            // prmc
+            // 
+            this.prmc.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.prmc.DataPropertyName = "prmc";
+            this.prmc.HeaderText = "商品名称";
+            this.prmc.Name = "prmc";
+            this.prmc.ReadOnly = true;
+            // 
+            // ggxh
+            // 
+            this.ggxh.DataPropertyName = "ggxh";
+            this.ggxh.HeaderText = "规格型号";
+            this.ggxh.Name = "ggxh";
+            this.ggxh.ReadOnly = true;
+            this.ggxh.Width = 90;
+            // 
+            // UnitName
+            // 
+            this.UnitName.DataPropertyName = "UnitName";
+            this.UnitName.HeaderText = "单位";
+            this.UnitName.Name = "UnitName";
+            this.UnitName.ReadOnly = true;
+            this.UnitName.Width = 60;
+            // 
+            // mFQty
+            // 
+            this.mFQty.DataPropertyName = "mFQty";
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            dataGridViewCellStyle2.Format = "#0.##";
+            this.mFQty.DefaultCellStyle = dataGridViewCellStyle2;
+            this.mFQty.HeaderText = "赠送数量";
+            this.mFQty.Name = "mFQty";
+            this.mFQty.ReadOnly = true;
+            this.mFQty.Width = 80;
+            // 
+            // mFPrice
+            // 
+            this.mFPrice.DataPropertyName = "mFPrice";
+            dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            dataGridViewCellStyle3.ForeColor = System.Drawing.Color.Red;
+            dataGridViewCellStyle3.Format = "#0.00";
+            this.mFPrice.DefaultCellStyle = dataGridViewCellStyle3;
+            this.mFPrice.HeaderText = "价格";
+            this.mFPrice.Name = "mFPrice";
+            this.mFPrice.ReadOnly = true;
+            this.mFPrice.Width = 70;
+            // 
+            // frmSelLargess
+            // 
+            this.AcceptButton = this.btnOK;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(784, 361);
+            this.Controls.Add(this.gridList);
+            this.Controls.Add(this.pnlTool);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "frmSelLargess";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "选择赠品";
+            this.Load += new System.EventHandler(this.frmSelLargess_Load);
+            this.pnlTool.ResumeLayout(false);
+            this.pnlTool.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.binDetail)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel pnlTool;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.DataGridView gridList;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn FSelect;
+        private System.Windows.Forms.DataGridViewTextBoxColumn PLKdh;
+        private System.Windows.Forms.DataGridViewTextBoxColumn mFSetName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FNumber;
+        private System.Windows.Forms.DataGridViewTextBoxColumn prmc;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ggxh;
+        private System.Windows.Forms.DataGridViewTextBoxColumn UnitName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn mFQty;
+        private System.Windows.Forms.DataGridViewTextBoxColumn mFPrice;
+        private System.Windows.Forms.BindingSource binDetail;
+    }
+}

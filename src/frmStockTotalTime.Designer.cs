@@ -1,0 +1,251 @@
+namespace POS
+{
+    partial class frmStockTotalTime
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
+            System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
+            this.pnlTool = new System.Windows.Forms.Panel();
+            this.txtResult = new System.Windows.Forms.TextBox();
+            this.btnCancel = new System.Windows.Forms.Button();
+            this.btnOK = new System.Windows.Forms.Button();
+            this.btnQuery = new System.Windows.Forms.Button();
+            this.txtKey = new System.Windows.Forms.TextBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.gridList = new System.Windows.Forms.DataGridView();
+            this.FNumber = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.prmc = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ggxh = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.UnitName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.stmc = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FQty = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.binDetail = new System.Windows.Forms.BindingSource(this.components);
+            this.pnlTool.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.binDetail)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // pnlTool
+            // 
+            this.pnlTool.Controls.Add(this.txtResult);
+            this.pnlTool.Controls.Add(this.btnCancel);
+            this.pnlTool.Controls.Add(this.btnOK);
+            this.pnlTool.Controls.Add(this.btnQuery);
+            this.pnlTool.Controls.Add(this.txtKey);
+            this.pnlTool.Controls.Add(this.label1);
+            this.pnlTool.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlTool.Location = new System.Drawing.Point(0, 0);
+            this.pnlTool.Name = "pnlTool";
+            this.pnlTool.Size = new System.Drawing.Size(784, 48);
+            this.pnlTool.TabIndex = 0;
+            // 
+            // txtResult
+            // 
+            this.txtResult.Location = new System.Drawing.Point(672, 14);
+            this.txtResult.Name = "txtResult";
+            this.txtResult.Size = new System.Drawing.Size(100, 21);
+            this.txtResult.TabIndex = 6;
+            this.txtResult.Visible = false;
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(446, 8);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(82, 32);
+            this.btnCancel.TabIndex = 4;
+            this.btnCancel.Text = "取消(Esc)";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            // 
+            // btnOK
+            // 
+            this.btnOK.Location = new System.Drawing.Point(358, 8);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(82, 32);
+            this.btnOK.TabIndex = 3;
+            this.btnOK.Text = "选择";
+            this.btnOK.UseVisualStyleBackColor = true;
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // btnQuery
+            // 
+            this.btnQuery.Location = new System.Drawing.Point(270, 8);
+            this.btnQuery.Name = "btnQuery";
+            this.btnQuery.Size = new System.Drawing.Size(82, 32);
+            this.btnQuery.TabIndex = 1;
+            this.btnQuery.Text = "查询(Enter)";
+            this.btnQuery.UseVisualStyleBackColor = true;
+            this.btnQuery.Click += new System.EventHandler(this.btnQuery_Click);
+            // 
+            // txtKey
+            // 
+            this.txtKey.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.txtKey.Location = new System.Drawing.Point(68, 11);
+            this.txtKey.Name = "txtKey";
+            this.txtKey.Size = new System.Drawing.Size(190, 26);
+            this.txtKey.TabIndex = 0;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(11, 18);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(53, 12);
+            this.label1.TabIndex = 5;
+            this.label1.Text = "商品：";
+            // 
+            // gridList
+            // 
+            this.gridList.AllowUserToAddRows = false;
+            this.gridList.AllowUserToDeleteRows = false;
+            this.gridList.AllowUserToResizeRows = false;
+            this.gridList.AutoGenerateColumns = false;
+            this.gridList.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(251)))), ((int)(((byte)(227)))));
+            this.gridList.ColumnHeadersHeight = 30;
+            this.gridList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.FNumber,
+            this.prmc,
+            this.ggxh,
+            this.UnitName,
+            this.stmc,
+            this.FQty});
+            this.gridList.DataSource = this.binDetail;
+            dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gridList.DefaultCellStyle = dataGridViewCellStyle1;
+            this.gridList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridList.Location = new System.Drawing.Point(0, 48);
+            this.gridList.MultiSelect = false;
+            this.gridList.Name = "gridList";
+            this.gridList.ReadOnly = true;
+            this.gridList.RowHeadersVisible = false;
+            this.gridList.RowTemplate.Height = 28;
+            this.gridList.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.gridList.Size = new System.Drawing.Size(784, 413);
+            this.gridList.TabIndex = 2;
+            this.gridList.DoubleClick += new System.EventHandler(this.gridList_DoubleClick);
+            this.gridList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gridList_KeyDown);
+            // 
+            // FNumber
+            // 
+            this.FNumber.DataPropertyName = "FNumber";
+            this.FNumber.HeaderText = "货品编码";
+            this.FNumber.Name = "FNumber";
+            this.FNumber.ReadOnly = true;
+            this.FNumber.Width = 120;
+            // 
+            // prmc
+            // 
+            this.prmc.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.prmc.DataPropertyName = "prmc";
+            this.prmc.HeaderText = "商品名称";
+            this.prmc.Name = "prmc";
+            this.prmc.ReadOnly = true;
+            // 
+            // ggxh
+            // 
+            this.ggxh.DataPropertyName = "ggxh";
+            this.ggxh.HeaderText = "规格型号";
+            this.ggxh.Name = "ggxh";
+            this.ggxh.ReadOnly = true;
+            // 
+            // UnitName
+            // 
+            this.UnitName.DataPropertyName = "UnitName";
+            this.UnitName.HeaderText = "单位";
+            this.UnitName.Name = "UnitName";
+            this.UnitName.ReadOnly = true;
+            this.UnitName.Width = 60;
+            // 
+            // stmc
+            // 
+            this.stmc.DataPropertyName = "stmc";
+            this.stmc.HeaderText = "门店";
+            this.stmc.Name = "stmc";
+            this.stmc.ReadOnly = true;
+            this.stmc.Width = 140;
+            // 
+            // FQty
+            // 
+            this.FQty.DataPropertyName = "FQty";
+            dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+            dataGridViewCellStyle2.Format = "#0.###";
+            this.FQty.DefaultCellStyle = dataGridViewCellStyle2;
+            this.FQty.HeaderText = "库存数量";
+            this.FQty.Name = "FQty";
+            this.FQty.ReadOnly = true;
+            this.FQty.Width = 90;
+            // 
+            // binDetail
+            // 
+            this.binDetail.PositionChanged += new System.EventHandler(this.binDetail_PositionChanged);
+            // 
+            // frmStockTotalTime
+            // 
+            this.AcceptButton = this.btnQuery;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(784, 461);
+            this.Controls.Add(this.gridList);
+            this.Controls.Add(this.pnlTool);
+            this.MinimizeBox = false;
+            this.Name = "frmStockTotalTime";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "库存查询";
+            this.Load += new System.EventHandler(this.frmStockTotalTime_Load);
+            this.pnlTool.ResumeLayout(false);
+            this.pnlTool.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.gridList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.binDetail)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel pnlTool;
+        public System.Windows.Forms.TextBox txtResult;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnOK;
+        private System.Windows.Forms.Button btnQuery;
+        public System.Windows.Forms.TextBox txtKey;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.DataGridView gridList;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FNumber;
+        private System.Windows.Forms.DataGridViewTextBoxColumn prmc;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ggxh;
+        private System.Windows.Forms.DataGridViewTextBoxColumn UnitName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn stmc;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FQty;
+        private System.Windows.Forms.BindingSource binDetail;
+    }
+}
