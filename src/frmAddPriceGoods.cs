@@ -92,6 +92,8 @@ namespace POS
                 }
             }
             binDetail.DataSource = dtGoods;
+            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
+            gridList.DataSource = binDetail;
         }
 
         protected override void FormShowed(object sender, EventArgs e)

@@ -39,6 +39,8 @@ namespace POS
                         (SELECT SUM(mFActualAmount) FROM Temp_Pr_PosMx WHERE MInterID = a.KInterID) AS FAmount
                         FROM Temp_Pr_PosK AS a LEFT OUTER JOIN handlers AS b ON a.mczyID = b.haID ORDER BY a.KInterID";
             binMaster.DataSource = DataHelperLocal.GetDataTable(strSql);
+            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
+            gridBill.DataSource = binMaster;
             BindDetail();
         }
 

@@ -128,10 +128,13 @@ namespace POS
             this.lsj,
             this.posPoint,
             this.prtm});
-            this.gridList.DataSource = this.binDetail;
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.gridList.DefaultCellStyle = dataGridViewCellStyle1;
             this.gridList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridList.Location = new System.Drawing.Point(0, 48);
@@ -152,7 +155,7 @@ namespace POS
             this.FNumber.HeaderText = "货品编码";
             this.FNumber.Name = "FNumber";
             this.FNumber.ReadOnly = true;
-            this.FNumber.Width = 120;
+            this.FNumber.Width = 90;
             // 
             // prmc
             // 
@@ -204,7 +207,7 @@ namespace POS
             this.prtm.HeaderText = "条码";
             this.prtm.Name = "prtm";
             this.prtm.ReadOnly = true;
-            this.prtm.Width = 120;
+            this.prtm.Width = 140;
             // 
             // binDetail
             // 

@@ -960,9 +960,9 @@ namespace POS
                         binDetail.EndEdit();
                     }
 
-                    // The held bill is deleted after its lines are copied, so it can be recalled
-                    // only once.
-                    string _sSql = "DELETE FROM Temp_Pr_PosK WHERE KInterID =" + _row["KInterID"];
+                    // The held bill and its lines are deleted after the lines are copied, so it can
+                    // be recalled only once and its number can be reused.
+                    string _sSql = "DELETE FROM Temp_Pr_PosK WHERE KInterID =" + _row["KInterID"] + " DELETE FROM Temp_Pr_PosMx WHERE MInterID =" + _row["KInterID"];
                     DataHelperLocal.ExecuteSQL(_sSql);
                 }
             }

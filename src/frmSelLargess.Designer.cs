@@ -110,10 +110,13 @@ namespace POS
             this.UnitName,
             this.mFQty,
             this.mFPrice});
-            this.gridList.DataSource = this.binDetail;
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.gridList.DefaultCellStyle = dataGridViewCellStyle1;
             this.gridList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridList.Location = new System.Drawing.Point(0, 48);

@@ -49,6 +49,8 @@ namespace POS
                 iGroupID = iThisGroup;
             }
             binDetail.DataSource = dt;
+            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
+            gridList.DataSource = binDetail;
         }
 
         protected override void FormShowed(object sender, EventArgs e)

@@ -126,10 +126,13 @@ namespace POS
             this.FPackName,
             this.PLKprje,
             this.EndDate});
-            this.gridPack.DataSource = this.binMaster;
+            dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle1.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle1.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.gridPack.DefaultCellStyle = dataGridViewCellStyle1;
             this.gridPack.Dock = System.Windows.Forms.DockStyle.Top;
             this.gridPack.Location = new System.Drawing.Point(0, 48);
@@ -198,8 +201,13 @@ namespace POS
             this.mFQty,
             this.mFPrice,
             this.mFAmount});
-            this.gridDetail.DataSource = this.binDetail;
+            dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle4.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            dataGridViewCellStyle4.ForeColor = System.Drawing.SystemColors.ControlText;
+            dataGridViewCellStyle4.SelectionBackColor = System.Drawing.SystemColors.Highlight;
+            dataGridViewCellStyle4.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
+            dataGridViewCellStyle4.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.gridDetail.DefaultCellStyle = dataGridViewCellStyle4;
             this.gridDetail.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridDetail.Location = new System.Drawing.Point(0, 168);

@@ -97,6 +97,8 @@ namespace POS
                 row["FQty"] = CommFunc.ConvertDBNullToDecimal(dr["FQty"]);
             }
             binDetail.DataSource = dtStock;
+            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
+            gridList.DataSource = binDetail;
             SetResult();
             if (dtStock.Rows.Count == 0)
             {

@@ -67,6 +67,12 @@ namespace POS.Tests
             return Find<DataGridView>(frm, grid).Rows.Cast<DataGridViewRow>().Select(r => (DataRowView)r.DataBoundItem).ToList();
         }
 
+        /// <summary>The texts a grid shows in a column, row by row.</summary>
+        private static List<string> Shown(Form frm, string grid, string column)
+        {
+            return Find<DataGridView>(frm, grid).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].FormattedValue)).ToList();
+        }
+
         private static DataTable Lines(params object[] itemQtyPrice)
         {
             DataTable dt = DataHelperLocal.GetDataTable("select *, 0.0 as mFAmountFor, 0 as mFSendForFlag from Pr_PosMx where MInterID = 0");
@@ -94,9 +100,9 @@ namespace POS.Tests
             {
                 Assert.Equal(DialogResult.OK, Show(frm, () =>
                 {
-                    Assert.Equal(new[] { "导购员", "王导购" }, Rows(frm, "gridList").Select(r => r["emmc"]));
+                    Assert.Equal(new[] { "导购员", "王导购" }, Shown(frm, "gridList", "emmc"));
                     Find<TextBox>(frm, "txtKey").Text = "02";
-                    Assert.Single(Rows(frm, "gridList"));
+                    Assert.Equal(new[] { "王导购" }, Shown(frm, "gridList", "emmc"));
                     frm.DoOK();
                 }));
                 Assert.Equal(2, frm.FItemID);
@@ -114,7 +120,7 @@ namespace POS.Tests
             {
                 Assert.Equal(DialogResult.OK, Show(frm, () =>
                 {
-                    Assert.Equal("面包", Assert.Single(Rows(frm, "gridList"))["prmc"]);
+                    Assert.Equal(new[] { "面包|1.00" }, Shown(frm, "gridList", "prmc").Zip(Shown(frm, "gridList", "AddPrice"), (a, b) => a + "|" + b));
                     frm.DoOK();
                 }));
                 Assert.Empty(frm.selectedGoodsList);
@@ -262,9 +268,8 @@ namespace POS.Tests
                 {
                     frm.txtKey.Text = "坚果";
                     Find<Button>(frm, "btnQuery").PerformClick();
-                    DataRowView row = Assert.Single(Rows(frm, "gridList"));
-                    Assert.Equal("演示门店", row["stmc"]);
-                    Assert.Equal(12m, row["FQty"]);
+                    Assert.Equal(new[] { "演示门店" }, Shown(frm, "gridList", "stmc"));
+                    Assert.Equal(new[] { "12" }, Shown(frm, "gridList", "FQty"));
                     frm.DoOK();
                 }));
                 Assert.Equal("1010", frm.txtResult.Text);
@@ -296,9 +301,9 @@ namespace POS.Tests
                 frm.txtKey.Text = "";
                 Assert.Equal(DialogResult.OK, Show(frm, () =>
                 {
-                    Assert.Equal(new[] { "1010", "1011" }, Rows(frm, "gridList").Select(r => r["FNumber"]));
+                    Assert.Equal(new[] { "1010", "1011" }, Shown(frm, "gridList", "FNumber"));
                     frm.txtKey.Text = "果汁";
-                    Assert.Equal(3, Assert.Single(Rows(frm, "gridList"))["posPoint"]);
+                    Assert.Equal(new[] { "3" }, Shown(frm, "gridList", "posPoint"));
                     frm.DoOK();
                 }));
                 Assert.Equal("1011", frm.txtResult.Text);
