@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Model;
 using POS;
@@ -12,8 +13,8 @@ using Xunit;
 namespace POS.Tests
 {
     /// <summary>
-    /// The sale window's salesperson, add-on, gift, pack, parked-bill, stock, commission and display forms
-    /// (issue 12), driven as their callers drive them, on the seed data.
+    /// The sale window's salesperson, add-on, gift, pack, parked-bill, stock, commission and display jobs
+    /// (issue 12), driven as a cashier drives them, on the seed data; then the rules they rest on.
     /// </summary>
     [Collection("Database")]
     public class SaleFormsTests : IClassFixture<HeadOfficeFixture>
@@ -23,37 +24,11 @@ namespace POS.Tests
             API.sIniFile = db.IniFile;
             DataHelperLocal.CheckLocalConn();
             hq.PointTill();
-            SysVar.iStockID = 1;
-            SysVar.userStoreId = 1;
-            SysVar.iUserID = 1001;
-            SysClass.SetSalesPromFlag();
         }
 
-        /// <summary>
-        /// Shows frm modally; once it is up runs act on it, then closes it if act left it open. What act
-        /// throws is thrown again after the dialog has closed.
-        /// </summary>
-        private static DialogResult Show(Form frm, Action act, List<string> shown = null)
+        private static string[] Numbers(SaleWindow win)
         {
-            Exception failure = null;
-            using (MessageBoxWatcher watcher = new MessageBoxWatcher())
-            using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer())
-            {
-                t.Interval = 200;
-                t.Tick += delegate
-                {
-                    if (!frm.Visible) return;
-                    t.Stop();
-                    try { act(); }
-                    catch (Exception ex) { failure = ex; }
-                    if (frm.Visible && frm.DialogResult == DialogResult.None) frm.Close();
-                };
-                t.Start();
-                DialogResult result = frm.ShowDialog();
-                if (failure != null) throw new Exception("in the dialog", failure);
-                if (shown != null) shown.AddRange(watcher.Shown);
-                return result;
-            }
+            return win.Lines.Rows.Cast<DataRow>().Select(r => r["mFNumber"].ToString()).ToArray();
         }
 
         private static T Find<T>(Form frm, string name) where T : Control
@@ -61,164 +36,270 @@ namespace POS.Tests
             return (T)frm.Controls.Find(name, true)[0];
         }
 
-        /// <summary>The rows a grid shows, as their bound DataRowViews.</summary>
-        private static List<DataRowView> Rows(Form frm, string grid)
-        {
-            return Find<DataGridView>(frm, grid).Rows.Cast<DataGridViewRow>().Select(r => (DataRowView)r.DataBoundItem).ToList();
-        }
-
-        /// <summary>The texts a grid shows in a column, row by row.</summary>
+        /// <summary>The texts a dialog's grid shows in a column, row by row.</summary>
         private static List<string> Shown(Form frm, string grid, string column)
         {
             return Find<DataGridView>(frm, grid).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].FormattedValue)).ToList();
         }
 
-        private static DataTable Lines(params object[] itemQtyPrice)
+        /// <summary>Chooses the function of that code in the "other functions" menu (Insert).</summary>
+        private static void Menu(SaleWindow win, string code)
         {
-            DataTable dt = DataHelperLocal.GetDataTable("select *, 0.0 as mFAmountFor, 0 as mFSendForFlag from Pr_PosMx where MInterID = 0");
-            for (int i = 0; i < itemQtyPrice.Length; i += 3)
-            {
-                decimal qty = Convert.ToDecimal(itemQtyPrice[i + 1]), price = Convert.ToDecimal(itemQtyPrice[i + 2]);
-                DataRow dr = dt.Rows.Add();
-                dr["mEntryNO"] = i / 3 + 1;
-                dr["mFItemID"] = itemQtyPrice[i];
-                dr["mFQty"] = qty;
-                dr["mFPrice"] = price;
-                dr["mFActualPrice"] = price;
-                dr["mFAmount"] = qty * price;
-                dr["mFActualAmount"] = qty * price;
-                dr["mFDataType"] = 1;
-                dr["mlb_ID"] = 1;
-            }
-            return dt;
+            win.Answer<frmOther>(f => { f.txtKey.Text = code; f.DoOK(); });
+            win.Key(Keys.Insert);
+        }
+
+        private static void Sql(string sql)
+        {
+            Assert.Equal("", DataHelperLocal.ExecuteSQL(sql));
         }
 
         [Fact]
-        public void SalespersonIsChosenAmongTheEmployeesInUse()
+        public void SalespersonIsChosenWithPageDownAndClearedWhenNoneIsChosen()
         {
-            using (frmSelEmployee frm = new frmSelEmployee())
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
             {
-                Assert.Equal(DialogResult.OK, Show(frm, () =>
+                List<string> listed = null;
+                win.Answer<frmSelEmployee>(f =>
                 {
-                    Assert.Equal(new[] { "导购员", "王导购" }, Shown(frm, "gridList", "emmc"));
-                    Find<TextBox>(frm, "txtKey").Text = "02";
-                    Assert.Equal(new[] { "王导购" }, Shown(frm, "gridList", "emmc"));
-                    frm.DoOK();
-                }));
-                Assert.Equal(2, frm.FItemID);
+                    listed = Shown(f, "gridList", "emmc");
+                    Find<TextBox>(f, "txtKey").Text = "02";
+                    f.DoOK();
+                });
+                win.Key(Keys.PageDown);
+                Assert.Equal(new[] { "导购员", "王导购" }, listed);
+                Assert.Equal(2, Convert.ToInt32(win.Master["mywyID"]));
+                Assert.Equal("营业员:王导购", win.Text("lblSeller"));
+
+                win.Answer<frmSelEmployee>(f => f.Close());
+                win.Key(Keys.PageDown);
+                Assert.Equal(0, Convert.ToInt32(win.Master["mywyID"]));
+                Assert.Equal("营业员:", win.Text("lblSeller"));
             }
         }
 
         [Fact]
-        public void AddOnGoodsAreOfferedForTheBasketAndChosenByTickOrByRow()
+        public void EmptyEnterOffersTheAddOnGoodsThenGoesToCheckout()
         {
+            // checkout asks for a salesperson first; cancelling it stops checkout after the add-on
+            Sql("update Parameter_Pos set FSelEmpType = 1");
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    win.Scan("1008");
+                    List<string> offered = null;
+                    win.Answer<frmAddPriceGoods>(f => { offered = Shown(f, "gridList", "prmc"); f.DoOK(); });
+                    win.Answer<frmSelEmployee>(f => f.Close());
+                    win.Scan("");
+                    Assert.Equal(new[] { "面包" }, offered);
+                    Assert.Equal(new[] { "1008", "1009" }, Numbers(win));
+                    DataRow addOn = win.Lines.Rows[1];
+                    Assert.Equal(150, Convert.ToInt32(addOn["mFPromType"]));
+                    Assert.Equal(1m, Convert.ToDecimal(addOn["mFActualPrice"]));
+                    Assert.Equal("7.00", win.Text("lbMoney"));
+                    Assert.Equal("|没有选择营业员，不能结帐！", win.Shown.Last());
+                }
+            }
+            finally
+            {
+                Sql("update Parameter_Pos set FSelEmpType = 0");
+            }
+        }
+
+        [Fact]
+        public void ScanningAddsPromotionGiftsAndGiftPacks()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                // GIVE_GOODS: the noodles draw one sausage for nothing, linked to their line
+                win.Scan("1006");
+                Assert.Equal(new[] { "1006", "1007" }, Numbers(win));
+                Assert.Equal(87, Convert.ToInt32(win.Lines.Rows[0]["mFDataType"]));
+                Assert.Equal(88, Convert.ToInt32(win.Lines.Rows[1]["mFDataType"]));
+                Assert.Equal(0m, Convert.ToDecimal(win.Lines.Rows[1]["mFActualAmount"]));
+
+                // a pack code is no goods: the pack is offered and its lines come at pack prices
+                win.Answer<frmSelLargessPack>(f => f.DoOK());
+                win.Scan("9900001");
+                Assert.Equal(new[] { "1006", "1007", "1010", "1011" }, Numbers(win));
+                Assert.Equal(new[] { "93|25|2", "93|15|2" }, win.Lines.Rows.Cast<DataRow>().Skip(2).Select(r =>
+                    r["mFDataType"] + "|" + Convert.ToDecimal(r["mFActualAmount"]).ToString("0.##") + "|" + r["mFDis_Count"]));
+                Assert.Equal("44.50", win.Text("lbMoney"));
+
+                // a gift scheme the bill meets (buy 2 biscuits, get a water) is picked from the menu (115)
+                win.Scan("1003");
+                win.Scan("1003");
+                win.Answer<frmSelLargess>(f => f.DoOK());
+                Menu(win, "115");
+                DataRow gift = win.Lines.Rows.Cast<DataRow>().Last();
+                Assert.Equal("1001", gift["mFNumber"]);
+                Assert.Equal(0, Convert.ToInt32(gift["mFDataType"]));
+                Assert.Equal(0m, Convert.ToDecimal(gift["mFActualAmount"]));
+            }
+            DataHelperLocal.ExecuteSQL("delete from t_FL_LargessSets delete from t_FL_LargessMade");
+        }
+
+        [Fact]
+        public void BillIsParkedWithinTheLimitAndRecalled()
+        {
+            Sql("delete from Temp_Pr_PosK delete from Temp_Pr_PosMx update Parameter_Pos set PosTemp_Max = 1");
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    win.Scan("1001");
+                    win.Scan("1002");
+                    string total = win.Text("lbMoney");
+                    win.Key(Keys.F11);
+                    Assert.Empty(win.Lines.Rows);
+                    Assert.Equal(2, Convert.ToInt32(DataHelperLocal.GetValue(
+                        "select count(*) from Temp_Pr_PosMx a inner join Temp_Pr_PosK b on a.MInterID = b.KInterID where b.mczyID = 1001")));
+
+                    win.Key(Keys.F11);
+                    Assert.Equal("|挂单失败，受挂单数限制！", win.Shown.Last());
+
+                    win.Answer<frmGetHandBill>(f => f.DoOK());
+                    win.Key(Keys.F12);
+                    Assert.Equal(new[] { "1001", "1002" }, Numbers(win));
+                    Assert.Equal(total, win.Text("lbMoney"));
+                    Assert.Equal(0, Convert.ToInt32(DataHelperLocal.GetValue("select count(*) from Temp_Pr_PosK")));
+                    Assert.Equal(0, Convert.ToInt32(DataHelperLocal.GetValue("select count(*) from Temp_Pr_PosMx")));
+                }
+            }
+            finally
+            {
+                Sql("update Parameter_Pos set PosTemp_Max = 10");
+            }
+        }
+
+        [Fact]
+        public void StockQueryAsksHeadOfficeAndSellsTheChosenGoods()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                List<string> stock = null;
+                win.Answer<frmStockTotalTime>(f =>
+                {
+                    f.txtKey.Text = "坚果";
+                    Find<Button>(f, "btnQuery").PerformClick();
+                    stock = Shown(f, "gridList", "stmc").Zip(Shown(f, "gridList", "FQty"), (a, b) => a + "|" + b).ToList();
+                    f.DoOK();
+                });
+                win.Key(Keys.Control | Keys.F5);
+                Assert.Equal(new[] { "演示门店|12" }, stock);
+                Assert.Equal(new[] { "1010" }, Numbers(win));
+            }
+        }
+
+        [Fact]
+        public void CommissionGoodsAreListedFromTheMenuAndSold()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                List<string> listed = null;
+                win.Answer<frmGoodsSalesPr>(f =>
+                {
+                    listed = Shown(f, "gridList", "prmc").Zip(Shown(f, "gridList", "posPoint"), (a, b) => a + "|" + b).ToList();
+                    f.txtKey.Text = "GZ";
+                    f.DoOK();
+                });
+                Menu(win, "33");
+                Assert.Equal(new[] { "坚果|5", "果汁1L|3" }, listed);
+                Assert.Equal(new[] { "1011" }, Numbers(win));
+            }
+        }
+
+        [Fact]
+        public void CustomerScreenFollowsTheBillAndAMissingPoleDisplayLeavesTheSaleGoing()
+        {
+            Sql("update Parameter_Pos set mFCstShow_Flag = 1, LED_Type = 0, LED_ComNeber = 0, LED_ComMode = 1");
+            frmCustomerDisplayN screen = null;
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    screen = Application.OpenForms.OfType<frmCustomerDisplayN>().Single();
+                    Assert.Same(win.Form, screen.Owner);
+                    Assert.Equal("欢迎光临！", Find<Label>(screen, "lblState").Text);
+
+                    // the pole display is on COM1, which is not here: the sale goes on
+                    Assert.Equal("COM1", SysVar.sLedPortName);
+                    Assert.Throws<IOException>(() => new CustomerDisplay(SysVar.sLedPortName, int.Parse(SysVar.sLedBaudRate), StopBits.One.ToString(), 8));
+                    win.Scan("1001");
+                    Assert.Equal("2.00", win.Text("lbMoney"));
+
+                    // what checkout sends when the bill is paid
+                    typeof(frmMainWin).GetMethod("A_SetMemberCustDisp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(win.Form, new object[] { false, 1 });
+                    Assert.Equal("谢谢惠顾，欢迎再次光临！", Find<Label>(screen, "lblState").Text);
+                }
+            }
+            finally
+            {
+                if (screen != null) screen.Dispose();
+                Sql("update Parameter_Pos set mFCstShow_Flag = 0, LED_Type = 3");
+                new SysClass().SetLedPara();
+            }
+        }
+
+        [Fact]
+        public void AddOnGoodsAreOfferedOnlyForTheirBasketAndTickedOnesAreAllTaken()
+        {
+            SysVar.userStoreId = 1;
             SysFunction fun = new SysFunction();
             Assert.Empty(fun.GetPromotionPriceByConditon_addPrice(new List<int> { 1001 }, new List<int> { 1001 }));
-            List<ConditonParam> data = fun.GetPromotionPriceByConditon_addPrice(new List<int> { 1001, 1008 }, new List<int> { 1001, 1008 });
-
-            using (frmAddPriceGoods frm = new frmAddPriceGoods { resultParam = data })
+            using (frmAddPriceGoods frm = new frmAddPriceGoods { resultParam = fun.GetPromotionPriceByConditon_addPrice(new List<int> { 1001, 1008 }, new List<int> { 1001, 1008 }) })
             {
                 Assert.Equal(DialogResult.OK, Show(frm, () =>
                 {
-                    Assert.Equal(new[] { "面包|1.00" }, Shown(frm, "gridList", "prmc").Zip(Shown(frm, "gridList", "AddPrice"), (a, b) => a + "|" + b));
-                    frm.DoOK();
-                }));
-                Assert.Empty(frm.selectedGoodsList);
-                Assert.Equal("1009", frm.selectPrzdm);
-                Assert.Equal(1m, Convert.ToDecimal(frm.selectPrice));
-            }
-            using (frmAddPriceGoods frm = new frmAddPriceGoods { resultParam = data })
-            {
-                Assert.Equal(DialogResult.OK, Show(frm, () =>
-                {
-                    Rows(frm, "gridList")[0]["FSelect"] = true;
+                    ((DataRowView)Find<DataGridView>(frm, "gridList").Rows[0].DataBoundItem)["FSelect"] = true;
                     frm.DoOK();
                 }));
                 AddPriceGoodsItem item = Assert.Single(frm.selectedGoodsList);
                 Assert.Equal("1009", item.FItemID);
                 Assert.Equal(1m, Convert.ToDecimal(item.AddPrice));
-            }
-        }
-
-        [Fact]
-        public void GiveGoodsPromotionGivesOneGiftPerSetBought()
-        {
-            SysFunction fun = new SysFunction();
-            int count = 0;
-            Assert.Equal(1007, fun.GetPromotionPriceByConditon_num(1006, 2, 1006, ref count));
-            Assert.Equal(2, count);
-            count = 0;
-            Assert.Equal(0, fun.GetPromotionPriceByConditon_num(1001, 1, 1001, ref count));
-        }
-
-        [Fact]
-        public void GiftsOfTheSchemesTheBillMeetsArePicked()
-        {
-            try
-            {
-                SysLargessMade sm = new SysLargessMade();
-                sm.SetLargessData(Lines(1003, 2, 5.5m));
-                sm.SetLargessMade();
-
-                using (frmSelLargess frm = new frmSelLargess())
-                {
-                    Assert.Equal(DialogResult.OK, Show(frm, () => frm.DoOK()));
-                    DataRow gift = Assert.Single(frm.dtGoodsGet.Rows.Cast<DataRow>());
-                    Assert.Equal(1001, gift["FItemID"]);
-                    Assert.Equal(1m, gift["mFQty"]);
-                    Assert.Equal(0m, gift["mFPrice"]);
-                    Assert.Equal(1003, gift["mFParentID"]);
-                    Assert.Equal(1, gift["mFGroupID"]);
-                }
-            }
-            finally
-            {
-                DataHelperLocal.ExecuteSQL("delete from t_FL_LargessSets delete from t_FL_LargessMade");
+                Assert.Equal("", frm.selectPrzdm);
             }
         }
 
         [Fact]
         public void GiftSchemeWithChoiceTakesOneGiftOnly()
         {
-            Assert.Equal("", DataHelperLocal.ExecuteSQL(@"delete from t_FL_LargessSets
+            Sql(@"delete from t_FL_LargessSets
                 insert into t_FL_LargessSets(mFEntryID, mFDataType, mFSetName, mFItemID, mFParentID, mFQty, mFPrice, mFSelectType, mFGroupID)
                 values(1, 0, N'任选一种', 1001, 1003, 1, 0, 1, 1)
                 insert into t_FL_LargessSets(mFEntryID, mFDataType, mFSetName, mFItemID, mFParentID, mFQty, mFPrice, mFSelectType, mFGroupID)
-                values(2, 0, N'任选一种', 1002, 1003, 1, 0, 1, 1)"));
+                values(2, 0, N'任选一种', 1002, 1003, 1, 0, 1, 1)");
             List<string> shown = new List<string>();
-            using (frmSelLargess frm = new frmSelLargess())
+            try
             {
-                Assert.Equal(DialogResult.OK, Show(frm, () =>
+                using (frmSelLargess frm = new frmSelLargess())
                 {
-                    List<DataRowView> rows = Rows(frm, "gridList");
-                    Assert.Equal(new object[] { true, false }, rows.Select(r => r["FSelect"]));
-                    rows[1]["FSelect"] = true;
-                    frm.DoOK();
-                    Assert.False(frm.DialogResult == DialogResult.OK);
-                    rows[0]["FSelect"] = false;
-                    frm.DoOK();
-                }, shown));
-                Assert.Equal(1002, Assert.Single(frm.dtGoodsGet.Rows.Cast<DataRow>())["FItemID"]);
+                    Assert.Equal(DialogResult.OK, Show(frm, () =>
+                    {
+                        List<DataRowView> rows = Find<DataGridView>(frm, "gridList").Rows.Cast<DataGridViewRow>().Select(r => (DataRowView)r.DataBoundItem).ToList();
+                        Assert.Equal(new object[] { true, false }, rows.Select(r => r["FSelect"]));
+                        rows[1]["FSelect"] = true;
+                        frm.DoOK();
+                        Assert.NotEqual(DialogResult.OK, frm.DialogResult);
+                        rows[0]["FSelect"] = false;
+                        frm.DoOK();
+                    }, shown));
+                    Assert.Equal(1002, Assert.Single(frm.dtGoodsGet.Rows.Cast<DataRow>())["FItemID"]);
+                }
+            }
+            finally
+            {
+                DataHelperLocal.ExecuteSQL("delete from t_FL_LargessSets");
             }
             Assert.Equal(new[] { "提示|[LG0001]只能选择一种赠品!" }, shown);
-            DataHelperLocal.ExecuteSQL("delete from t_FL_LargessSets");
-        }
-
-        [Fact]
-        public void GiftPackCodeOffersThePacksLinesAtPackPrices()
-        {
-            using (frmSelLargessPack frm = new frmSelLargessPack { sCodeBar = "9900001", sMemberNum = "" })
-            {
-                Assert.Equal(DialogResult.OK, Show(frm, () => frm.DoOK()));
-                DataTable dt = (DataTable)frm.binDetail.DataSource;
-                Assert.Equal(new[] { "1010|1|25|2", "1011|2|7.5|2" }, dt.Rows.Cast<DataRow>().Select(r =>
-                    r["mFItemID"] + "|" + Convert.ToDecimal(r["mFQty"]).ToString("0.##") + "|" + Convert.ToDecimal(r["mFPrice"]).ToString("0.##") + "|" + r["mFDis_Count"]));
-            }
         }
 
         [Fact]
         public void CheckoutPricesAFullPackBoughtLineByLineAtPackPrices()
         {
+            SysVar.iStockID = 1;
+            SysClass.SetSalesPromFlag();
             DataTable dt = Lines(1010, 1, 30m, 1011, 2, 10m, 1001, 1, 2m);
             new SysLargessMade().SetLargessPack(dt, 77);
             Assert.Equal(new[] { 25m, 7.5m, 2m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["mFActualPrice"])));
@@ -230,51 +311,8 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void ParkedBillIsListedWithItsLinesForRecall()
+        public void StockQueryWithoutHeadOfficeSaysSo()
         {
-            Assert.Equal("", DataHelperLocal.ExecuteSQL(@"insert into Temp_Pr_PosK(KInterID, PPOSTime, mczyID, mywyID, mVIP_ID) values(901, getdate(), 1001, 0, 0)
-                insert into Temp_Pr_PosMx(MInterID, mEntryNO, mFItemID, mF_Przdm, mFUnitID, mFQty, mFPrice, mFActualPrice, mFAmount, mFActualAmount, mFDataType, rowId)
-                values(901, 1, 1001, 1001, 2, 2, 2, 2, 4, 4, 1, 12345)"));
-            try
-            {
-                using (frmGetHandBill frm = new frmGetHandBill())
-                {
-                    Assert.Equal(DialogResult.OK, Show(frm, () =>
-                    {
-                        BindingSource bills = (BindingSource)Find<DataGridView>(frm, "gridBill").DataSource;
-                        bills.Position = bills.Find("KInterID", 901);
-                        frm.DoOK();
-                    }));
-                    Assert.Equal(901, frm.mKinterID);
-                    DataRow line = Assert.Single(((DataTable)frm.gridPos.DataSource).Rows.Cast<DataRow>());
-                    Assert.Equal("矿泉水550ml", line["mFName"]);
-                    Assert.Equal("瓶", line["mUnitName"]);
-                    Assert.Equal(12345L, line["rowId"]);
-                    Assert.Equal(4m, line["mFActualAmount"]);
-                }
-            }
-            finally
-            {
-                DataHelperLocal.ExecuteSQL("delete from Temp_Pr_PosK where KInterID = 901 delete from Temp_Pr_PosMx where MInterID = 901");
-            }
-        }
-
-        [Fact]
-        public void StockIsAskedFromHeadOfficeForTheGoodsFound()
-        {
-            using (frmStockTotalTime frm = new frmStockTotalTime())
-            {
-                Assert.Equal(DialogResult.OK, Show(frm, () =>
-                {
-                    frm.txtKey.Text = "坚果";
-                    Find<Button>(frm, "btnQuery").PerformClick();
-                    Assert.Equal(new[] { "演示门店" }, Shown(frm, "gridList", "stmc"));
-                    Assert.Equal(new[] { "12" }, Shown(frm, "gridList", "FQty"));
-                    frm.DoOK();
-                }));
-                Assert.Equal("1010", frm.txtResult.Text);
-            }
-
             List<string> shown = new List<string>();
             SysVar.NetState = false;
             try
@@ -293,40 +331,52 @@ namespace POS.Tests
             Assert.Equal(new[] { "提示|总部库存查询失败，请检查网络！" }, shown);
         }
 
-        [Fact]
-        public void CommissionGoodsAreListedAndOneIsChosen()
+        /// <summary>
+        /// Shows frm modally; once it is up runs act on it, then closes it if act left it open. What act
+        /// throws is thrown again after the dialog has closed.
+        /// </summary>
+        private static DialogResult Show(Form frm, Action act, List<string> shown = null)
         {
-            using (frmGoodsSalesPr frm = new frmGoodsSalesPr())
+            Exception failure = null;
+            using (MessageBoxWatcher watcher = new MessageBoxWatcher())
+            using (Timer t = new Timer())
             {
-                frm.txtKey.Text = "";
-                Assert.Equal(DialogResult.OK, Show(frm, () =>
+                t.Interval = 200;
+                t.Tick += delegate
                 {
-                    Assert.Equal(new[] { "1010", "1011" }, Shown(frm, "gridList", "FNumber"));
-                    frm.txtKey.Text = "果汁";
-                    Assert.Equal(new[] { "3" }, Shown(frm, "gridList", "posPoint"));
-                    frm.DoOK();
-                }));
-                Assert.Equal("1011", frm.txtResult.Text);
+                    if (!frm.Visible) return;
+                    t.Stop();
+                    try { act(); }
+                    catch (Exception ex) { failure = ex; }
+                    if (frm.Visible && frm.DialogResult == DialogResult.None) frm.Close();
+                };
+                t.Start();
+                DialogResult result = frm.ShowDialog();
+                if (failure != null) throw new Exception("in the dialog", failure);
+                if (shown != null) shown.AddRange(watcher.Shown);
+                return result;
             }
         }
 
-        [Fact]
-        public void PoleDisplayOpensTheConfiguredPortAndTheSaleGoesOnWithoutIt()
+        /// <summary>Sale lines (shape of Pr_PosMx and the work columns checkout writes) of item, qty, price triples.</summary>
+        private static DataTable Lines(params object[] itemQtyPrice)
         {
-            Assert.Equal("", DataHelperLocal.ExecuteSQL("update Parameter_Pos set LED_Type = 0, LED_ComNeber = 0, LED_ComMode = 1"));
-            try
+            DataTable dt = DataHelperLocal.GetDataTable("select *, 0.0 as mFAmountFor, 0 as mFSendForFlag from Pr_PosMx where MInterID = 0");
+            for (int i = 0; i < itemQtyPrice.Length; i += 3)
             {
-                SysClass sc = new SysClass();
-                sc.SetLedPara();
-                Assert.Equal("COM1", SysVar.sLedPortName);
-                Assert.Throws<IOException>(() => new CustomerDisplay(SysVar.sLedPortName, Int32.Parse(SysVar.sLedBaudRate), StopBits.One.ToString(), 8));
-                sc.SetLedShow("12.50", 3);
+                decimal qty = Convert.ToDecimal(itemQtyPrice[i + 1]), price = Convert.ToDecimal(itemQtyPrice[i + 2]);
+                DataRow dr = dt.Rows.Add();
+                dr["mEntryNO"] = i / 3 + 1;
+                dr["mFItemID"] = itemQtyPrice[i];
+                dr["mFQty"] = qty;
+                dr["mFPrice"] = price;
+                dr["mFActualPrice"] = price;
+                dr["mFAmount"] = qty * price;
+                dr["mFActualAmount"] = qty * price;
+                dr["mFDataType"] = 1;
+                dr["mlb_ID"] = 1;
             }
-            finally
-            {
-                DataHelperLocal.ExecuteSQL("update Parameter_Pos set LED_Type = 3");
-                new SysClass().SetLedPara();
-            }
+            return dt;
         }
     }
 }
