@@ -215,6 +215,9 @@ VALUES(3, N'买牛奶加购面包', 1, 3, 0, 0, 0, '2024-01-01', '2099-12-31', 0
     '[{"code":"GOODS_IDS","parameters":"{\"goodsId\":\"1008\"}"}]',
     '[{"code":"ADDPRICE_GOODS","parameters":"[{\"goodsId\":\"1009\",\"productsId\":\"1009\",\"price\":1.00,\"nums\":1}]"}]', 0, 'OR')
 
+-- 买2送1 (LG0001) 赠品选定后主商品饼干仍按 5.50 计价 (A_SetRestorePrice 取 PLKprdj)
+UPDATE Pr_LargessK SET PLKprdj = 5.5000 WHERE KInterID = 1
+
 -- 礼包 9900001 (Pr_LargessK PLtype 93): 坚果 1 × 25.00 + 果汁 2 × 7.50
 INSERT INTO Pr_LargessK(KInterID, PLKdh, PLKsj, BeginDate, EndDate, PLKshsj, PLstID, PLbrID, KFitemID, PLKczyID, PLKshyID, PLKcgyID,
     Selectbz, FSProDateID, FSaleType, FTmp_FInterID, PLtype, BeginJe, EndJe, PLKprsl, PLKprdj, PLKprje, PLKshbz, PLstate, PLKspace,

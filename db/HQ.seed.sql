@@ -109,3 +109,7 @@ INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1004, 1, 30.5000)
 INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1010, 1, 12.0000)
 INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1011, 1, 24.0000)
 GO
+
+-- 买2送1 (LG0001): 主商品饼干按 5.50 计价
+UPDATE Pr_LargessK SET PLKprdj = 5.5000 WHERE KInterID = 1
+GO

@@ -136,6 +136,9 @@ namespace POS.Tests
                 Assert.Equal("1001", gift["mFNumber"]);
                 Assert.Equal(0, Convert.ToInt32(gift["mFDataType"]));
                 Assert.Equal(0m, Convert.ToDecimal(gift["mFActualAmount"]));
+                // the biscuits that drew it are sold at the scheme's price of its main goods
+                Assert.Equal(new[] { 5.5m, 5.5m }, win.Lines.Rows.Cast<DataRow>().Where(r => r["mFNumber"].ToString() == "1003")
+                    .Select(r => Convert.ToDecimal(r["mFActualPrice"])));
             }
             DataHelperLocal.ExecuteSQL("delete from t_FL_LargessSets delete from t_FL_LargessMade");
         }
