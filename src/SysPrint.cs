@@ -74,6 +74,19 @@ namespace POS
             }
         }
 
+        //打印交班报表（按付款方式汇总），reprint 为重打
+        public void setPrinDataClass(DataTable dt, bool reprint)
+        {
+            try
+            {
+                A_PrintReport("PosClass.txt", dt, reprint ? "（重打）" : "");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("打印交班报表失败：" + ex.Message, "提示");
+            }
+        }
+
         //按模板（Report 目录）打印数据
         private void A_PrintReport(string sReportFile, DataTable dt, string sReprint)
         {

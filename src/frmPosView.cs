@@ -522,7 +522,6 @@ namespace POS
                 ProductUnit ON Pr_PosMx.mFUnitID = ProductUnit.FUnitID  
                 WHERE (CONVERT(varchar(10),Pr_PosK.PPOSTime,120) >= CONVERT(varchar(10),'{0}',120) and CONVERT(varchar(10),Pr_PosK.PPOSTime,120) <= CONVERT(varchar(10),'{1}',120)) {2}
                 GROUP BY Employee.emzdm, Employee.emmc, Pr_PosK.PPOSDate order by Pr_PosK.PPOSDate", dt1.Value.ToString("yyyy-MM-dd"), dt2.Value.ToString("yyyy-MM-dd"), szSubsql);
-            szSql = string.Format(szSql, szSubsql);
             DataTable dtEmployee = DataHelperLocal.GetDataTable(szSql);
             this.gridEmployee.DataSource = dtEmployee;
         }
@@ -584,7 +583,6 @@ namespace POS
                 dbo.handlers.hamc, dbo.VIP_UserInfo.CardNo, dbo.VIP_UserInfo.UserName, dbo.Pr_PosClass.ClassBillNo, dbo.Pr_PosK.KInterID,dbo.Pr_PosK.mobile,dbo.Pr_PosK.vipName
                 ORDER BY dbo.Pr_PosK.KInterID
                 Select * from #Data_BillList Drop table #Data_BillList", dt1.Value.ToString("yyyy-MM-dd"), dt2.Value.ToString("yyyy-MM-dd"), szSubsql);
-            szSql = string.Format(szSql, szSubsql);
             DataTable dtPosBillList = DataHelperLocal.GetDataTable(szSql);
             this.gridPosBillList.DataSource = dtPosBillList;
         }
