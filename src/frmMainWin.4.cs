@@ -168,6 +168,7 @@ namespace POS
                 // Permissions are reloaded after a new login, so later checks use the new user's
                 // rights.
                 BindRsPos();
+                A_SetNewBill(); //下一单记入新班次、新收银员
             }
 
             frmSetClass.Dispose();

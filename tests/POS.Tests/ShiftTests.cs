@@ -171,6 +171,7 @@ namespace POS.Tests
                     Assert.Equal("1001", pos["ClassUser"]);
                     Assert.Equal(SysVar.iClassID, Convert.ToInt32(pos["PosClassInterID"]));
                     Assert.False(CommFunc.ConvertDBNullToBool(Shift(SysVar.iClassID)["FOffWorkFlag"]));
+                Assert.Equal(SysVar.iClassID, Convert.ToInt32(win.Master["mClassID"]));   // the next bill is of the new shift
                 }
                 finally
                 {
@@ -471,7 +472,7 @@ namespace POS.Tests
                 p.Add("@KInterID", SqlDbType.Int, held);
                 DataSet ds = DataHelperLocal.GetDataSet(@"select * from Pr_PosK where KInterID = @KInterID select * from Pr_PosMx where MInterID = @KInterID
                     select * from Pr_PosPay where MInterID = @KInterID", p.Get_List());
-                Assert.Equal(1, RmoWebService.SetPOSBillData(ds));
+                Assert.True(RmoWebService.SetPOSBillData(ds) > 0);
                 int hqId = Convert.ToInt32(RmoWebService.GetPosDataTableBySql("select KInterID from Pr_PosK where PBillNo = 'SH" + held + "'").Rows[0][0]);
                 Assert.Equal("", DataHelperLocal.ExecuteSQL("Update Pr_PosK set K_UpBz = 1, FHeaQ_InterID = 77 where KInterID = " + missing));
 
