@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 using BaseLib;
 
@@ -52,12 +53,21 @@ namespace POS
             SysFunction sysF = new SysFunction();
             int iClassID = sysF.GetMaxID("Pr_PosClass", "KInterID");
             string sClassBillNo = sysF.GetBillNo("POSBC", "Pr_PosClass", "ClassBillNo");
-            string strSQL = string.Format(@"INSERT INTO Pr_PosClass(KInterID, ClassBillNo, mClassItemID, mClassName, mPosID, BeginTime, ClassDate, CLczyID, 
+            SqlParameterList sqlParams = new SqlParameterList();
+            sqlParams.Add("@KInterID", SqlDbType.Int, iClassID);
+            sqlParams.Add("@ClassBillNo", SqlDbType.VarChar, sClassBillNo);
+            sqlParams.Add("@mClassItemID", SqlDbType.Int, iClassItemID);
+            sqlParams.Add("@mClassName", SqlDbType.VarChar, cmbClass.Text);
+            sqlParams.Add("@mPosID", SqlDbType.Int, SysVar.iClientPosID);
+            sqlParams.Add("@CLczyID", SqlDbType.Int, SysVar.iUserID);
+            sqlParams.Add("@Money", SqlDbType.Decimal, dMoney);
+            sqlParams.Add("@FStockID", SqlDbType.Int, SysVar.iStockID);
+            sqlParams.Add("@ClassUser", SqlDbType.VarChar, SysVar.sUCode);
+            string strSQL = @"INSERT INTO Pr_PosClass(KInterID, ClassBillNo, mClassItemID, mClassName, mPosID, BeginTime, ClassDate, CLczyID, 
                             FBoxBeginAmount, FBoxEndAmount, FVIPSpareAmount, K_UpBz, FStockID, FOffWorkFlag, FBillCount)
-                            VALUES({0}, '{1}', {2}, '{3}', {3}, GETDATE(), GETDATE(), {4}, {5}, 0, 0, 1, {6}, 0, 0)
-                            Update Parameter_Pos set ClassUser = '{7}',PosClassInterID = {0},ClassTime = GETDATE(),InBoxMoney = {5}",
-                            iClassID, sClassBillNo, iClassItemID, SysVar.iClientPosID, SysVar.iUserID, dMoney, SysVar.iStockID, SysVar.sUCode.Replace("'", "''"));
-            string sResult = DataHelperLocal.ExecuteSQL(strSQL);
+                            VALUES(@KInterID, @ClassBillNo, @mClassItemID, @mClassName, @mPosID, GETDATE(), GETDATE(), @CLczyID, @Money, 0, 0, 1, @FStockID, 0, 0)
+                            Update Parameter_Pos set ClassUser = @ClassUser,PosClassInterID = @KInterID,ClassTime = GETDATE(),InBoxMoney = @Money";
+            string sResult = DataHelperLocal.ExecuteSQL(strSQL, sqlParams.Get_List());
             if (sResult != "")
             {
                 MessageBox.Show("当班失败：" + sResult, "提示");
@@ -69,7 +79,7 @@ namespace POS
 
             //班次上传总部
             RmoWebService.GetRmoState(true);
-            DataSet dsClass = DataHelperLocal.GetDataSet("SELECT * FROM Pr_PosClass WHERE KInterID = " + iClassID.ToString());
+            DataSet dsClass = DataHelperLocal.GetDataSet("SELECT * FROM Pr_PosClass WHERE KInterID = @KInterID", new SqlParameter[] { new SqlParameter("@KInterID", iClassID) });
             dsClass.Tables[0].TableName = "Pr_PosClass";
             RmoWebService.SetPOSClassData(dsClass);
             DialogResult = DialogResult.OK;

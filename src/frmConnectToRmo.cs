@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
 using BaseLib;
@@ -75,7 +76,7 @@ namespace POS
                 return;
             }
 
-            string sResult = DataHelperLocal.ExecuteSQL("Update Parameter_Pos set FWebServiceUrl = '" + sServer.Replace("'", "''") + "'");
+            string sResult = DataHelperLocal.ExecuteSQL("Update Parameter_Pos set FWebServiceUrl = @FWebServiceUrl", new SqlParameter[] { new SqlParameter("@FWebServiceUrl", sServer) });
             if (sResult != "")
             {
                 MessageBox.Show("保存失败：" + sResult, "提示");
