@@ -118,7 +118,7 @@ VALUES(1004, '2100001', '2100001', N'苹果(称重)', 'PG', N'散装', 12.0000, 
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
 VALUES(1005, '1005', '6901234567922', N'饮料组合装', 'YLZHZ', N'2瓶', 4.5000, 4.5000, 1, 0, 2, 4, 1, 1005,
-    0, 0, 3, 1, 1, 0, N'合格', N'中国', 'shop', 1, 0)
+    0, 0, 0, 1, 1, 0, N'合格', N'中国', 'shop', 1, 0)
 
 INSERT INTO corecmsgoodsdetailgroup(id, mainGoodsId, goodsId, productsId, quantity, price, amount) VALUES(1, 1005, 1001, 1001, 1, 1.8000, 1.8000)
 INSERT INTO corecmsgoodsdetailgroup(id, mainGoodsId, goodsId, productsId, quantity, price, amount) VALUES(2, 1005, 1002, 1002, 1, 2.7000, 2.7000)
@@ -169,51 +169,66 @@ INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 7, 'mFActualAmount', N'金额', 90, 1, 12, 32, 12, 32)
 GO
 
+-- 会员价: 会员等级 1 买矿泉水 1.80 (corecmspromotion, 按会员等级与商品)；会员积分领取赠品 (ProductK.posPoint 每件所需积分)
+INSERT INTO corecmspromotion(id, name, type, sort, maxNums, maxGoodsNums, maxRecevieNums, startTime, endTime, isExclusive,
+    isAutoReceive, isEnable, isDel, effectiveDays, effectiveHours, storeScope, getNumber, conditions, results, FModifyTime, conditionalType)
+VALUES(2, N'会员价矿泉水', 1, 2, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
+    0, 1, 0, 0, '', '[all]', 0,
+    '[{"code":"USER_GRADE","parameters":"{\"grades\":\"1\"}"},{"code":"GOODS_PRODUCTSIDS","parameters":"{\"productsId\":\"1001\"}"}]',
+    '[{"code":"GOODS_PRICE","parameters":"[{\"productsId\":\"1001\",\"price\":1.8}]"}]', 0, 'AND')
+UPDATE ProductK SET posPoint = 20 WHERE FItemID = 1001
+UPDATE ProductK SET posPoint = 50 WHERE FItemID = 1003
+
 -- 销售界面 (issue 12): 营业员、买赠、加购、礼包、提成商品
 -- 营业员 02 在用, 03 已停用
 INSERT INTO Employee(EmID, emzdm, emmc, emisuse) VALUES(2, '02', N'王导购', 1)
 INSERT INTO Employee(EmID, emzdm, emmc, emisuse) VALUES(3, '03', N'离职导购', 0)
 
--- 1006 方便面 (买1送1根火腿肠 1007)、1008 牛奶 (可加购 1009 面包 1.00)、礼包 9900001 = 1010 坚果 + 2 × 1011 果汁; 1010/1011 有提成点数
+INSERT INTO ProductLb(LB_ID, lb_mc, lb_zdm, lb_jb, lb_fl, ParentID) VALUES(5, N'促销商品', '0102', 1, '', 1)
+
+-- 1006 方便面 (买1送1根火腿肠 1007)、1008 牛奶 (可加购 1009 面包 1.00)、礼包 9900001 = 1010 坚果 + 2 × 1011 果汁
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
-VALUES(1006, '1006', '6901234567939', N'方便面', 'FBM', '100g', 4.5000, 4.5000, 1, 0, 1, 1, 1, 1006,
+VALUES(1006, '1006', '6901234567939', N'方便面', 'FBM', '100g', 4.5000, 4.5000, 1, 0, 5, 1, 1, 1006,
     0, 0, 0, 5, 1, 0, N'合格', N'中国', 'shop', 0, 0)
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
-VALUES(1007, '1007', '6901234567946', N'火腿肠', 'HTC', '30g', 1.5000, 1.5000, 1, 0, 1, 1, 1, 1007,
+VALUES(1007, '1007', '6901234567946', N'火腿肠', 'HTC', '30g', 1.5000, 1.5000, 1, 0, 5, 1, 1, 1007,
     0, 0, 0, 5, 1, 0, N'合格', N'中国', 'shop', 0, 0)
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
-VALUES(1008, '1008', '6901234567953', N'牛奶250ml', 'NN', '250ml', 6.0000, 5.8000, 1, 0, 2, 2, 1, 1008,
+VALUES(1008, '1008', '6901234567953', N'牛奶', 'NN', '250ml', 6.0000, 5.8000, 1, 0, 5, 2, 1, 1008,
     0, 0, 0, 6, 1, 0, N'合格', N'中国', 'shop', 0, 0)
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
-VALUES(1009, '1009', '6901234567960', N'面包', 'MB', '200g', 5.0000, 5.0000, 1, 0, 1, 1, 1, 1009,
+VALUES(1009, '1009', '6901234567960', N'面包', 'MB', '200g', 5.0000, 5.0000, 1, 0, 5, 1, 1, 1009,
     0, 0, 0, 6, 1, 0, N'合格', N'中国', 'shop', 0, 0)
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
-VALUES(1010, '1010', '6901234567977', N'坚果', 'JG', '500g', 30.0000, 28.0000, 1, 0, 1, 1, 1, 1010,
-    0, 0, 0, 7, 1, 0, N'合格', N'中国', 'shop', 0, 5)
+VALUES(1010, '1010', '6901234567977', N'坚果', 'JG', '500g', 30.0000, 28.0000, 1, 0, 5, 1, 1, 1010,
+    0, 0, 0, 7, 1, 0, N'合格', N'中国', 'shop', 0, 0)
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
-VALUES(1011, '1011', '6901234567984', N'果汁1L', 'GZ', '1L', 10.0000, 9.5000, 1, 0, 2, 2, 1, 1011,
-    0, 0, 0, 7, 1, 0, N'合格', N'中国', 'shop', 0, 3)
+VALUES(1011, '1011', '6901234567984', N'果汁1L', 'GZ', '1L', 10.0000, 9.5000, 1, 0, 5, 2, 1, 1011,
+    0, 0, 0, 7, 1, 0, N'合格', N'中国', 'shop', 0, 0)
 GO
 
 -- 买方便面送火腿肠 (GIVE_GOODS)、买牛奶可 1.00 加购面包 (ADDPRICE_GOODS)
 INSERT INTO corecmspromotion(id, name, type, sort, maxNums, maxGoodsNums, maxRecevieNums, startTime, endTime, isExclusive,
     isAutoReceive, isEnable, isDel, effectiveDays, effectiveHours, storeScope, getNumber, conditions, results, FModifyTime, conditionalType)
-VALUES(2, N'买方便面送火腿肠', 1, 2, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
+VALUES(3, N'买方便面送火腿肠', 1, 3, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
     0, 1, 0, 0, '', '[all]', 0,
     '[{"code":"GOODS_IDS","parameters":"{\"goodsId\":\"1006\",\"nums\":1}"}]',
     '[{"code":"GIVE_GOODS","parameters":"{\"productsId\":\"1007\",\"nums\":1}"}]', 0, 'OR')
 INSERT INTO corecmspromotion(id, name, type, sort, maxNums, maxGoodsNums, maxRecevieNums, startTime, endTime, isExclusive,
     isAutoReceive, isEnable, isDel, effectiveDays, effectiveHours, storeScope, getNumber, conditions, results, FModifyTime, conditionalType)
-VALUES(3, N'买牛奶加购面包', 1, 3, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
+VALUES(4, N'买牛奶加购面包', 1, 4, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
     0, 1, 0, 0, '', '[all]', 0,
     '[{"code":"GOODS_IDS","parameters":"{\"goodsId\":\"1008\"}"}]',
     '[{"code":"ADDPRICE_GOODS","parameters":"[{\"goodsId\":\"1009\",\"productsId\":\"1009\",\"price\":1.00,\"nums\":1}]"}]', 0, 'OR')
+
+-- 商品销售提成: 门店 POS 销售按售价的 2% 提成 (Storage.posOrdersRewardProportion)
+UPDATE Storage SET posOrdersRewardProportion = 2 WHERE stid = 1
 
 -- 买2送1 (LG0001) 赠品选定后主商品饼干仍按 5.50 计价 (A_SetRestorePrice 取 PLKprdj)
 UPDATE Pr_LargessK SET PLKprdj = 5.5000 WHERE KInterID = 1

@@ -44,7 +44,8 @@ namespace POS
             this.ggxh = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.UnitName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.lsj = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.posPoint = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FRate = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.FSalesPr = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.prtm = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.binDetail = new System.Windows.Forms.BindingSource(this.components);
             this.pnlTool.SuspendLayout();
@@ -126,7 +127,8 @@ namespace POS
             this.ggxh,
             this.UnitName,
             this.lsj,
-            this.posPoint,
+            this.FRate,
+            this.FSalesPr,
             this.prtm});
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
@@ -191,15 +193,24 @@ namespace POS
             this.lsj.ReadOnly = true;
             this.lsj.Width = 80;
             // 
-            // posPoint
+            // FRate
             // 
-            this.posPoint.DataPropertyName = "posPoint";
+            this.FRate.DataPropertyName = "FRate";
             dataGridViewCellStyle3.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-            this.posPoint.DefaultCellStyle = dataGridViewCellStyle3;
-            this.posPoint.HeaderText = "提成点数";
-            this.posPoint.Name = "posPoint";
-            this.posPoint.ReadOnly = true;
-            this.posPoint.Width = 80;
+            this.FRate.DefaultCellStyle = dataGridViewCellStyle3;
+            this.FRate.HeaderText = "提成比例(%)";
+            this.FRate.Name = "FRate";
+            this.FRate.ReadOnly = true;
+            this.FRate.Width = 90;
+            // 
+            // FSalesPr
+            // 
+            this.FSalesPr.DataPropertyName = "FSalesPr";
+            this.FSalesPr.DefaultCellStyle = dataGridViewCellStyle2;
+            this.FSalesPr.HeaderText = "提成金额";
+            this.FSalesPr.Name = "FSalesPr";
+            this.FSalesPr.ReadOnly = true;
+            this.FSalesPr.Width = 80;
             // 
             // prtm
             // 
@@ -250,7 +261,8 @@ namespace POS
         private System.Windows.Forms.DataGridViewTextBoxColumn ggxh;
         private System.Windows.Forms.DataGridViewTextBoxColumn UnitName;
         private System.Windows.Forms.DataGridViewTextBoxColumn lsj;
-        private System.Windows.Forms.DataGridViewTextBoxColumn posPoint;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FRate;
+        private System.Windows.Forms.DataGridViewTextBoxColumn FSalesPr;
         private System.Windows.Forms.DataGridViewTextBoxColumn prtm;
         private System.Windows.Forms.BindingSource binDetail;
     }

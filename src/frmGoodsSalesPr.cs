@@ -7,7 +7,7 @@ using BaseLib;
 namespace POS
 {
     /// <summary>
-    /// 商品销售提成：列出有提成(ProductK.posPoint)的商品，选中的商品加入销售
+    /// 商品销售提成：按门店的POS销售提成比例(Storage.posOrdersRewardProportion)列出商品的提成，选中的商品加入销售
     /// </summary>
     public partial class frmGoodsSalesPr : BaseForm
     {
@@ -26,16 +26,19 @@ namespace POS
         }
 
         /// <summary>
-        /// 检索提成商品：编码、条码从头匹配，名称、拼音码任意位置匹配
+        /// 检索提成商品：编码、条码从头匹配，名称、拼音码任意位置匹配；提成金额 = 零售价 × 提成比例 / 100
         /// </summary>
         private void BindData()
         {
             SqlParameterList pList = new SqlParameterList();
             pList.Add("@Key", SqlDbType.NVarChar, 100, txtKey.Text.Trim());
             pList.Add("@StoreID", SqlDbType.VarChar, 20, SysVar.userStoreId.ToString());
-            string strSql = @"SELECT a.FItemID, a.FNumber, a.prtm, a.prmc, a.ggxh, b.UnitName, a.lsj, a.posPoint
+            pList.Add("@StockID", SqlDbType.Int, SysVar.iStockID);
+            string strSql = @"SELECT a.FItemID, a.FNumber, a.prtm, a.prmc, a.ggxh, b.UnitName, a.lsj, s.posOrdersRewardProportion AS FRate,
+                        a.lsj * s.posOrdersRewardProportion / 100 AS FSalesPr
                         FROM ProductK AS a INNER JOIN ProductUnit AS b ON a.UnitID = b.FUnitID
-                        WHERE (a.isuse > 0) AND (a.isuse <> 3) AND (a.posPoint > 0)
+                        INNER JOIN Storage AS s ON s.stid = @StockID
+                        WHERE (a.isuse > 0) AND (a.isuse <> 3) AND (s.posOrdersRewardProportion > 0)
                         AND (a.goodsScope = 'shop' or a.goodsScope like '%shop%' or a.goodsScope like '%' + @StoreID + '%')
                         AND (a.FNumber like @Key + '%' or a.prtm like @Key + '%' or a.prmc like '%' + @Key + '%' or a.prpym like '%' + @Key + '%')
                         ORDER BY a.FNumber";

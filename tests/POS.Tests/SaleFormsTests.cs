@@ -203,12 +203,13 @@ namespace POS.Tests
                 List<string> listed = null;
                 win.Answer<frmGoodsSalesPr>(f =>
                 {
-                    listed = Shown(f, "gridList", "prmc").Zip(Shown(f, "gridList", "posPoint"), (a, b) => a + "|" + b).ToList();
                     f.txtKey.Text = "GZ";
+                    listed = Shown(f, "gridList", "prmc").Zip(Shown(f, "gridList", "FRate"), (a, b) => a + "|" + b)
+                        .Zip(Shown(f, "gridList", "FSalesPr"), (a, b) => a + "|" + b).ToList();
                     f.DoOK();
                 });
                 Menu(win, "33");
-                Assert.Equal(new[] { "坚果|5", "果汁1L|3" }, listed);
+                Assert.Equal(new[] { "果汁1L|2|0.20" }, listed);
                 Assert.Equal(new[] { "1011" }, Numbers(win));
             }
         }
