@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Threading;
 using System.Windows.Forms;
 using BaseLib;
@@ -962,8 +963,9 @@ namespace POS
 
                     // The held bill and its lines are deleted after the lines are copied, so it can
                     // be recalled only once and its number can be reused.
-                    string _sSql = "DELETE FROM Temp_Pr_PosK WHERE KInterID =" + _row["KInterID"] + " DELETE FROM Temp_Pr_PosMx WHERE MInterID =" + _row["KInterID"];
+                    string _sSql = "DELETE FROM Temp_Pr_PosK WHERE KInterID =" + _row["KInterID"];
                     DataHelperLocal.ExecuteSQL(_sSql);
+                    DataHelperLocal.ExecuteSQL("DELETE FROM Temp_Pr_PosMx WHERE MInterID = @MInterID", new SqlParameter[] { new SqlParameter("@MInterID", _row["KInterID"]) });
                 }
             }
             frm.Dispose();
