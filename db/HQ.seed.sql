@@ -110,4 +110,16 @@ VALUES(3, 1, '88000003', N'王五', '13900000003', '', '', '', '', '', '',
     '', '', '', N'门店办卡', '', '', 1.0000, '2024-01-01', '2099-12-31', DATEADD(year, -28, GETDATE()), 0, 1,
     1, 0, 30.0000, 0, 0, 0, 0, 0, 0, 1, 0,
     1, 0, 0, 1, N'女', 1)
+
+-- 门店库存 (GetStockTotalTime)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1001, 1, 120.0000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1002, 1, 80.0000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1003, 1, 45.0000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1004, 1, 30.5000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1010, 1, 12.0000)
+INSERT INTO ICInventory(FItemID, FStockID, FQty) VALUES(1011, 1, 24.0000)
+GO
+
+-- 买2送1 (LG0001): 主商品饼干按 5.50 计价
+UPDATE Pr_LargessK SET PLKprdj = 5.5000 WHERE KInterID = 1
 GO
