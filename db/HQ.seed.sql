@@ -1,8 +1,8 @@
 -- Head office data of the demo chain (identity 'Dratenia'), matching the till's db/C8POS.seed.sql:
 -- store 1 with till 2001, cashiers 1001 / 123 (plain) and 1002 / 456 (stored as MD5), a cashier
--- 1004 / 111 the till does not have yet, a stopped cashier 1003, member 1 (card 88000001, phone 13812345678, balance 100, points 100), the promotions,
--- price change and gift scheme the head office sends down, one handed-over shift with one bill, one
--- paid mall order.
+-- 1004 / 111 the till does not have yet, a stopped cashier 1003, member 1 (card 88000001, phone 13812345678, balance 100, points 100), the promotion
+-- and gift scheme the head office sends down (those the demo till already has: its prices stay as they are
+-- until a price change or promotion is made here), one handed-over shift with one bill, one paid mall order.
 
 -- 门店、机台
 INSERT INTO Storage(stid, FCompID, stmc, stbm, PushToNC, posOrdersRewardProportion, FIdentify, FPosVersion, FPosLoginTime, FPosLoginUserID, FSrvVersion)
@@ -64,13 +64,9 @@ VALUES(2, 1, '88000002', N'李四', '13900000002', '', '', '', '', '', '',
 INSERT INTO t_BillNumber(FBillName, FPrefix, FDate, FLastNo) VALUES('VIPDepositDH', 'CZ', '', 0)
 GO
 
--- 下发的促销 (可乐特价 2.50；矿泉水特价 1.50)、调价 (饼干 5.20)、赠送方案 (买2包饼干送1瓶矿泉水)
+-- 下发的促销 (可乐特价 2.50)、赠送方案 (买2包饼干送1瓶矿泉水)
 INSERT INTO SalesPromotion(MEntryID, MInterID, mStID, MFitemID, mUnitID, mSPtype, mTime_Begin, mTime_End, SPshsj, mState, mSp_Price, mSp_Qty)
 VALUES(1, 1, 1, 1002, 2, 0, '2024-01-01 00:00:00', '2099-12-31 23:59:59', '2024-01-01', 1, 2.5000, 0)
-INSERT INTO SalesPromotion(MEntryID, MInterID, mStID, MFitemID, mUnitID, mSPtype, mTime_Begin, mTime_End, SPshsj, mState, mSp_Price, mSp_Qty)
-VALUES(2, 2, 0, 1001, 2, 0, '2024-01-01 00:00:00', '2099-12-31 23:59:59', '2024-01-01', 1, 1.5000, 0)
-INSERT INTO SalesPriceAdjust(MEntryID, MInterID, MFitemID, VSPMx_ndj, VSP_StarDt, VSP_EndDt, VSPstate, VSPshsj, VSP_stid, VSPAdjustMode)
-VALUES(1, 1, 1003, 5.2000, '2024-01-01', '2099-12-31', 1, '2024-01-01', 1, 0)
 INSERT INTO Pr_LargessK(KInterID, PLKdh, PLKsj, BeginDate, EndDate, PLKshsj, PLstID, PLbrID, KFitemID, PLKczyID, PLKshyID, PLKcgyID,
     Selectbz, FSProDateID, FSaleType, FTmp_FInterID, PLtype, BeginJe, EndJe, PLKprsl, PLKprdj, PLKprje, PLKshbz, PLstate, PLKspace,
     FPackCode, FPackName)

@@ -779,7 +779,7 @@ namespace POS
                     sqlcommand.Transaction = trans;
                     sqlcommand.Parameters.Clear();
                     sqlcommand.Parameters.Add("@haID", SqlDbType.Int).Value = user.id;
-                    sqlcommand.Parameters.Add("@hazdm", SqlDbType.Int).Value =3;
+                    sqlcommand.Parameters.Add("@hazdm", SqlDbType.Int).Value =user.userId;
                     sqlcommand.Parameters.Add("@hamc", SqlDbType.VarChar ).Value =user.nickName ;
                     sqlcommand.Parameters.Add("@password", SqlDbType.VarChar).Value =user.passWord;
                     sqlcommand.Parameters.Add("@ha_grID", SqlDbType.Int).Value =1;

@@ -28,6 +28,8 @@ namespace HeadOffice
                 case "SetMemberRefund": return Zip(SetMemberRefund(In(args)));
                 case "SetMemberIntAmt": return Zip(SetMemberIntAmt(In(args)));
                 case "CheckMemberPassword": return Zip(CheckMemberPassword(In(args)));
+                case "GetMallBillList": return Zip(GetMallBillList(In(args)));
+                case "SetMallBillStatus": return Zip(SetMallBillStatus(In(args)));
                 default: throw new InvalidOperationException("服务器不支持方法 " + method);
             }
         }
@@ -200,19 +202,19 @@ namespace HeadOffice
         /// Stores uploaded sales: Pr_PosK headers (tables named Pr_PosK/Pr_PosMx/Pr_PosPay, or in
         /// that order), each replacing the head office's copy of the same bill number and store; lines
         /// and payments follow their header. The head office keeps the till's ids in FHeaQ_InterID.
-        /// Answers the number of bills stored.
+        /// Answers the head office's id of the (last) bill stored, 0 when none.
         /// </summary>
         static int SetPOSBillData(DataSet ds)
         {
             DataTable heads = Pick(ds, "Pr_PosK", 0), lines = Pick(ds, "Pr_PosMx", 1), pays = Pick(ds, "Pr_PosPay", 2);
-            int count = 0;
+            int id = 0;
             foreach (DataRow head in heads.Rows)
             {
                 var old = Table("select KInterID from Pr_PosK where PBillNo = @no and PStID = @stock", P("@no", S(head, "PBillNo"), "@stock", I(head, "PStID")));
                 foreach (DataRow o in old.Rows)
                     Query("delete from Pr_PosMx where MInterID = @id; delete from Pr_PosPay where MInterID = @id; delete from Pr_PosK where KInterID = @id",
                         P("@id", I(o, "KInterID")));
-                int id = NewId("Pr_PosK", "KInterID");
+                id = NewId("Pr_PosK", "KInterID");
                 // The till's shift id becomes the head office's id of the same shift, when uploaded.
                 var shift = Table("select KInterID from Pr_PosClass where FHeaQ_InterID = @class and mPosID = @pos",
                     P("@class", I(head, "mClassID"), "@pos", I(head, "mposID")));
@@ -225,9 +227,8 @@ namespace HeadOffice
                 if (pays != null)
                     foreach (DataRow pay in pays.Rows.Cast<DataRow>().Where(l => I(l, "MInterID") == local))
                         InsertRow("Pr_PosPay", pay, P("MInterID", id), "MEntryID");
-                count++;
             }
-            return count;
+            return id;
         }
 
         static DataTable Pick(DataSet ds, string name, int index)
@@ -236,28 +237,27 @@ namespace HeadOffice
             return index < ds.Tables.Count ? ds.Tables[index] : null;
         }
 
-        /// <summary>Stores uploaded shifts (Pr_PosClass rows) by ClassBillNo; answers how many.</summary>
+        /// <summary>Stores uploaded shifts (Pr_PosClass rows) by ClassBillNo; answers the head office's id of the (last) one, 0 when none.</summary>
         static int SetPOSClassData(DataSet ds)
         {
-            int count = 0;
+            int id = 0;
             foreach (DataRow row in Pick(ds, "Pr_PosClass", 0).Rows)
             {
                 var old = Table("select KInterID, ncStatus from Pr_PosClass where ClassBillNo = @no", P("@no", S(row, "ClassBillNo")));
-                int id = old.Rows.Count > 0 ? I(old.Rows[0], "KInterID") : NewId("Pr_PosClass", "KInterID");
+                id = old.Rows.Count > 0 ? I(old.Rows[0], "KInterID") : NewId("Pr_PosClass", "KInterID");
                 int ncStatus = old.Rows.Count > 0 ? I(old.Rows[0], "ncStatus") : 0;
                 Query("delete from Pr_PosClass where KInterID = @id", P("@id", id));
                 InsertRow("Pr_PosClass", row, P("KInterID", id, "K_UpBz", 1, "FHeaQ_InterID", I(row, "KInterID"), "ncStatus", ncStatus));
-                count++;
             }
-            return count;
+            return id;
         }
 
-        /// <summary>Stores uploaded t_UserLog rows; answers how many.</summary>
+        /// <summary>Stores uploaded t_UserLog rows under the head office's own ids; answers how many.</summary>
         static int SetPosUserLog(DataSet ds)
         {
             DataTable t = Pick(ds, "t_UserLog", 0);
             foreach (DataRow row in t.Rows)
-                InsertRow("t_UserLog", row, P("FUploadFlag", 1));
+                InsertRow("t_UserLog", row, P("FUploadFlag", 1), "FItemID");
             return t.Rows.Count;
         }
 
@@ -439,6 +439,43 @@ namespace HeadOffice
                 answer.Rows.Add(0, "会员密码错误!");
             else
                 answer.Rows.Add(I(member, "VIP_InterID"), "");
+            return answer;
+        }
+        #endregion
+
+        #region 商城订单
+        /// <summary>
+        /// The store's mall orders, newest first: the new ones (FStateID -1, or 1 and not yet approved:
+        /// what the till counts as new), or all of them when FAllFlag is 1. FStateName names the state.
+        /// </summary>
+        static DataTable GetMallBillList(DataSet ds)
+        {
+            DataRow req = ds.Tables[0].Rows[0];
+            CheckIdentify(S(req, "FIdentify"));
+            return Table("select a.KInterID, a.FBillNo, a.FDate, a.FAmount, a.FStateID, " +
+                "case a.FStateID when -1 then N'新订单' when 1 then N'已付款' when 2 then N'已接单' else N'' end as FStateName " +
+                "from t_Mall_BillMaster a where a.FStockID = @stock and (@all = 1 or a.FStateID = -1 or (a.FStateID = 1 and isnull(a.FApproveFlag, 0) = 0)) " +
+                "order by a.KInterID desc", P("@stock", I(req, "FStockID"), "@all", I(req, "FAllFlag")));
+        }
+
+        /// <summary>
+        /// Gives the store's order KInterID the state FStatus (FDataType 25221: an order). Answers
+        /// KInterID and the new FStateID, or FMessage when there is no such order.
+        /// </summary>
+        static DataTable SetMallBillStatus(DataSet ds)
+        {
+            DataRow req = ds.Tables[0].Rows[0];
+            CheckIdentify(S(req, "FIdentify"));
+            DataTable answer = Answer("KInterID", "FStateID", "FMessage");
+            DataTable bill = Table("select KInterID from t_Mall_BillMaster where KInterID = @id and FStockID = @stock", P("@id", I(req, "KInterID"), "@stock", I(req, "FStockID")));
+            if (I(req, "FDataType") != 25221 || bill.Rows.Count == 0)
+            {
+                answer.Rows.Add(0, 0, "订单不存在!");
+                return answer;
+            }
+            int state = Convert.ToInt32(S(req, "FStatus"));
+            Query("update t_Mall_BillMaster set FStateID = @state where KInterID = @id", P("@state", state, "@id", I(req, "KInterID")));
+            answer.Rows.Add(I(req, "KInterID"), state, "");
             return answer;
         }
         #endregion
