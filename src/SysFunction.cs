@@ -2049,7 +2049,8 @@ namespace POS
             string sql = @"SELECT Count(KInterID) as FNewBill FROM t_Mall_BillMaster where FStateID = -1 Or FStateID = 1 and isnull(FApproveFlag,0) = 0 and FStockID = {0}";
             sql = string.Format(sql, SysVar.iStockID);
             DataTable dtMallBill = RmoWebService.GetPosDataTableBySql(sql);
-            // Assumes the service returns a table with one row; a null table throws here.
+            // Head office out of reach (no table): no count, the hint stays empty.
+            if (dtMallBill == null) return mHintCaption;
             if (CommFunc.ConvertDBNullToInt32(dtMallBill.Rows[0]["FNewBill"]) > 0)
             {
                 mHintCaption = "最新订单(" + CommFunc.ConvertDBNullToInt32(dtMallBill.Rows[0]["FNewBill"]).ToString() + ")";

@@ -39,6 +39,7 @@ namespace POS
         private void Running()
         {
             sysEnum.enumRunning iResult = sysEnum.enumRunning.Error;
+            string sErr = "";
             try
             {
                 A_SetMsg("连接总部服务器...");
@@ -47,10 +48,7 @@ namespace POS
                 {
                     SysClass.HandlerErr("数据交换:无法连接总部服务器");
                     A_SetMsg("无法连接总部服务器！");
-                    this.Invoke(new MethodInvoker(() =>
-                    {
-                        if (this.Visible) MessageBox.Show("无法连接总部服务器，请检查网络！", "提示");
-                    }));
+                    sErr = "无法连接总部服务器，请检查网络！";
                     return;
                 }
                 int iFail = 0;
@@ -72,8 +70,8 @@ namespace POS
                     A_SetMsg("下载收银员：失败");
 
                 //促销、调价、赠送方案
-                string sErr = SysDownRmoData.A_DownSalesPro(false);
-                A_SetMsg("下载促销、调价、赠送方案：" + (sErr == "" ? "完成" : sErr));
+                string sDownErr = SysDownRmoData.A_DownSalesPro(false);
+                A_SetMsg("下载促销、调价、赠送方案：" + (sDownErr == "" ? "完成" : sDownErr));
 
                 //网上商城新订单
                 if (SysVar.iFMallBillFlag)
@@ -95,7 +93,7 @@ namespace POS
             }
             finally
             {
-                this.BeginInvoke(new MethodInvoker(() => A_SetFinish(iResult)));
+                this.BeginInvoke(new MethodInvoker(() => A_SetFinish(iResult, sErr)));
             }
         }
 
@@ -157,7 +155,7 @@ namespace POS
 
         /// <summary>
         /// Uploads one sale (Pr_PosK.KInterID) of shift classId at once; returns the head-office id (stored in FHeaQ_InterID), &lt;= 0 on failure.
-        /// classId 是总部的班次内码：班次还未上传（0）的单据不上传。
+        /// classId 是总部的班次内码，随单据上传；班次还未上传（0）的单据不上传。
         /// </summary>
         public int A_UpPosData_One(int kInterId, int classId)
         {
@@ -168,6 +166,7 @@ namespace POS
                 SELECT * FROM Pr_PosMx WHERE MInterID = @KInterID ORDER BY mEntryNO
                 SELECT * FROM Pr_PosPay WHERE MInterID = @KInterID", p.Get_List());
             if (ds.Tables.Count < 3 || ds.Tables[0].Rows.Count == 0) return 0;
+            ds.Tables[0].Rows[0]["mClassID"] = classId;
             ds.Tables[0].TableName = "Pr_PosK";
             ds.Tables[1].TableName = "Pr_PosMx";
             ds.Tables[2].TableName = "Pr_PosPay";
@@ -201,15 +200,20 @@ namespace POS
             }));
         }
 
-        //交换结束（界面线程）：可以关闭；隐藏运行的（开机）自己关闭
-        private void A_SetFinish(sysEnum.enumRunning iResult)
+        //交换结束（界面线程）：报告连不上总部，可以关闭；隐藏运行的（开机）自己关闭
+        private void A_SetFinish(sysEnum.enumRunning iResult, string sErr)
         {
             runState = iResult;
             pbExchange.Value = pbExchange.Maximum;
             lbTitle.Text = runState == sysEnum.enumRunning.Finish ? "数据交换完成" : "数据交换未完成";
             btnOK.Enabled = true;
             btnOK.Focus();
-            if (!this.Visible) this.Close();
+            if (!this.Visible)
+            {
+                this.Close();
+                return;
+            }
+            if (sErr != "") MessageBox.Show(sErr, "提示");
         }
 
         public override void DoOK()

@@ -201,8 +201,9 @@ namespace HeadOffice
         /// <summary>
         /// Stores uploaded sales: Pr_PosK headers (tables named Pr_PosK/Pr_PosMx/Pr_PosPay, or in
         /// that order), each replacing the head office's copy of the same bill number and store; lines
-        /// and payments follow their header. The head office keeps the till's ids in FHeaQ_InterID.
-        /// Answers the head office's id of the (last) bill stored, 0 when none.
+        /// and payments follow their header. The till sends its shift as the head office's id of it
+        /// (mClassID); the head office keeps the till's ids in FHeaQ_InterID. Answers the head office's
+        /// id of the (last) bill stored, 0 when none.
         /// </summary>
         static int SetPOSBillData(DataSet ds)
         {
@@ -215,11 +216,7 @@ namespace HeadOffice
                     Query("delete from Pr_PosMx where MInterID = @id; delete from Pr_PosPay where MInterID = @id; delete from Pr_PosK where KInterID = @id",
                         P("@id", I(o, "KInterID")));
                 id = NewId("Pr_PosK", "KInterID");
-                // The till's shift id becomes the head office's id of the same shift, when uploaded.
-                var shift = Table("select KInterID from Pr_PosClass where FHeaQ_InterID = @class and mPosID = @pos",
-                    P("@class", I(head, "mClassID"), "@pos", I(head, "mposID")));
-                int classId = shift.Rows.Count > 0 ? I(shift.Rows[0], "KInterID") : I(head, "mClassID");
-                InsertRow("Pr_PosK", head, P("KInterID", id, "mClassID", classId, "K_UpBz", 1, "FHeaQ_InterID", I(head, "KInterID")));
+                InsertRow("Pr_PosK", head, P("KInterID", id, "K_UpBz", 1, "FHeaQ_InterID", I(head, "KInterID")));
                 int local = I(head, "KInterID");
                 if (lines != null)
                     foreach (DataRow line in lines.Rows.Cast<DataRow>().Where(l => I(l, "MInterID") == local))
