@@ -155,7 +155,7 @@ namespace POS
 
         /// <summary>
         /// Uploads one sale (Pr_PosK.KInterID) of shift classId at once; returns the head-office id (stored in FHeaQ_InterID), &lt;= 0 on failure.
-        /// classId 是总部的班次内码，随单据上传；班次还未上传（0）的单据不上传。
+        /// classId 是单据所在班次在总部的内码：班次还未上传（0）的单据不上传，总部无从归入班次。
         /// </summary>
         public int A_UpPosData_One(int kInterId, int classId)
         {
@@ -166,7 +166,6 @@ namespace POS
                 SELECT * FROM Pr_PosMx WHERE MInterID = @KInterID ORDER BY mEntryNO
                 SELECT * FROM Pr_PosPay WHERE MInterID = @KInterID", p.Get_List());
             if (ds.Tables.Count < 3 || ds.Tables[0].Rows.Count == 0) return 0;
-            ds.Tables[0].Rows[0]["mClassID"] = classId;
             ds.Tables[0].TableName = "Pr_PosK";
             ds.Tables[1].TableName = "Pr_PosMx";
             ds.Tables[2].TableName = "Pr_PosPay";

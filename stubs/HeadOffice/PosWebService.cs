@@ -30,6 +30,8 @@ namespace HeadOffice
                 case "CheckMemberPassword": return Zip(CheckMemberPassword(In(args)));
                 case "GetMallBillList": return Zip(GetMallBillList(In(args)));
                 case "SetMallBillStatus": return Zip(SetMallBillStatus(In(args)));
+                case "SetMemberRegiste": return Zip(SetMemberRegiste(In(args)));
+                case "GetStockTotalTime": return Zip(GetStockTotalTime(In(args)));
                 default: throw new InvalidOperationException("服务器不支持方法 " + method);
             }
         }
@@ -201,9 +203,8 @@ namespace HeadOffice
         /// <summary>
         /// Stores uploaded sales: Pr_PosK headers (tables named Pr_PosK/Pr_PosMx/Pr_PosPay, or in
         /// that order), each replacing the head office's copy of the same bill number and store; lines
-        /// and payments follow their header. The till sends its shift as the head office's id of it
-        /// (mClassID); the head office keeps the till's ids in FHeaQ_InterID. Answers the head office's
-        /// id of the (last) bill stored, 0 when none.
+        /// and payments follow their header. The head office keeps the till's ids in FHeaQ_InterID.
+        /// Answers the head office's id of the (last) bill stored, 0 when none.
         /// </summary>
         static int SetPOSBillData(DataSet ds)
         {
@@ -216,7 +217,12 @@ namespace HeadOffice
                     Query("delete from Pr_PosMx where MInterID = @id; delete from Pr_PosPay where MInterID = @id; delete from Pr_PosK where KInterID = @id",
                         P("@id", I(o, "KInterID")));
                 id = NewId("Pr_PosK", "KInterID");
-                InsertRow("Pr_PosK", head, P("KInterID", id, "K_UpBz", 1, "FHeaQ_InterID", I(head, "KInterID")));
+                // The till's shift id becomes the head office's id of the same shift, when uploaded (the
+                // newest copy: a till whose database is made anew uses its ids again).
+                var shift = Table("select KInterID from Pr_PosClass where FHeaQ_InterID = @class and mPosID = @pos order by KInterID desc",
+                    P("@class", I(head, "mClassID"), "@pos", I(head, "mposID")));
+                int classId = shift.Rows.Count > 0 ? I(shift.Rows[0], "KInterID") : I(head, "mClassID");
+                InsertRow("Pr_PosK", head, P("KInterID", id, "mClassID", classId, "K_UpBz", 1, "FHeaQ_InterID", I(head, "KInterID")));
                 int local = I(head, "KInterID");
                 if (lines != null)
                     foreach (DataRow line in lines.Rows.Cast<DataRow>().Where(l => I(l, "MInterID") == local))
@@ -284,6 +290,18 @@ namespace HeadOffice
             {
                 return ex.Message;
             }
+        }
+        #endregion
+
+        #region 库存
+        /// <summary>Stock (ICInventory) of the requested goods (one FItemID a row) in every store of the chain.</summary>
+        static DataTable GetStockTotalTime(DataSet ds)
+        {
+            DataTable req = ds.Tables[0];
+            CheckIdentify(S(req.Rows[0], "FIdentify"));
+            string ids = string.Join(",", req.Rows.Cast<DataRow>().Select(r => I(r, "FItemID")));
+            return Table("select a.FItemID, a.FStockID, b.stmc, a.FQty from ICInventory a inner join Storage b on a.FStockID = b.stid " +
+                "where a.FItemID in (" + ids + ") order by a.FItemID, a.FStockID");
         }
         #endregion
 
@@ -421,6 +439,30 @@ namespace HeadOffice
             Book(req, member, D(member, "mSpareJe"), points, D(member, "FStockQty"), I(req, "FDataType"));
             answer.Rows.Add(D(member, "mSpareJe"), points, D(member, "FStockQty"), I(member, "VIP_InterID"), "");
             return answer;
+        }
+
+        /// <summary>
+        /// Registers a member by phone (FMobile, FName, FSex, FBirthday) in the till's store with the next card
+        /// number: T0 the new VIP_UserInfo row, T1 FStateID (the member, -1 when the phone is taken) and FMessage.
+        /// </summary>
+        static DataTable[] SetMemberRegiste(DataSet ds)
+        {
+            DataRow req = ds.Tables[0].Rows[0];
+            CheckIdentify(S(req, "FIdentify"));
+            DataTable answer = Answer("FStateID", "FMessage");
+            if (Table("select VIP_InterID from VIP_UserInfo where Telephone = @m", P("@m", S(req, "FMobile"))).Rows.Count > 0)
+            {
+                answer.Rows.Add(-1, "该手机号已是会员!");
+                return new[] { Table("select * from VIP_UserInfo where 1 = 0"), answer };
+            }
+            int id = NewId("VIP_UserInfo", "VIP_InterID");
+            DataRow store = Table("select FCompID, (select min(VGItemID) from VIP_Group) as FGroupID from Storage where stid = @s", P("@s", I(req, "FStockID"))).Rows[0];
+            string cardNo = "88" + id.ToString("D6");
+            InsertRow("VIP_UserInfo", null, P("VIP_InterID", id, "VIP_VGID", store["FGroupID"], "CardNo", cardNo, "UserName", S(req, "FName"),
+                "Telephone", S(req, "FMobile"), "FSex", S(req, "FSex"), "Birthday", V(req, "FBirthday"), "VIPagio", 1m, "BeginDate", DateTime.Today,
+                "CardState", 0, "mSpareFs", 0m, "mSpareJe", 0m, "FStockID", I(req, "FStockID"), "FCompID", store["FCompID"], "FSourceName", "门店办卡"));
+            answer.Rows.Add(id, "会员注册成功，卡号：" + cardNo);
+            return new[] { Table("select * from VIP_UserInfo where VIP_InterID = @id", P("@id", id)), answer };
         }
 
         /// <summary>Compares FPassword with the member's password: VIP_InterID 0 and FRemark when wrong.</summary>

@@ -230,27 +230,37 @@ namespace POS.Tests
             }
         }
 
-        /// <summary>What frmMobilePay_Return calls for a sale not yet sent: it goes up only under its shift's head-office id.</summary>
+        /// <summary>What frmMobilePay_Return calls for a sale not yet sent: it goes up only once its shift is at head office, under it.</summary>
         [Fact]
         public void OneSaleGoesUpOnlyUnderItsShiftAtHeadOffice()
         {
-            SaveBill(990331);
+            int iClassID = SysVar.iClassID;
+            Assert.Equal("", DataHelperLocal.ExecuteSQL(@"INSERT INTO Pr_PosClass(KInterID, ClassBillNo, mClassItemID, mClassName, mPosID, BeginTime, ClassDate, CLczyID,
+                FBoxBeginAmount, FBoxEndAmount, FVIPSpareAmount, K_UpBz, FStockID, FOffWorkFlag, FBillCount)
+                VALUES(990331, 'EX990331', 1, N'全天班', 2001, GETDATE(), GETDATE(), 1001, 0, 0, 0, 1, 1, 0, 0)"));
             try
             {
+                SysVar.iClassID = 990331;
+                SaveBill(990331);
                 frmDataExchange frm = new frmDataExchange();
                 Assert.Equal(0, frm.A_UpPosData_One(990331, 0));
                 Assert.Empty(Hq("SELECT KInterID FROM Pr_PosK WHERE PBillNo = 'EX990331'").Rows);
 
-                int iHqBill = frm.A_UpPosData_One(990331, 1);
+                DataSet dsClass = DataHelperLocal.GetDataSet("SELECT * FROM Pr_PosClass WHERE KInterID = 990331");
+                dsClass.Tables[0].TableName = "Pr_PosClass";
+                int iHqClass = RmoWebService.SetPOSClassData(dsClass);
+                int iHqBill = frm.A_UpPosData_One(990331, iHqClass);
                 DataTable hqBill = Hq("SELECT KInterID, mClassID, FHeaQ_InterID FROM Pr_PosK WHERE PBillNo = 'EX990331'");
                 Assert.Equal(iHqBill, CommFunc.ConvertDBNullToInt32(hqBill.Rows[0]["KInterID"]));
-                Assert.Equal(1, CommFunc.ConvertDBNullToInt32(hqBill.Rows[0]["mClassID"]));
+                Assert.Equal(iHqClass, CommFunc.ConvertDBNullToInt32(hqBill.Rows[0]["mClassID"]));
                 Assert.Equal(990331, CommFunc.ConvertDBNullToInt32(hqBill.Rows[0]["FHeaQ_InterID"]));
                 Assert.Equal(2, Hq("SELECT MEntryID FROM Pr_PosMx WHERE MInterID = " + iHqBill).Rows.Count);
             }
             finally
             {
+                SysVar.iClassID = iClassID;
                 DeleteBill(990331);
+                DataHelperLocal.ExecuteSQL("DELETE FROM Pr_PosClass WHERE KInterID = 990331");
             }
         }
 
