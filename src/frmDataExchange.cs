@@ -205,14 +205,14 @@ namespace POS
             runState = iResult;
             pbExchange.Value = pbExchange.Maximum;
             lbTitle.Text = runState == sysEnum.enumRunning.Finish ? "数据交换完成" : "数据交换未完成";
-            btnOK.Enabled = true;
-            btnOK.Focus();
             if (!this.Visible)
             {
                 this.Close();
                 return;
             }
             if (sErr != "") MessageBox.Show(sErr, "提示");
+            btnOK.Enabled = true;
+            btnOK.Focus();
         }
 
         public override void DoOK()
