@@ -199,20 +199,15 @@ namespace POS
             }));
         }
 
-        //交换结束（界面线程）：报告连不上总部，可以关闭；隐藏运行的（开机）自己关闭
+        //交换结束（界面线程）：标题报告结果（连不上总部时为其原因），可以关闭；隐藏运行的（开机）自己关闭
         private void A_SetFinish(sysEnum.enumRunning iResult, string sErr)
         {
             runState = iResult;
             pbExchange.Value = pbExchange.Maximum;
-            lbTitle.Text = runState == sysEnum.enumRunning.Finish ? "数据交换完成" : "数据交换未完成";
-            if (!this.Visible)
-            {
-                this.Close();
-                return;
-            }
-            if (sErr != "") MessageBox.Show(sErr, "提示");
+            lbTitle.Text = sErr != "" ? sErr : runState == sysEnum.enumRunning.Finish ? "数据交换完成" : "数据交换未完成";
             btnOK.Enabled = true;
             btnOK.Focus();
+            if (!this.Visible) this.Close();
         }
 
         public override void DoOK()

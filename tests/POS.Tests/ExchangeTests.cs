@@ -61,13 +61,14 @@ namespace POS.Tests
             return win;
         }
 
-        /// <summary>F10: the exchange dialog is left to finish, then closed; answers the lines it showed.</summary>
+        /// <summary>F10: the exchange dialog is left to finish, then closed; answers its title and the lines it showed.</summary>
         private static List<string> Exchange(SaleWindow win)
         {
             List<string> shown = new List<string>();
             win.Answer<frmDataExchange>(f =>
             {
                 WaitFor(() => f.Controls.Find("btnOK", true)[0].Enabled);
+                shown.Add(f.Controls.Find("lbTitle", true)[0].Text);
                 shown.AddRange(((ListBox)f.Controls.Find("lstMsg", true)[0]).Items.Cast<string>());
                 f.DoOK();
             });
@@ -172,9 +173,7 @@ namespace POS.Tests
                     SaveBill(990311);
                     SysVar.sWebServiceUrl = "http://127.0.0.1:" + DatabaseFixture.FreePort();
 
-                    List<string> shown = Exchange(win);
-                    Assert.Equal(new[] { "连接总部服务器...", "无法连接总部服务器！" }, shown);
-                    Assert.Contains("提示|无法连接总部服务器，请检查网络！", win.Shown);
+                    Assert.Equal(new[] { "无法连接总部服务器，请检查网络！", "连接总部服务器...", "无法连接总部服务器！" }, Exchange(win));
                     Assert.False(CommFunc.ConvertDBNullToBool(Local("SELECT K_UpBz FROM Pr_PosK WHERE KInterID = @ID", 990311)));
 
                     // the mall orders can't be read either, and there is no count to show
