@@ -118,7 +118,7 @@ VALUES(1004, '2100001', '2100001', N'苹果(称重)', 'PG', N'散装', 12.0000, 
 INSERT INTO ProductK(FItemID, FNumber, prtm, prmc, prpym, ggxh, lsj, vipdj, isuse, FPriceMode, prlbID, UnitID, UnitXS, Przdm,
     minpfj, FCouponType, Fcompagesflag, mPrB_ID, mghdwID, mPrA_ID, grading, prcd, goodsScope, isGroup, posPoint)
 VALUES(1005, '1005', '6901234567922', N'饮料组合装', 'YLZHZ', N'2瓶', 4.5000, 4.5000, 1, 0, 2, 4, 1, 1005,
-    0, 0, 3, 1, 1, 0, N'合格', N'中国', 'shop', 1, 0)
+    0, 0, 0, 1, 1, 0, N'合格', N'中国', 'shop', 1, 0)
 
 INSERT INTO corecmsgoodsdetailgroup(id, mainGoodsId, goodsId, productsId, quantity, price, amount) VALUES(1, 1005, 1001, 1001, 1, 1.8000, 1.8000)
 INSERT INTO corecmsgoodsdetailgroup(id, mainGoodsId, goodsId, productsId, quantity, price, amount) VALUES(2, 1005, 1002, 1002, 1, 2.7000, 2.7000)
@@ -167,6 +167,17 @@ INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 5, 'mFPrice', N'单价', 80, 1, 12, 32, 12, 32)
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 6, 'mFActualPrice', N'实价', 80, 1, 12, 32, 12, 32)
 INSERT INTO DBGridEh_Seek(DBGrid_MC, NColumnsOR, FieldMC, NColumnsMC, NColumnsWI, NColumnsVI, KFont_Size, FHdsHeight, MFont_Size, FRowHeight) VALUES('FSALESPOSTOUCH', 7, 'mFActualAmount', N'金额', 90, 1, 12, 32, 12, 32)
+GO
+
+-- 会员价: 会员等级 1 买矿泉水 1.80 (corecmspromotion, 按会员等级与商品)；会员积分领取赠品 (ProductK.posPoint 每件所需积分)
+INSERT INTO corecmspromotion(id, name, type, sort, maxNums, maxGoodsNums, maxRecevieNums, startTime, endTime, isExclusive,
+    isAutoReceive, isEnable, isDel, effectiveDays, effectiveHours, storeScope, getNumber, conditions, results, FModifyTime, conditionalType)
+VALUES(2, N'会员价矿泉水', 1, 2, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
+    0, 1, 0, 0, '', '[all]', 0,
+    '[{"code":"USER_GRADE","parameters":"{\"grades\":\"1\"}"},{"code":"GOODS_PRODUCTSIDS","parameters":"{\"productsId\":\"1001\"}"}]',
+    '[{"code":"GOODS_PRICE","parameters":"[{\"productsId\":\"1001\",\"price\":1.8}]"}]', 0, 'AND')
+UPDATE ProductK SET posPoint = 20 WHERE FItemID = 1001
+UPDATE ProductK SET posPoint = 50 WHERE FItemID = 1003
 GO
 
 -- 结账时买赠 (issue 13): 主商品按原价销售 (mFLgDisFlag 1)。为 0 时主商品改按方案的 PLKprdj 计价，
