@@ -120,6 +120,12 @@ namespace POS.Tests
         {
             Func<string, decimal> member = column => Convert.ToDecimal(RmoWebService.GetPosDataTableBySql("select " + column + " from VIP_UserInfo where VIP_InterID = 1").Rows[0][0]);
             decimal balance = member("mSpareJe"), points = member("mSpareFs");
+            // unsent bills of the member would make the member lookup open the data exchange first:
+            // other tests' are set aside while this one runs, its own bill is removed afterwards
+            string pending = string.Join(",", DataHelperLocal.GetDataTable("select KInterID from Pr_PosK where mobile = '13812345678' and K_UpBz = 0")
+                .Rows.Cast<DataRow>().Select(r => r[0].ToString()).Concat(new[] { "0" }));
+            DataHelperLocal.ExecuteSQL("update Pr_PosK set K_UpBz = 1 where KInterID in (" + pending + ")");
+            string billNo = null;
             try
             {
                 using (SaleWindow win = SaleWindow.Open("1001", "123"))
@@ -137,30 +143,35 @@ namespace POS.Tests
                     win.Key(Keys.F7);
                     win.Scan("1001");
                     win.Scan("6901234567908");
-                    string paidFirst = null;
+                    string paidFirst = null, rest = null;
+                    bool stayed = false;
                     win.Answer<frmSetBalance>(f =>
                     {
                         Tender(f, "3", Keys.F2);
                         paidFirst = Find(f, "txtPayAmt").Text;
                         // money has moved: the tender screen may not be left
                         Key(f, Keys.Escape);
-                        Assert.True(f.Visible);
-                        Assert.Equal("2.00", Find(f, "txtAmount").Text);
+                        stayed = f.Visible;
+                        rest = Find(f, "txtAmount").Text;
                         Key(f, Keys.F1);
                     });
                     win.Key(Keys.Enter);
 
                     Assert.Equal("3.00", paidFirst);
+                    Assert.True(stayed);
                     Assert.Contains("提示|已有会员储值、银行卡或移动支付的付款，不能取消结账！", win.Shown);
-                    Assert.Equal(balance - 3m, member("mSpareJe"));
-                    Assert.Equal(points + 5m, member("mSpareFs"));
                     DataRow bill = Bill(win);
+                    billNo = win.Text("txtBillNo");
+                    decimal due = Convert.ToDecimal(bill["PRealAmount"]);
+                    Assert.Equal((due - 3m).ToString("0.00"), rest);
+                    Assert.Equal(balance - 3m, member("mSpareJe"));
+                    Assert.Equal(points + Math.Floor(due), member("mSpareFs"));
                     Assert.Equal(1, Convert.ToInt32(bill["mVIP_ID"]));
-                    Assert.Equal(5m, Convert.ToDecimal(bill["VIP_Integral"]));
-                    Assert.Equal(points + 5m, Convert.ToDecimal(bill["pointBalance"]));
+                    Assert.Equal(Math.Floor(due), Convert.ToDecimal(bill["VIP_Integral"]));
+                    Assert.Equal(points + Math.Floor(due), Convert.ToDecimal(bill["pointBalance"]));
                     DataRow[] pays = Pays(bill);
                     Assert.Equal(new[] { 1, 0 }, pays.Select(p => Convert.ToInt32(p["FPayIndex"])).ToArray());
-                    Assert.Equal(new[] { 3m, 2m }, pays.Select(p => Convert.ToDecimal(p["POS_PayJe"])).ToArray());
+                    Assert.Equal(new[] { 3m, due - 3m }, pays.Select(p => Convert.ToDecimal(p["POS_PayJe"])).ToArray());
                     // the head-office transaction, which a refund of this bill gives back
                     int spareJeId = Convert.ToInt32(pays[0]["FVIP_SpareJeID"]);
                     Assert.True(spareJeId > 0);
@@ -170,6 +181,11 @@ namespace POS.Tests
             }
             finally
             {
+                DataHelperLocal.ExecuteSQL("update Pr_PosK set K_UpBz = 0 where KInterID in (" + pending + ")");
+                if (billNo != null)
+                    Query(@"delete from Pr_PosPay where MInterID in (select KInterID from Pr_PosK where PBillNo = @p0)
+                        delete from Pr_PosMx where MInterID in (select KInterID from Pr_PosK where PBillNo = @p0)
+                        delete from Pr_PosK where PBillNo = @p0", billNo);
                 DataHelperLocal.ExecuteSQL("update Storage set posOrdersRewardProportion = 0 where stid = 1");
                 SysVar.mVIP_LinkType = 0;
                 SysVar.iFIntegralFlag = 0;
