@@ -245,8 +245,3 @@ VALUES(2, 2, 1, 1010, 1010, 1, 93, 0, 1, 25.0000, 25.0000, '')
 INSERT INTO Pr_LargessMx(MEntryID, MInterID, mEntryNO, MFitemID, mF_Przdm, MUnit_ID, mFDataType, mFItemType, PLMxprsl, PLMxprdj, PLMxPrje, PLMxspace)
 VALUES(3, 2, 2, 1011, 1011, 2, 93, 0, 2, 7.5000, 15.0000, '')
 GO
-
--- 结账时买赠 (issue 13): 主商品按原价销售 (mFLgDisFlag 1)。为 0 时主商品改按方案的 PLKprdj 计价，
--- 而 LG0001 的 PLKprdj 0 是 pr_GetLargessSome2 的倍数开关，饼干会变成 0 元
-UPDATE Parameter_Pos SET mFLgDisFlag = 1
-GO

@@ -364,12 +364,8 @@ namespace POS
             if (mVipID == 0 || !SysVar.NetState || SysVar.iFIntegralFlag != 1 ||
                 !(SysVar.mVIP_LinkType == 3 || SysVar.mVIP_LinkType == 4 || SysVar.mVIP_LinkType == 5))
                 return 0;
-            SqlParameterList lstParameters = new SqlParameterList();
-            lstParameters.Add("@stid", SqlDbType.Int, SysVar.iStockID);
-            DataTable dt = DataHelperLocal.GetDataTable("SELECT posOrdersRewardProportion FROM Storage WHERE stid = @stid", lstParameters.Get_List());
-            if (dt.Rows.Count == 0) return 0;
-            // The store's reward proportion is a percentage of what the member pays.
-            decimal dIntegral = Math.Floor(mRealAmount * CommFunc.ConvertDBNullToDecimal(dt.Rows[0]["posOrdersRewardProportion"]) / 100);
+            // One point for each whole yuan the bill comes to.
+            decimal dIntegral = Math.Floor(mRealAmount);
             if (dIntegral <= 0) return 0;
             SysFunction sysF = new SysFunction();
             iIntegralFlag = sysF.SetMemberInt_Amt(mVipID, txtCardNo.Text, mRealAmount, dIntegral, mRealAmount, mBillNo);

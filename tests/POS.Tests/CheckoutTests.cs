@@ -130,10 +130,9 @@ namespace POS.Tests
             {
                 using (SaleWindow win = SaleWindow.Open("1001", "123"))
                 {
-                    // members are kept at head office and earn points there: 100% of the bill in this store
+                    // members are kept at head office and earn points there, a point a yuan
                     SysVar.mVIP_LinkType = 4;
                     SysVar.iFIntegralFlag = 1;
-                    DataHelperLocal.ExecuteSQL("update Storage set posOrdersRewardProportion = 100 where stid = 1");
                     win.Answer<frmSelMember>(f =>
                     {
                         f.txtSendKey.Text = "13812345678";
@@ -186,7 +185,6 @@ namespace POS.Tests
                     Query(@"delete from Pr_PosPay where MInterID in (select KInterID from Pr_PosK where PBillNo = @p0)
                         delete from Pr_PosMx where MInterID in (select KInterID from Pr_PosK where PBillNo = @p0)
                         delete from Pr_PosK where PBillNo = @p0", billNo);
-                DataHelperLocal.ExecuteSQL("update Storage set posOrdersRewardProportion = 0 where stid = 1");
                 SysVar.mVIP_LinkType = 0;
                 SysVar.iFIntegralFlag = 0;
             }
@@ -246,6 +244,39 @@ namespace POS.Tests
                 Sdk.Billing.Approve = false;
                 SysVar.mbPay_type = 0;
                 SysVar.pay = null;
+            }
+        }
+
+        [Fact]
+        public void PromotionGiftIsAddedAtCheckout()
+        {
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    SysVar.iFSelLgType = 1;
+                    // 买2送1: two packets of biscuits earn a bottle of water
+                    win.Scan("1003");
+                    win.Scan("1003");
+                    win.Answer<frmSelLargess>(f => f.DoOK());
+                    win.Answer<frmSetBalance>(f => Key(f, Keys.Enter));
+                    win.Key(Keys.Enter);
+
+                    Assert.True(win.Get<Control>("pnlChange").Visible);
+                    DataRow bill = Bill(win);
+                    // the bill charges what the window shows with the gift in it: the biscuits, not the water
+                    Assert.Equal(decimal.Parse(win.Text("lbMoney")), Convert.ToDecimal(bill["PRealAmount"]));
+                    Assert.True(Convert.ToDecimal(bill["PRealAmount"]) > 0);
+                    DataTable lines = Query("select * from Pr_PosMx where MInterID = @p0 order by mEntryNO", Convert.ToDecimal(bill["KInterID"]));
+                    Assert.Equal(new[] { 1003, 1003, 1001 }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["mFItemID"])).ToArray());
+                    DataRow gift = lines.Rows[2];
+                    Assert.Equal(0, Convert.ToInt32(gift["mFDataType"]));
+                    Assert.Equal(0m, Convert.ToDecimal(gift["mFActualAmount"]));
+                }
+            }
+            finally
+            {
+                SysVar.iFSelLgType = 0;
             }
         }
 
