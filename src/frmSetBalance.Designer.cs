@@ -163,6 +163,7 @@ namespace POS
             this.mpayname,
             this.POS_PayJe,
             this.POS_Refno});
+            this.gridPay.DataSource = this.binPay;
             this.gridPay.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.gridPay.Location = new System.Drawing.Point(12, 214);
             this.gridPay.MultiSelect = false;

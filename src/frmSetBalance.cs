@@ -63,9 +63,6 @@ namespace POS
             dtPayType = DataHelperLocal.GetDataTable("SELECT mpayid, mpayindex, mpayname FROM PayTypeInfo WHERE isnull(FDeleted,0) = 0 ORDER BY mpayid");
             dtPay = DataHelperLocal.GetDataTable("SELECT *,'' as mpayname FROM Pr_PosPay WHERE MInterID = 0");
             binPay.DataSource = dtPay;
-            // The grid is bound after its source has a table: Mono's grid does not bind its
-            // columns again when the source changes under it.
-            gridPay.DataSource = binPay;
 
             int i = 0;
             foreach (DataRow dr in dtPayType.Rows)
