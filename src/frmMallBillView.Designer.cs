@@ -223,7 +223,6 @@ namespace POS
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "网上商城订单";
-            this.Load += new System.EventHandler(this.frmMallBillView_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmMallBillView_KeyDown);
             this.pnlTool.ResumeLayout(false);
             this.pnlTool.PerformLayout();

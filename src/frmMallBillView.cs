@@ -20,8 +20,9 @@ namespace POS
             InitializeComponent();
         }
 
-        private void frmMallBillView_Load(object sender, EventArgs e)
+        protected override void FormShowed(object sender, EventArgs e)
         {
+            base.FormShowed(sender, e);
             BindData();
         }
 

@@ -76,6 +76,30 @@ namespace POS.Tests
             return shown;
         }
 
+        /// <summary>A sale in the window: 2 x 矿泉水 2.00 + 可乐, its price edited to 2.80 (a user log), paid 10.00 cash; answers its bill number.</summary>
+        private static string Sell(SaleWindow win)
+        {
+            win.Scan("1001");
+            win.Scan("1001");
+            win.Scan("6901234567908");
+            win.Get<Control>("txtSendKey").Text = "2.8";
+            win.Key(Keys.Home);
+            win.Answer<frmSetBalance>(f =>
+            {
+                f.Controls.Find("txtAmount", true)[0].Text = "10";
+                SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            });
+            win.Key(Keys.Enter);
+            return win.Text("txtBillNo");
+        }
+
+        private static int BillID(string billNo)
+        {
+            SqlParameterList p = new SqlParameterList();
+            p.Add("@PBillNo", SqlDbType.VarChar, 50, billNo);
+            return CommFunc.ConvertDBNullToInt32(DataHelperLocal.GetDataTable("SELECT KInterID FROM Pr_PosK WHERE PBillNo = @PBillNo", p.Get_List()).Rows[0][0]);
+        }
+
         /// <summary>A bill of its own in the till's shift: 2 x 矿泉水 2.00 + 1 x 可乐 3.00, paid 10.00 cash.</summary>
         private static void SaveBill(int kInterId)
         {
@@ -110,6 +134,7 @@ namespace POS.Tests
         [Fact]
         public void BillsShiftAndLogsGoUpAndHeadOfficePricesComeDown()
         {
+            int iBill = 0;
             try
             {
                 using (SaleWindow win = OpenAfterStartUp())
@@ -120,8 +145,8 @@ namespace POS.Tests
                     string sClassBillNo = CommFunc.ConvertDBNullToString(Local("SELECT ClassBillNo FROM Pr_PosClass WHERE KInterID = @ID", SysVar.iClassID));
                     Assert.Equal(iHqClass, CommFunc.ConvertDBNullToInt32(Hq("SELECT KInterID FROM Pr_PosClass WHERE ClassBillNo = '" + sClassBillNo + "'").Rows[0][0]));
 
-                    SaveBill(990301);
-                    DataHelperLocal.ExecuteSQL("INSERT INTO t_UserLog(FUserID, FDate, FKey, FContent, FUploadFlag, FBatchID) VALUES(1001, GETDATE(), 'mChangeDjBz', 'EX990301', 0, 0)");
+                    string billNo = Sell(win);
+                    iBill = BillID(billNo);
                     // a price change of 矿泉水 and a special price of 饼干 made at head office
                     Hq(@"INSERT INTO SalesPriceAdjust(MEntryID, MInterID, MFitemID, VSPMx_ndj, VSP_StarDt, VSP_EndDt, VSPstate, VSPshsj, VSP_stid, VSPAdjustMode)
                         VALUES(990301, 990301, 1001, 1.8, '2024-01-01', '2099-12-31', 1, GETDATE(), 1, 0)
@@ -131,16 +156,17 @@ namespace POS.Tests
                     Assert.Equal("数据交换完成。", Exchange(win).Last());
 
                     // the bill is at head office under its shift, with its lines and payment, and marked uploaded
-                    DataTable hqBill = Hq("SELECT KInterID, mClassID, PRealAmount FROM Pr_PosK WHERE PBillNo = 'EX990301'");
+                    DataTable hqBill = Hq("SELECT KInterID, mClassID, PRealAmount FROM Pr_PosK WHERE PBillNo = '" + billNo + "'");
                     Assert.Single(hqBill.Rows);
                     int iHqBill = CommFunc.ConvertDBNullToInt32(hqBill.Rows[0]["KInterID"]);
                     Assert.Equal(iHqClass, CommFunc.ConvertDBNullToInt32(hqBill.Rows[0]["mClassID"]));
-                    Assert.Equal(2, Hq("SELECT MEntryID FROM Pr_PosMx WHERE MInterID = " + iHqBill).Rows.Count);
-                    Assert.Equal(10m, CommFunc.ConvertDBNullToDecimal(Hq("SELECT POS_PayJe FROM Pr_PosPay WHERE MInterID = " + iHqBill).Rows[0][0]));
-                    Assert.True(CommFunc.ConvertDBNullToBool(Local("SELECT K_UpBz FROM Pr_PosK WHERE KInterID = @ID", 990301)));
-                    Assert.Equal(iHqBill, CommFunc.ConvertDBNullToInt32(Local("SELECT FHeaQ_InterID FROM Pr_PosK WHERE KInterID = @ID", 990301)));
-                    // the user log went up; the cashiers came down with their own codes
-                    Assert.Single(Hq("SELECT FItemID FROM t_UserLog WHERE FContent = 'EX990301'").Rows);
+                    Assert.Equal(6.8m, CommFunc.ConvertDBNullToDecimal(hqBill.Rows[0]["PRealAmount"]));
+                    Assert.Equal(3, Hq("SELECT MEntryID FROM Pr_PosMx WHERE MInterID = " + iHqBill).Rows.Count);
+                    Assert.Equal(6.8m, CommFunc.ConvertDBNullToDecimal(Hq("SELECT POS_PayJe FROM Pr_PosPay WHERE MInterID = " + iHqBill).Rows[0][0]));
+                    Assert.True(CommFunc.ConvertDBNullToBool(Local("SELECT K_UpBz FROM Pr_PosK WHERE KInterID = @ID", iBill)));
+                    Assert.Equal(iHqBill, CommFunc.ConvertDBNullToInt32(Local("SELECT FHeaQ_InterID FROM Pr_PosK WHERE KInterID = @ID", iBill)));
+                    // the price edit's user log went up; the cashiers came down with their own codes
+                    Assert.NotEmpty(Hq("SELECT FItemID FROM t_UserLog WHERE FKey = 'mChangeDjBz' AND FContent LIKE '%2.8%'").Rows);
                     Assert.Equal(0, CommFunc.ConvertDBNullToInt32(DataHelperLocal.GetValue("SELECT COUNT(*) FROM t_UserLog WHERE ISNULL(FUploadFlag, 0) = 0")));
                     Assert.Equal("1002", CommFunc.ConvertDBNullToString(Local("SELECT hazdm FROM handlers WHERE haID = @ID", 1002)).Trim());
 
@@ -155,9 +181,8 @@ namespace POS.Tests
             }
             finally
             {
-                DeleteBill(990301);
-                DataHelperLocal.ExecuteSQL(@"DELETE FROM t_UserLog WHERE FContent = 'EX990301'
-                    DELETE FROM SalesPriceAdjust WHERE MInterID = 990301 DELETE FROM SalesPriceAdjustSwap WHERE MInterID = 990301
+                DeleteBill(iBill);
+                DataHelperLocal.ExecuteSQL(@"DELETE FROM SalesPriceAdjust WHERE MInterID = 990301 DELETE FROM SalesPriceAdjustSwap WHERE MInterID = 990301
                     DELETE FROM SalesPromotion WHERE MInterID = 990301 DELETE FROM SalesPromotionSwap WHERE MInterID = 990301");
                 Hq("DELETE FROM SalesPriceAdjust WHERE MInterID = 990301 DELETE FROM SalesPromotion WHERE MInterID = 990301");
             }
@@ -166,27 +191,31 @@ namespace POS.Tests
         [Fact]
         public void OfflineTheExchangeReportsHeadOfficeOutOfReachAndKeepsTheBills()
         {
+            int iBill = 0;
             try
             {
                 using (SaleWindow win = OpenAfterStartUp())
                 {
-                    SaveBill(990311);
+                    iBill = BillID(Sell(win));
                     SysVar.sWebServiceUrl = "http://127.0.0.1:" + DatabaseFixture.FreePort();
 
                     Assert.Equal(new[] { "无法连接总部服务器，请检查网络！", "连接总部服务器...", "无法连接总部服务器！" }, Exchange(win));
-                    Assert.False(CommFunc.ConvertDBNullToBool(Local("SELECT K_UpBz FROM Pr_PosK WHERE KInterID = @ID", 990311)));
+                    Assert.False(CommFunc.ConvertDBNullToBool(Local("SELECT K_UpBz FROM Pr_PosK WHERE KInterID = @ID", iBill)));
 
                     // the mall orders can't be read either, and there is no count to show
-                    win.Answer<frmMallBillView>(f => f.Close());
+                    win.Answer<frmMallBillView>(f =>
+                    {
+                        WaitFor(() => win.Shown.Contains("提示|无法连接总部服务器，读取商城订单失败！"));
+                        f.Close();
+                    });
                     win.Click("btn_NewBill");
-                    Assert.Contains("提示|无法连接总部服务器，读取商城订单失败！", win.Shown);
                     Assert.False(win.Get<Button>("btn_NewBill").Visible);
                 }
             }
             finally
             {
                 mHq.PointTill();
-                DeleteBill(990311);
+                DeleteBill(iBill);
             }
         }
 
@@ -205,6 +234,7 @@ namespace POS.Tests
                     win.Answer<frmMallBillView>(f =>
                     {
                         DataGridView grid = (DataGridView)f.Controls.Find("gridList", true)[0];
+                        WaitFor(() => grid.Rows.Count > 0);
                         listed.AddRange(grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FBillNo"].Value + "|" + r.Cells["FStateName"].Value));
                         grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["FBillNo"].Value == "M990321").Cells["FBillNo"];
                         SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F5));
