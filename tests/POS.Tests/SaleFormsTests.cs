@@ -54,6 +54,13 @@ namespace POS.Tests
             Assert.Equal("", DataHelperLocal.ExecuteSQL(sql));
         }
 
+        /// <summary>Tenders the amount in cash at the checkout screen and settles.</summary>
+        private static void Pay(frmSetBalance f, string amount)
+        {
+            f.Controls.Find("txtAmount", true)[0].Text = amount;
+            SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+        }
+
         [Fact]
         public void SalespersonIsChosenWithPageDownAndClearedWhenNoneIsChosen()
         {
@@ -81,29 +88,21 @@ namespace POS.Tests
         [Fact]
         public void EmptyEnterOffersTheAddOnGoodsThenGoesToCheckout()
         {
-            // checkout asks for a salesperson first; cancelling it stops checkout after the add-on
-            Sql("update Parameter_Pos set FSelEmpType = 1");
-            try
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
             {
-                using (SaleWindow win = SaleWindow.Open("1001", "123"))
-                {
-                    win.Scan("1008");
-                    List<string> offered = null;
-                    win.Answer<frmAddPriceGoods>(f => { offered = Shown(f, "gridList", "prmc"); f.DoOK(); });
-                    win.Answer<frmSelEmployee>(f => f.Close());
-                    win.Scan("");
-                    Assert.Equal(new[] { "面包" }, offered);
-                    Assert.Equal(new[] { "1008", "1009" }, Numbers(win));
-                    DataRow addOn = win.Lines.Rows[1];
-                    Assert.Equal(150, Convert.ToInt32(addOn["mFPromType"]));
-                    Assert.Equal(1m, Convert.ToDecimal(addOn["mFActualPrice"]));
-                    Assert.Equal("7.00", win.Text("lbMoney"));
-                    Assert.Equal("|没有选择营业员，不能结帐！", win.Shown.Last());
-                }
-            }
-            finally
-            {
-                Sql("update Parameter_Pos set FSelEmpType = 0");
+                win.Scan("1008");
+                List<string> offered = null;
+                decimal due = 0;
+                win.Answer<frmAddPriceGoods>(f => { offered = Shown(f, "gridList", "prmc"); f.DoOK(); });
+                win.Answer<frmSetBalance>(f => { due = Convert.ToDecimal(win.Text("lbMoney")); Pay(f, "10"); });
+                win.Scan("");
+                Assert.Equal(new[] { "面包" }, offered);
+                Assert.Equal(new[] { "1008", "1009" }, Numbers(win));
+                DataRow addOn = win.Lines.Rows[1];
+                Assert.Equal(150, Convert.ToInt32(addOn["mFPromType"]));
+                Assert.Equal(1m, Convert.ToDecimal(addOn["mFActualPrice"]));
+                Assert.Equal(7m, due);
+                Assert.True(win.Get<Control>("pnlChange").Visible);
             }
         }
 
@@ -233,8 +232,9 @@ namespace POS.Tests
                     win.Scan("1001");
                     Assert.Equal("2.00", win.Text("lbMoney"));
 
-                    // what checkout sends when the bill is paid
-                    typeof(frmMainWin).GetMethod("A_SetMemberCustDisp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(win.Form, new object[] { false, 1 });
+                    // paid
+                    win.Answer<frmSetBalance>(f => Pay(f, "2"));
+                    win.Key(Keys.Enter);
                     Assert.Equal("谢谢惠顾，欢迎再次光临！", Find<Label>(screen, "lblState").Text);
                 }
             }
