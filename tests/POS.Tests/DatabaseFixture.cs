@@ -8,6 +8,9 @@ using System.Threading;
 using POS;
 using Xunit;
 
+// The forms under test share one WinForms and GDI+ (pango) state, which is not safe for two threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace POS.Tests
 {
     /// <summary>
