@@ -62,6 +62,36 @@ namespace POS.Tests
             return kInterId;
         }
 
+        /// <summary>
+        /// Two sales made at the till: 2 x 矿泉水 paid with 10 in cash (4.00, change 6.00), then 3 x 可乐 paid
+        /// by Alipay (F9, 9.00). Answers their bill numbers.
+        /// </summary>
+        static string[] TwoSales(SaleWindow win)
+        {
+            win.Scan("1001");
+            win.Scan("1001");
+            win.Answer<frmSetBalance>(f => { Put(f, "txtAmount", "10"); SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.Enter)); });
+            win.Key(Keys.Enter);
+            string cash = win.Text("txtBillNo");
+            SysVar.mbPay_type = 1;
+            Sdk.Billing.Approve = true;
+            try
+            {
+                win.Scan("6901234567908");
+                win.Scan("6901234567908");
+                win.Scan("6901234567908");
+                win.Answer<POS.MobilePay.frmMobilePay>(f => { f.txtSendKey.Text = "280000000000000003"; f.DoOK(); });
+                win.Key(Keys.F9);
+            }
+            finally
+            {
+                Sdk.Billing.Approve = false;
+                SysVar.mbPay_type = 0;
+                SysVar.pay = null;
+            }
+            return new[] { cash, win.Text("txtBillNo") };
+        }
+
         static void DeleteSales(params int[] kInterIds)
         {
             foreach (int id in kInterIds)
@@ -124,8 +154,7 @@ namespace POS.Tests
             {
                 int classId = SysVar.iClassID;
                 string classBillNo = SysVar.iClassBillNo;
-                int cash = Sale(1001, 2, 2m, 1, 4m, 10m);                  // 4.00 in cash, 10 tendered
-                int split = Sale(1002, 3, 3m, 1, 5m, 5m, 9, 4m, 4m);       // 9.00: 5 cash + 4 WeChat
+                TwoSales(win);
                 HashSet<string> before = Jobs();
                 string[] report = null;
                 win.Answer<frmSetClass>(f =>
@@ -139,44 +168,37 @@ namespace POS.Tests
                 });
                 win.BoxAnswers.Enqueue(DialogResult.OK);
                 AnswerLogin(win);
-                try
-                {
-                    win.Key(Keys.PageUp);
+                win.Key(Keys.PageUp);
 
-                    Assert.Equal(new[] { classBillNo, "2", "13.00", "109.00", "现金:2:9.00", "微信支付:1:4.00" }, report);
-                    Assert.Contains("请问：|确定要交班吗？", win.Shown);
-                    DataRow shift = Shift(classId);
-                    Assert.True(CommFunc.ConvertDBNullToBool(shift["FOffWorkFlag"]));
-                    Assert.NotEqual(DBNull.Value, shift["EndTime"]);
-                    Assert.Equal(108m, CommFunc.ConvertDBNullToDecimal(shift["FBoxEndAmount"]));
-                    Assert.Equal(2, CommFunc.ConvertDBNullToInt32(shift["FBillCount"]));
+                Assert.Equal(new[] { classBillNo, "2", "13.00", "104.00", "现金:1:4.00", "支付宝:1:9.00" }, report);
+                Assert.Contains("请问：|确定要交班吗？", win.Shown);
+                DataRow shift = Shift(classId);
+                Assert.True(CommFunc.ConvertDBNullToBool(shift["FOffWorkFlag"]));
+                Assert.NotEqual(DBNull.Value, shift["EndTime"]);
+                Assert.Equal(108m, CommFunc.ConvertDBNullToDecimal(shift["FBoxEndAmount"]));
+                Assert.Equal(2, CommFunc.ConvertDBNullToInt32(shift["FBillCount"]));
 
-                    // the closed shift reached head office
-                    DataRow hq = RmoWebService.GetPosDataTableBySql("select FOffWorkFlag, FBoxEndAmount from Pr_PosClass where ClassBillNo = '" + classBillNo + "'").Rows[0];
-                    Assert.True(Convert.ToBoolean(hq["FOffWorkFlag"]));
-                    Assert.Equal(108m, Convert.ToDecimal(hq["FBoxEndAmount"]));
+                // the closed shift reached head office
+                DataRow hq = RmoWebService.GetPosDataTableBySql("select FOffWorkFlag, FBoxEndAmount from Pr_PosClass where ClassBillNo = '" + classBillNo + "'").Rows[0];
+                Assert.True(Convert.ToBoolean(hq["FOffWorkFlag"]));
+                Assert.Equal(108m, Convert.ToDecimal(hq["FBoxEndAmount"]));
 
-                    string printed = NewJob(before);
-                    Assert.Contains("交班报表", printed);
-                    Assert.Contains("单据数：2", printed);
-                    Assert.Contains("销售金额：13.00", printed);
-                    Assert.Contains("现金  2  9.00", printed);
-                    Assert.Contains("微信支付  1  4.00", printed);
-                    Assert.Contains("应交现金：109.00", printed);
-                    Assert.Contains("实交现金：108.00", printed);
+                string printed = NewJob(before);
+                Assert.Contains("交班报表", printed);
+                Assert.Contains("单据数：2", printed);
+                Assert.Contains("销售金额：13.00", printed);
+                Assert.Contains("现金  1  4.00", printed);
+                Assert.Contains("支付宝  1  9.00", printed);
+                Assert.Contains("应交现金：104.00", printed);
+                Assert.Contains("实交现金：108.00", printed);
 
-                    // login came back and began the next shift
-                    Assert.NotEqual(classId, SysVar.iClassID);
-                    DataRow pos = DataHelperLocal.GetDataTable("select ClassUser, PosClassInterID from Parameter_Pos").Rows[0];
-                    Assert.Equal("1001", pos["ClassUser"]);
-                    Assert.Equal(SysVar.iClassID, Convert.ToInt32(pos["PosClassInterID"]));
-                    Assert.False(CommFunc.ConvertDBNullToBool(Shift(SysVar.iClassID)["FOffWorkFlag"]));
+                // login came back and began the next shift
+                Assert.NotEqual(classId, SysVar.iClassID);
+                DataRow pos = DataHelperLocal.GetDataTable("select ClassUser, PosClassInterID from Parameter_Pos").Rows[0];
+                Assert.Equal("1001", pos["ClassUser"]);
+                Assert.Equal(SysVar.iClassID, Convert.ToInt32(pos["PosClassInterID"]));
+                Assert.False(CommFunc.ConvertDBNullToBool(Shift(SysVar.iClassID)["FOffWorkFlag"]));
                 Assert.Equal(SysVar.iClassID, Convert.ToInt32(win.Master["mClassID"]));   // the next bill is of the new shift
-                }
-                finally
-                {
-                    DeleteSales(cash, split);
-                }
             }
         }
 
@@ -327,8 +349,7 @@ namespace POS.Tests
             using (SaleWindow win = SaleWindow.Open("1001", "123"))
             {
                 string classBillNo = SysVar.iClassBillNo;
-                int cash = Sale(1001, 2, 2m, 1, 4m, 10m);
-                int split = Sale(1002, 3, 3m, 1, 5m, 5m, 9, 4m, 4m);
+                string[] bills = TwoSales(win);
                 int[] shown = null, empty = null;
                 string[] pays = null;
                 win.Answer<frmOther>(f => { Put(f, "txtKey", "1007"); f.DoOK(); });
@@ -345,18 +366,12 @@ namespace POS.Tests
                     empty = Rows(f);
                     f.Close();
                 });
-                try
-                {
-                    win.Key(Keys.Insert);
-                    // lines, salesperson/day, cashier/day, shifts, payments, bills
-                    Assert.Equal(new[] { 2, 1, 1, 1, 3, 2 }, shown);
-                    Assert.Equal(new[] { "SH" + cash + ":现金:4.00", "SH" + split + ":现金:5.00", "SH" + split + ":微信支付:4.00" }.OrderBy(s => s), pays);
-                    Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, empty);
-                }
-                finally
-                {
-                    DeleteSales(cash, split);
-                }
+                win.Key(Keys.Insert);
+
+                // lines, salesperson/day, cashier/day, shifts, payments, bills
+                Assert.Equal(new[] { 5, 1, 1, 1, 2, 2 }, shown);
+                Assert.Equal(new[] { bills[0] + ":现金:4.00", bills[1] + ":支付宝:9.00" }.OrderBy(s => s), pays);
+                Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, empty);
             }
         }
 
@@ -425,37 +440,60 @@ namespace POS.Tests
             }
         }
 
-        [Fact]
-        public void ReUploadMarkPutsTheBillBackInTheUploadQueue()
+        /// <summary>F10: the exchange is left to finish, then closed.</summary>
+        static void Exchange(SaleWindow win)
         {
-            BeginShift();
-            int sale = Sale(1001, 2, 2m, 1, 4m, 4m);
-            Assert.Equal("", DataHelperLocal.ExecuteSQL("Update Pr_PosK set K_UpBz = 1, FHeaQ_InterID = 77 where KInterID = " + sale));
-            try
+            win.Answer<frmDataExchange>(f =>
             {
-                using (MessageBoxWatcher boxes = new MessageBoxWatcher())
-                using (frmPosView view = new frmPosView())
+                Control ok = f.Controls.Find("btnOK", true)[0];
+                while (!ok.Enabled) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                f.DoOK();
+            });
+            win.Key(Keys.F10);
+        }
+
+        static DataRow HqBill(string billNo)
+        {
+            return RmoWebService.GetPosDataTableBySql("select KInterID, FHeaQ_InterID, (select count(*) from Pr_PosMx where MInterID = k.KInterID) as FLines from Pr_PosK k where PBillNo = '" + billNo + "'").Rows.Cast<DataRow>().Single();
+        }
+
+        [Fact]
+        public void ReUploadedBillReachesHeadOfficeAgain()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                string billNo = TwoSales(win)[0];
+                Exchange(win);
+                int first = Convert.ToInt32(HqBill(billNo)["KInterID"]);
+
+                // 更改上传标识 on the bill's line in the sales view, then the next exchange sends it again
+                win.Answer<frmOther>(f => { Put(f, "txtKey", "1007"); f.DoOK(); });
+                win.Answer<frmPosView>(f =>
                 {
-                    view.Show();
-                    Put(view, "txtBillNo", "SH" + sale);
-                    Refresh(view);
-                    // right-click on the bill's line, then 更改上传标识
-                    DataGridView grid = (DataGridView)view.Controls.Find("gridPos", true)[0];
+                    Put(f, "txtBillNo", billNo);
+                    Refresh(f);
+                    DataGridView grid = (DataGridView)f.Controls.Find("gridPos", true)[0];
                     typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, 0, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
-                    ContextMenuStrip menu = (ContextMenuStrip)typeof(frmPosView).GetField("contextMenuStrip1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
-                    Assert.True(menu.Visible);
-                    boxes.Answers.Enqueue(DialogResult.OK);
+                    ContextMenuStrip menu = (ContextMenuStrip)typeof(frmPosView).GetField("contextMenuStrip1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
                     menu.Items[0].PerformClick();
-                    Assert.Equal(new[] { "请问：|确定要重新上传本单数据吗?" }, boxes.Shown);
-                }
-                DataRow k = DataHelperLocal.GetDataTable("select K_UpBz, FHeaQ_InterID from Pr_PosK where KInterID = " + sale).Rows[0];
-                Assert.False(CommFunc.ConvertDBNullToBool(k["K_UpBz"]));
-                Assert.Equal(0, CommFunc.ConvertDBNullToInt32(k["FHeaQ_InterID"]));
-            }
-            finally
-            {
-                DeleteSales(sale);
+                    f.Close();
+                });
+                win.BoxAnswers.Enqueue(DialogResult.OK);
+                win.Key(Keys.Insert);
+                Assert.Contains("请问：|确定要重新上传本单数据吗?", win.Shown);
+                SqlParameterList p = new SqlParameterList();
+                p.Add("@PBillNo", SqlDbType.VarChar, 50, billNo);
+                Assert.False(CommFunc.ConvertDBNullToBool(DataHelperLocal.GetDataTable("select K_UpBz from Pr_PosK where PBillNo = @PBillNo", p.Get_List()).Rows[0][0]));
+
+                Exchange(win);
+                DataRow hq = HqBill(billNo);
+                Assert.NotEqual(first, Convert.ToInt32(hq["KInterID"]));
+                Assert.Equal(2, Convert.ToInt32(hq["FLines"]));
+                DataRow k = DataHelperLocal.GetDataTable("select KInterID, K_UpBz, FHeaQ_InterID from Pr_PosK where PBillNo = @PBillNo", p.Get_List()).Rows[0];
+                Assert.True(CommFunc.ConvertDBNullToBool(k["K_UpBz"]));
+                Assert.Equal(hq["KInterID"], k["FHeaQ_InterID"]);
+                Assert.Equal(k["KInterID"], hq["FHeaQ_InterID"]);
             }
         }
 
