@@ -63,9 +63,6 @@ namespace POS
             dtPayType = DataHelperLocal.GetDataTable("SELECT mpayid, mpayindex, mpayname FROM PayTypeInfo WHERE isnull(FDeleted,0) = 0 ORDER BY mpayid");
             dtPay = DataHelperLocal.GetDataTable("SELECT *,'' as mpayname FROM Pr_PosPay WHERE MInterID = 0");
             binPay.DataSource = dtPay;
-            // The grid is bound after its source has a table: Mono's grid does not bind its
-            // columns again when the source changes under it.
-            gridPay.DataSource = binPay;
 
             int i = 0;
             foreach (DataRow dr in dtPayType.Rows)
@@ -364,12 +361,8 @@ namespace POS
             if (mVipID == 0 || !SysVar.NetState || SysVar.iFIntegralFlag != 1 ||
                 !(SysVar.mVIP_LinkType == 3 || SysVar.mVIP_LinkType == 4 || SysVar.mVIP_LinkType == 5))
                 return 0;
-            SqlParameterList lstParameters = new SqlParameterList();
-            lstParameters.Add("@stid", SqlDbType.Int, SysVar.iStockID);
-            DataTable dt = DataHelperLocal.GetDataTable("SELECT posOrdersRewardProportion FROM Storage WHERE stid = @stid", lstParameters.Get_List());
-            if (dt.Rows.Count == 0) return 0;
-            // The store's reward proportion is a percentage of what the member pays.
-            decimal dIntegral = Math.Floor(mRealAmount * CommFunc.ConvertDBNullToDecimal(dt.Rows[0]["posOrdersRewardProportion"]) / 100);
+            // One point for each whole yuan the bill comes to.
+            decimal dIntegral = Math.Floor(mRealAmount);
             if (dIntegral <= 0) return 0;
             SysFunction sysF = new SysFunction();
             iIntegralFlag = sysF.SetMemberInt_Amt(mVipID, txtCardNo.Text, mRealAmount, dIntegral, mRealAmount, mBillNo);
