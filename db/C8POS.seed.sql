@@ -178,9 +178,6 @@ VALUES(2, N'会员价矿泉水', 1, 2, 0, 0, 0, '2024-01-01', '2099-12-31', 0,
     '[{"code":"GOODS_PRICE","parameters":"[{\"productsId\":\"1001\",\"price\":1.8}]"}]', 0, 'AND')
 UPDATE ProductK SET posPoint = 20 WHERE FItemID = 1001
 UPDATE ProductK SET posPoint = 50 WHERE FItemID = 1003
--- 结账时买赠 (issue 13): 主商品按原价销售 (mFLgDisFlag 1)。为 0 时主商品改按方案的 PLKprdj 计价，
--- 而 LG0001 的 PLKprdj 0 是 pr_GetLargessSome2 的倍数开关，饼干会变成 0 元
-UPDATE Parameter_Pos SET mFLgDisFlag = 1
 
 -- 销售界面 (issue 12): 营业员、买赠、加购、礼包、提成商品
 -- 营业员 02 在用, 03 已停用
