@@ -781,7 +781,9 @@ namespace POS
                 }
             }
 
-            
+            //会员储值退款
+            string sPOS_Refno = "";
+            if (!A_SetMemberRefund(mKInterID, 1, ref sPOS_Refno)) return;
             if (gridList.Rows.Count > 0)
             {
                 string kInterIDSql = @"SELECT * FROM Pr_PosK WHERE kInterID=" + mKInterID;

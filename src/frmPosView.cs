@@ -1012,7 +1012,7 @@ namespace POS
             }
             frmMobileRef dlg = new frmMobileRef(dbFAmount, dbRemainingRefundAmount, szShopNumber+"["+szProductName+"]");
             if (dlg.ShowDialog(this) != DialogResult.OK) return;
-            szFAmount = dlg.txtSendKey.Text;
+            dbFAmount = Convert.ToDecimal(dlg.txtSendKey.Text);
             // The bank request carries the original receipt number and time and the new return
             // number. The remark identifies the store, user and till.
             var result = PingAnBankService.ApplyRefund(dbFAmount.ToString(), szBillNo, szBillTime, szRemark,szNewBillNo);
@@ -1359,7 +1359,7 @@ namespace POS
 
         private void gridPos_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-
+            SetbtnRef();
         }
 
         protected override void Dispose(bool disposing)
