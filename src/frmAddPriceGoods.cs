@@ -48,7 +48,6 @@ namespace POS
         public frmAddPriceGoods()
         {
             InitializeComponent();
-            this.gridList.AutoGenerateColumns = false;
         }
 
         /// <summary>
@@ -92,8 +91,6 @@ namespace POS
                 }
             }
             binDetail.DataSource = dtGoods;
-            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
-            gridList.DataSource = binDetail;
         }
 
         protected override void FormShowed(object sender, EventArgs e)

@@ -121,6 +121,7 @@ namespace POS
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.gridBill.DefaultCellStyle = dataGridViewCellStyle1;
+            this.gridBill.DataSource = this.binMaster;
             this.gridBill.Dock = System.Windows.Forms.DockStyle.Top;
             this.gridBill.Location = new System.Drawing.Point(0, 48);
             this.gridBill.MultiSelect = false;

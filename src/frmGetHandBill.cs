@@ -19,8 +19,6 @@ namespace POS
         public frmGetHandBill()
         {
             InitializeComponent();
-            this.gridBill.AutoGenerateColumns = false;
-            this.gridPos.AutoGenerateColumns = false;
         }
 
         /// <summary>
@@ -39,8 +37,6 @@ namespace POS
                         (SELECT SUM(mFActualAmount) FROM Temp_Pr_PosMx WHERE MInterID = a.KInterID) AS FAmount
                         FROM Temp_Pr_PosK AS a LEFT OUTER JOIN handlers AS b ON a.mczyID = b.haID ORDER BY a.KInterID";
             binMaster.DataSource = DataHelperLocal.GetDataTable(strSql);
-            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
-            gridBill.DataSource = binMaster;
             BindDetail();
         }
 

@@ -138,6 +138,7 @@ namespace POS
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.gridList.DefaultCellStyle = dataGridViewCellStyle1;
+            this.gridList.DataSource = this.binDetail;
             this.gridList.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridList.Location = new System.Drawing.Point(0, 48);
             this.gridList.MultiSelect = false;

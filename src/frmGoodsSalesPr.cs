@@ -14,7 +14,6 @@ namespace POS
         public frmGoodsSalesPr()
         {
             InitializeComponent();
-            this.gridList.AutoGenerateColumns = false;
         }
 
         /// <summary>
@@ -58,8 +57,6 @@ namespace POS
         {
             if (SysVar.sSysStyle == 3) SysClass.SetFormColorType(this);
             BindData();
-            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
-            gridList.DataSource = binDetail;
         }
 
         protected override void FormShowed(object sender, EventArgs e)

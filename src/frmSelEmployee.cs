@@ -19,7 +19,6 @@ namespace POS
         public frmSelEmployee()
         {
             InitializeComponent();
-            this.gridList.AutoGenerateColumns = false;
         }
 
         /// <summary>
@@ -46,8 +45,6 @@ namespace POS
         {
             if (SysVar.sSysStyle == 3) SysClass.SetFormColorType(this);
             BindData();
-            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
-            gridList.DataSource = binDetail;
         }
 
         protected override void FormShowed(object sender, EventArgs e)

@@ -18,7 +18,6 @@ namespace POS
         public frmSelLargess()
         {
             InitializeComponent();
-            this.gridList.AutoGenerateColumns = false;
         }
 
         /// <summary>
@@ -49,8 +48,6 @@ namespace POS
                 iGroupID = iThisGroup;
             }
             binDetail.DataSource = dt;
-            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
-            gridList.DataSource = binDetail;
         }
 
         protected override void FormShowed(object sender, EventArgs e)

@@ -134,6 +134,7 @@ namespace POS
             dataGridViewCellStyle1.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle1.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.gridPack.DefaultCellStyle = dataGridViewCellStyle1;
+            this.gridPack.DataSource = this.binMaster;
             this.gridPack.Dock = System.Windows.Forms.DockStyle.Top;
             this.gridPack.Location = new System.Drawing.Point(0, 48);
             this.gridPack.MultiSelect = false;
@@ -209,6 +210,7 @@ namespace POS
             dataGridViewCellStyle4.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle4.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
             this.gridDetail.DefaultCellStyle = dataGridViewCellStyle4;
+            this.gridDetail.DataSource = this.binDetail;
             this.gridDetail.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridDetail.Location = new System.Drawing.Point(0, 168);
             this.gridDetail.MultiSelect = false;

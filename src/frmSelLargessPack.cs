@@ -23,8 +23,6 @@ namespace POS
         public frmSelLargessPack()
         {
             InitializeComponent();
-            this.gridPack.AutoGenerateColumns = false;
-            this.gridDetail.AutoGenerateColumns = false;
         }
 
         /// <summary>
@@ -48,9 +46,6 @@ namespace POS
                         (GETDATE() <= EndDate) and (PLstate = 1) and (PLstID = @StockID) and FPackCode = @FPackCode ORDER BY KInterID";
             binMaster.DataSource = DataHelperLocal.GetDataTable(strSql, pList.Get_List());
             BindDetail();
-            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
-            gridPack.DataSource = binMaster;
-            gridDetail.DataSource = binDetail;
         }
 
         /// <summary>

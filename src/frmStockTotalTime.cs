@@ -14,7 +14,6 @@ namespace POS
         public frmStockTotalTime()
         {
             InitializeComponent();
-            this.gridList.AutoGenerateColumns = false;
         }
 
         /// <summary>
@@ -97,8 +96,6 @@ namespace POS
                 row["FQty"] = CommFunc.ConvertDBNullToDecimal(dr["FQty"]);
             }
             binDetail.DataSource = dtStock;
-            // The grid is bound after its binding source holds a list: bound earlier, Mono maps none of its columns.
-            gridList.DataSource = binDetail;
             SetResult();
             if (dtStock.Rows.Count == 0)
             {
