@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using POS;
 using Xunit;
 
+using static POS.Tests.SaleWindow;
+
 namespace POS.Tests
 {
     /// <summary>
@@ -25,31 +27,6 @@ namespace POS.Tests
             API.sIniFile = db.IniFile;
             DataHelperLocal.CheckLocalConn();
             hq.PointTill();
-        }
-
-        static Control Find(Form f, string name)
-        {
-            return f.Controls.Find(name, true)[0];
-        }
-
-        static void Key(Form f, Keys key)
-        {
-            SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(key));
-        }
-
-        /// <summary>Types amount in the tender box of frmSetBalance and presses key (Enter: settle, F1..: that pay type).</summary>
-        static void Tender(Form f, string amount, Keys key)
-        {
-            Find(f, "txtAmount").Text = amount;
-            Key(f, key);
-        }
-
-        static DataTable Query(string sql, params object[] values)
-        {
-            SqlParameterList p = new SqlParameterList();
-            for (int i = 0; i < values.Length; i++)
-                p.Add("@p" + i, values[i] is string ? SqlDbType.VarChar : SqlDbType.Decimal, values[i]);
-            return DataHelperLocal.GetDataTable(sql, p.Get_List());
         }
 
         static DataRow Bill(SaleWindow win)
@@ -136,7 +113,7 @@ namespace POS.Tests
                     win.Answer<frmSelMember>(f =>
                     {
                         f.txtSendKey.Text = "13812345678";
-                        Key(f, Keys.F7);
+                        Press(f, Keys.F7);
                         f.DoOK();
                     });
                     win.Key(Keys.F7);
@@ -147,12 +124,12 @@ namespace POS.Tests
                     win.Answer<frmSetBalance>(f =>
                     {
                         Tender(f, "3", Keys.F2);
-                        paidFirst = Find(f, "txtPayAmt").Text;
+                        paidFirst = Find<Control>(f, "txtPayAmt").Text;
                         // money has moved: the tender screen may not be left
-                        Key(f, Keys.Escape);
+                        Press(f, Keys.Escape);
                         stayed = f.Visible;
-                        rest = Find(f, "txtAmount").Text;
-                        Key(f, Keys.F1);
+                        rest = Find<Control>(f, "txtAmount").Text;
+                        Press(f, Keys.F1);
                     });
                     win.Key(Keys.Enter);
 
@@ -206,12 +183,12 @@ namespace POS.Tests
                     {
                         f.txtSendKey.Text = "280000000000000001";
                         f.DoOK();
-                        declined = Find(f, "lbl_msg1").Text;
+                        declined = Find<Control>(f, "lbl_msg1").Text;
                         f.Close();
                         win.Answer<frmSetBalance>(b =>
                         {
-                            paid = Find(b, "txtPayAmt").Text;
-                            Key(b, Keys.Escape);
+                            paid = Find<Control>(b, "txtPayAmt").Text;
+                            Press(b, Keys.Escape);
                         });
                     });
                     win.Key(Keys.F9);
@@ -259,7 +236,7 @@ namespace POS.Tests
                     win.Scan("1003");
                     win.Scan("1003");
                     win.Answer<frmSelLargess>(f => f.DoOK());
-                    win.Answer<frmSetBalance>(f => Key(f, Keys.Enter));
+                    win.Answer<frmSetBalance>(f => Press(f, Keys.Enter));
                     win.Key(Keys.Enter);
 
                     Assert.True(win.Get<Control>("pnlChange").Visible);
@@ -294,7 +271,7 @@ namespace POS.Tests
                 {
                     Tender(f, "4.99", Keys.Enter);
                     open = f.Visible;
-                    Key(f, Keys.Escape);
+                    Press(f, Keys.Escape);
                 });
                 win.Key(Keys.Enter);
 
@@ -313,7 +290,7 @@ namespace POS.Tests
             using (SaleWindow win = SaleWindow.Open("1001", "123"))
             {
                 win.Scan("1001");
-                win.Answer<frmSetBalance>(f => Key(f, Keys.Enter));
+                win.Answer<frmSetBalance>(f => Press(f, Keys.Enter));
                 win.Key(Keys.Enter);
                 string[] spool = Jobs();
                 win.Key(Keys.Add);

@@ -84,11 +84,7 @@ namespace POS.Tests
             win.Scan("6901234567908");
             win.Get<Control>("txtSendKey").Text = "2.8";
             win.Key(Keys.Home);
-            win.Answer<frmSetBalance>(f =>
-            {
-                f.Controls.Find("txtAmount", true)[0].Text = "10";
-                SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-            });
+            win.Answer<frmSetBalance>(f => SaleWindow.Tender(f, "10", Keys.Enter));
             win.Key(Keys.Enter);
             return win.Text("txtBillNo");
         }

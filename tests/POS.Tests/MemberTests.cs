@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using POS;
 using Xunit;
 
+using static POS.Tests.SaleWindow;
+
 namespace POS.Tests
 {
     /// <summary>
@@ -55,11 +57,6 @@ namespace POS.Tests
                 mTimer.Dispose();
                 mDone.ForEach(f => f.Dispose());
             }
-        }
-
-        private static T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
         }
 
         /// <summary>Types text into the box and presses key on it.</summary>

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using POS;
 using Xunit;
 
+using static POS.Tests.SaleWindow;
+
 namespace POS.Tests
 {
     /// <summary>
@@ -23,11 +25,6 @@ namespace POS.Tests
             API.sIniFile = db.IniFile;
             DataHelperLocal.CheckLocalConn();
             hq.PointTill();
-        }
-
-        static void Key(Form f, Keys key)
-        {
-            SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(key));
         }
 
         /// <summary>
@@ -67,14 +64,6 @@ namespace POS.Tests
             Assert.Equal(0, Convert.ToInt32(DataHelperLocal.GetValue("select count(*) from Pr_PosK where K_UpBz = 0")));
         }
 
-        static DataTable Query(string sql, params object[] values)
-        {
-            SqlParameterList p = new SqlParameterList();
-            for (int i = 0; i < values.Length; i++)
-                p.Add("@p" + i, values[i] is string ? SqlDbType.VarChar : SqlDbType.Decimal, values[i]);
-            return DataHelperLocal.GetDataTable(sql, p.Get_List());
-        }
-
         static DataRow Bill(string billNo)
         {
             return Query("select * from Pr_PosK where PBillNo = @p0", billNo).Rows.Cast<DataRow>().SingleOrDefault();
@@ -99,7 +88,7 @@ namespace POS.Tests
         static string SellForCash(SaleWindow win, params string[] codes)
         {
             foreach (string code in codes) win.Scan(code);
-            win.Answer<frmSetBalance>(f => Key(f, Keys.Enter));
+            win.Answer<frmSetBalance>(f => Press(f, Keys.Enter));
             win.Key(Keys.Enter);
             Assert.True(win.Get<Control>("pnlChange").Visible);
             return win.Text("txtBillNo");
@@ -129,13 +118,13 @@ namespace POS.Tests
                 // the member's earlier bills not yet sent are pointed out (frmDataExchange)
                 frmDataExchange exchange = null;
                 using (Answering<frmDataExchange>(d => { exchange = d; Finish(d); }))
-                    Key(f, Keys.F7);
+                    Press(f, Keys.F7);
                 if (exchange != null) exchange.Dispose();
                 f.DoOK();
             });
             win.Key(Keys.F7);
             win.Scan(code);
-            win.Answer<frmSetBalance>(f => Key(f, Keys.F2));
+            win.Answer<frmSetBalance>(f => Press(f, Keys.F2));
             win.Key(Keys.Enter);
             Assert.True(win.Get<Control>("pnlChange").Visible);
             return win.Text("txtBillNo");
@@ -179,7 +168,7 @@ namespace POS.Tests
                 Assert.Equal(new[] { -2m, -3m }, Column(win.Lines.Rows.Cast<DataRow>(), "mFActualAmount"));
                 Assert.Equal(new[] { -1m, -1m }, Column(win.Lines.Rows.Cast<DataRow>(), "mFPOSType"));
 
-                win.Answer<frmSetBalance>(f => Key(f, Keys.Enter));
+                win.Answer<frmSetBalance>(f => Press(f, Keys.Enter));
                 win.Key(Keys.Enter);
 
                 DataRow bill = Bill(win.Text("txtBillNo"));
@@ -205,7 +194,7 @@ namespace POS.Tests
                 Assert.Equal(new[] { 1m, 1m, -1m }, Column(win.Lines.Rows.Cast<DataRow>(), "mFPOSType"));
                 Assert.Equal("", win.Text("lbTip"));
 
-                win.Answer<frmSetBalance>(f => Key(f, Keys.Enter));
+                win.Answer<frmSetBalance>(f => Press(f, Keys.Enter));
                 win.Key(Keys.Enter);
 
                 DataRow bill = Bill(win.Text("txtBillNo"));
@@ -263,7 +252,7 @@ namespace POS.Tests
                 ReturnReceipt(win, sold);
                 Assert.Equal(new[] { -1m, -1m }, Column(win.Lines.Rows.Cast<DataRow>(), "mFQty"));
                 Assert.Equal(original["KInterID"], win.Master["FSourceInterID"]);
-                win.Answer<frmSetBalance>(f => Key(f, Keys.Enter));
+                win.Answer<frmSetBalance>(f => Press(f, Keys.Enter));
                 win.Key(Keys.Enter);
 
                 DataRow back = Bill(win.Text("txtBillNo"));
@@ -287,7 +276,7 @@ namespace POS.Tests
                     DataRow original = Bill(sold);
                     // a payment interface is set up: a receipt goes back whole through frmMobilePay_Return
                     SysVar.mbPay_type = 1;
-                    win.Answer<frmMobilePay_Return>(f => Key(f, Keys.Enter));
+                    win.Answer<frmMobilePay_Return>(f => Press(f, Keys.Enter));
                     ReturnReceipt(win, sold);
 
                     Assert.Contains("|退单成功！", win.Shown);
@@ -300,7 +289,7 @@ namespace POS.Tests
                     Assert.Equal(new[] { -5m }, Column(Rows("Pr_PosPay", back), "POS_PayJe"));
 
                     // once returned it is refused, and a return bill is no receipt to return
-                    win.Answer<frmMobilePay_Return>(f => { Key(f, Keys.Enter); f.Close(); });
+                    win.Answer<frmMobilePay_Return>(f => { Press(f, Keys.Enter); f.Close(); });
                     ReturnReceipt(win, sold);
                     Assert.Equal("|该单号已退单，不能重复退单！", win.Shown.Last());
                     ReturnReceipt(win, sold + "Rt");
@@ -327,7 +316,7 @@ namespace POS.Tests
                     string sold = SellForStoredValue(win, "6901234567908");
                     Assert.Equal(balance - 3m, HeadOfficeBalance());
 
-                    win.Answer<frmMobilePay_Return>(f => Key(f, Keys.Enter));
+                    win.Answer<frmMobilePay_Return>(f => Press(f, Keys.Enter));
                     ReturnReceipt(win, sold);
 
                     Assert.Equal(balance, HeadOfficeBalance());
@@ -359,7 +348,7 @@ namespace POS.Tests
                     win.Answer<frmMobilePay_Return>(f =>
                     {
                         f.Controls.Find("txtSendKey", true)[0].Text = pay["POS_Trace"].ToString();
-                        Key(f, Keys.Enter);
+                        Press(f, Keys.Enter);
                         message = f.Controls.Find("lbl_msg1", true)[0].Text;
                         f.Close();
                     });
@@ -393,7 +382,7 @@ namespace POS.Tests
                     // the bill as a card payment on the terminal (which declines every payment here) leaves it
                     Assert.Equal("", DataHelperLocal.ExecuteSQL("update Pr_PosPay set POS_PayID = 3, FPayIndex = 2, POS_Refno = 'HY0001' where MInterID = " + Bill(sold)["KInterID"]));
                     SysVar.mbPay_type = 8;
-                    win.Answer<frmMobilePay_Return>(f => { Key(f, Keys.Enter); f.Close(); });
+                    win.Answer<frmMobilePay_Return>(f => { Press(f, Keys.Enter); f.Close(); });
                     ReturnReceipt(win, sold);
 
                     Assert.Contains("|支付失败。错误为：银行卡终端拒绝交易", win.Shown);
@@ -426,7 +415,7 @@ namespace POS.Tests
                     win.Answer<frmMobilePay_PAReturn>(f =>
                     {
                         f.txtSendKey.Text = "PA" + sold;
-                        Key(f, Keys.Enter);
+                        Press(f, Keys.Enter);
                     });
                     ReturnReceipt(win, sold);
 
@@ -458,7 +447,7 @@ namespace POS.Tests
                     string sold = SellForStoredValue(win, "6901234567908");
 
                     Exchange(win);
-                    win.Answer<frmMobilePay_PAReturn>(f => Key(f, Keys.Enter));
+                    win.Answer<frmMobilePay_PAReturn>(f => Press(f, Keys.Enter));
                     ReturnReceipt(win, sold);
 
                     Assert.Contains("|退货成功", win.Shown);

@@ -10,6 +10,8 @@ using Model;
 using POS;
 using Xunit;
 
+using static POS.Tests.SaleWindow;
+
 namespace POS.Tests
 {
     /// <summary>
@@ -31,11 +33,6 @@ namespace POS.Tests
             return win.Lines.Rows.Cast<DataRow>().Select(r => r["mFNumber"].ToString()).ToArray();
         }
 
-        private static T Find<T>(Form frm, string name) where T : Control
-        {
-            return (T)frm.Controls.Find(name, true)[0];
-        }
-
         /// <summary>The texts a dialog's grid shows in a column, row by row.</summary>
         private static List<string> Shown(Form frm, string grid, string column)
         {
@@ -52,13 +49,6 @@ namespace POS.Tests
         private static void Sql(string sql)
         {
             Assert.Equal("", DataHelperLocal.ExecuteSQL(sql));
-        }
-
-        /// <summary>Tenders the amount in cash at the checkout screen and settles.</summary>
-        private static void Pay(frmSetBalance f, string amount)
-        {
-            f.Controls.Find("txtAmount", true)[0].Text = amount;
-            SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.Enter));
         }
 
         [Fact]
@@ -94,7 +84,7 @@ namespace POS.Tests
                 List<string> offered = null;
                 decimal due = 0;
                 win.Answer<frmAddPriceGoods>(f => { offered = Shown(f, "gridList", "prmc"); f.DoOK(); });
-                win.Answer<frmSetBalance>(f => { due = Convert.ToDecimal(win.Text("lbMoney")); Pay(f, "10"); });
+                win.Answer<frmSetBalance>(f => { due = Convert.ToDecimal(win.Text("lbMoney")); Tender(f, "10", Keys.Enter); });
                 win.Scan("");
                 Assert.Equal(new[] { "面包" }, offered);
                 Assert.Equal(new[] { "1008", "1009" }, Numbers(win));
@@ -233,7 +223,7 @@ namespace POS.Tests
                     Assert.Equal("2.00", win.Text("lbMoney"));
 
                     // paid
-                    win.Answer<frmSetBalance>(f => Pay(f, "2"));
+                    win.Answer<frmSetBalance>(f => Tender(f, "2", Keys.Enter));
                     win.Key(Keys.Enter);
                     Assert.Equal("谢谢惠顾，欢迎再次光临！", Find<Label>(screen, "lblState").Text);
                 }

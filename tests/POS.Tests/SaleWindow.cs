@@ -102,6 +102,34 @@ namespace POS.Tests
             Application.DoEvents();
         }
 
+        /// <summary>The control of that name anywhere on the form.</summary>
+        public static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>A key pressed on a dialog (its own key handling).</summary>
+        public static void Press(Control control, Keys key)
+        {
+            Raise(control, "OnKeyDown", new KeyEventArgs(key));
+        }
+
+        /// <summary>Types the amount into the tender box of frmSetBalance and presses key (Enter: settle, F1..: that pay type).</summary>
+        public static void Tender(Form f, string amount, Keys key)
+        {
+            Find<Control>(f, "txtAmount").Text = amount;
+            Press(f, key);
+        }
+
+        /// <summary>A local query whose values are @p0, @p1, … (strings as varchar, numbers as decimal).</summary>
+        public static DataTable Query(string sql, params object[] values)
+        {
+            SqlParameterList p = new SqlParameterList();
+            for (int i = 0; i < values.Length; i++)
+                p.Add("@p" + i, values[i] is string ? SqlDbType.VarChar : SqlDbType.Decimal, values[i]);
+            return DataHelperLocal.GetDataTable(sql, p.Get_List());
+        }
+
         public static void Raise(Control control, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)

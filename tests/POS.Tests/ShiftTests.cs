@@ -70,7 +70,7 @@ namespace POS.Tests
         {
             win.Scan("1001");
             win.Scan("1001");
-            win.Answer<frmSetBalance>(f => { Put(f, "txtAmount", "10"); SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.Enter)); });
+            win.Answer<frmSetBalance>(f => SaleWindow.Tender(f, "10", Keys.Enter));
             win.Key(Keys.Enter);
             string cash = win.Text("txtBillNo");
             SysVar.mbPay_type = 1;
