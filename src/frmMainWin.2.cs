@@ -460,6 +460,8 @@ namespace POS
 
         private void AddDataRow(string sNumber, int mItemidFlag, decimal hQty, bool mScaleFlag,bool isGiftRow=false,long sourceId=0)
         {
+            // A scan that adds no line leaves no gift to look up.
+            currentAddPrzdm = 0;
           
            
             try

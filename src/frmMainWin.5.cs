@@ -755,7 +755,6 @@ namespace POS
         public void AddGiftRow(decimal przdmQty, int przdm, long rowId, Boolean editQty = false)
         {
             DataTable allData = (binDetail.DataSource as DataTable);
-            // rows[0] assumes the rowId still exists in the detail table.
             DataRow[] rows = allData.Select($"rowId = {rowId}");
             int goodsId = Convert.ToInt32(rows[0]["mFItemID"].ToString());
             int scaleQty = 0;
@@ -943,6 +942,7 @@ namespace POS
 
                     DataRow rows = ((DataRowView)binMaster.Current).Row;
                     rows["mVIP_ID"] = CommFunc.ConvertDBNullToInt32(_row["mVIP_ID"]);
+                    rows["mywyID"] = CommFunc.ConvertDBNullToInt32(_row["mywyID"]);
 
 
                     DataTable _dtd = (DataTable)frm.gridPos.DataSource;

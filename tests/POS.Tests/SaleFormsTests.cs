@@ -142,6 +142,8 @@ namespace POS.Tests
                 {
                     win.Scan("1001");
                     win.Scan("1002");
+                    win.Answer<frmSelEmployee>(f => { Find<TextBox>(f, "txtKey").Text = "02"; f.DoOK(); });
+                    win.Key(Keys.PageDown);
                     string total = win.Text("lbMoney");
                     win.Key(Keys.F11);
                     Assert.Empty(win.Lines.Rows);
@@ -157,6 +159,13 @@ namespace POS.Tests
                     Assert.Equal(total, win.Text("lbMoney"));
                     Assert.Equal(0, Convert.ToInt32(DataHelperLocal.GetValue("select count(*) from Temp_Pr_PosK")));
                     Assert.Equal(0, Convert.ToInt32(DataHelperLocal.GetValue("select count(*) from Temp_Pr_PosMx")));
+
+                    // the recalled bill is paid with its salesperson
+                    Assert.Equal("营业员:王导购", win.Text("lblSeller"));
+                    win.Answer<frmSetBalance>(f => Tender(f, "10", Keys.Enter));
+                    win.Scan("");
+                    DataTable bill = Query("select k.mywyID, m.mFEmItemID from Pr_PosK k inner join Pr_PosMx m on m.MInterID = k.KInterID where k.PBillNo = @p0", win.Text("txtBillNo"));
+                    Assert.Equal(new[] { "2|2", "2|2" }, bill.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
                 }
             }
             finally

@@ -70,6 +70,24 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void UnknownCodeAfterAPaidBillWithAGiftIsRefusedAndTheTillGoesOn()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                win.Scan("1006");
+                Assert.Equal(new[] { "1006", "1007" }, Numbers(win));
+                win.Answer<frmSetBalance>(f => SaleWindow.Tender(f, "10", Keys.Enter));
+                win.Scan("");
+                Assert.True(win.Get<Control>("pnlChange").Visible);
+
+                win.Scan("99999");
+                Assert.Equal("提示|没此商品编码或条码,请检查!", win.Shown.Last());
+                win.Scan("1001");
+                Assert.Equal(new[] { "1001" }, Numbers(win));
+            }
+        }
+
+        [Fact]
         public void ScaleLabelCarriesTheAmount()
         {
             using (SaleWindow win = SaleWindow.Open("1001", "123"))
