@@ -61,21 +61,6 @@ namespace POS.Tests
             return win;
         }
 
-        /// <summary>F10: the exchange dialog is left to finish, then closed; answers its title and the lines it showed.</summary>
-        private static List<string> Exchange(SaleWindow win)
-        {
-            List<string> shown = new List<string>();
-            win.Answer<frmDataExchange>(f =>
-            {
-                WaitFor(() => f.Controls.Find("btnOK", true)[0].Enabled);
-                shown.Add(f.Controls.Find("lbTitle", true)[0].Text);
-                shown.AddRange(((ListBox)f.Controls.Find("lstMsg", true)[0]).Items.Cast<string>());
-                f.DoOK();
-            });
-            win.Key(Keys.F10);
-            return shown;
-        }
-
         /// <summary>A sale in the window: 2 x 矿泉水 2.00 + 可乐, its price edited to 2.80 (a user log), paid 10.00 cash; answers its bill number.</summary>
         private static string Sell(SaleWindow win)
         {
@@ -149,7 +134,7 @@ namespace POS.Tests
                         INSERT INTO SalesPromotion(MEntryID, MInterID, mStID, MFitemID, mUnitID, mSPtype, mTime_Begin, mTime_End, SPshsj, mState, mSp_Price, mSp_Qty)
                         VALUES(990301, 990301, 1, 1003, 1, 0, '2024-01-01', '2099-12-31', GETDATE(), 1, 4.8, 0)");
 
-                    Assert.Equal("数据交换完成。", Exchange(win).Last());
+                    Assert.Equal("数据交换完成。", win.Exchange().Last());
 
                     // the bill is at head office under its shift, with its lines and payment, and marked uploaded
                     DataTable hqBill = Hq("SELECT KInterID, mClassID, PRealAmount FROM Pr_PosK WHERE PBillNo = '" + billNo + "'");
@@ -195,7 +180,7 @@ namespace POS.Tests
                     iBill = BillID(Sell(win));
                     SysVar.sWebServiceUrl = "http://127.0.0.1:" + DatabaseFixture.FreePort();
 
-                    Assert.Equal(new[] { "无法连接总部服务器，请检查网络！", "连接总部服务器...", "无法连接总部服务器！" }, Exchange(win));
+                    Assert.Equal(new[] { "无法连接总部服务器，请检查网络！", "连接总部服务器...", "无法连接总部服务器！" }, win.Exchange());
                     Assert.False(CommFunc.ConvertDBNullToBool(Local("SELECT K_UpBz FROM Pr_PosK WHERE KInterID = @ID", iBill)));
 
                     // the mall orders can't be read either, and there is no count to show
@@ -300,14 +285,14 @@ namespace POS.Tests
                 string sHqClass = "SELECT FBoxEndAmount, FOffWorkFlag FROM Pr_PosClass WHERE ClassBillNo = '" +
                     CommFunc.ConvertDBNullToString(Local("SELECT ClassBillNo FROM Pr_PosClass WHERE KInterID = @ID", SysVar.iClassID)) + "'";
                 DataHelperLocal.ExecuteSQL("UPDATE Pr_PosClass SET EndTime = GETDATE(), FBoxEndAmount = 123, FOffWorkFlag = 1 WHERE KInterID = @ID", p.Get_List());
-                Exchange(win);
+                win.Exchange();
                 DataRow hqClass = Hq(sHqClass).Rows[0];
                 Assert.Equal(123m, CommFunc.ConvertDBNullToDecimal(hqClass["FBoxEndAmount"]));
                 Assert.True(CommFunc.ConvertDBNullToBool(hqClass["FOffWorkFlag"]));
                 Assert.Equal(1, CommFunc.ConvertDBNullToInt32(Local("SELECT FOffWorkUpFlag FROM Pr_PosClass WHERE KInterID = @ID", SysVar.iClassID)));
 
                 DataHelperLocal.ExecuteSQL("UPDATE Pr_PosClass SET FBoxEndAmount = 124 WHERE KInterID = @ID", p.Get_List());
-                Exchange(win);
+                win.Exchange();
                 Assert.Equal(123m, CommFunc.ConvertDBNullToDecimal(Hq(sHqClass).Rows[0]["FBoxEndAmount"]));
             }
         }

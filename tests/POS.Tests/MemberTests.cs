@@ -27,38 +27,6 @@ namespace POS.Tests
             SysVar.member = null;
         }
 
-        /// <summary>
-        /// Answers each visible dialog of type T once with act (its own timer: a timer does not tick
-        /// while its own tick runs a modal dialog). Disposing stops it and disposes the dialogs answered,
-        /// which their callers may leave undisposed.
-        /// </summary>
-        private sealed class Answer<T> : IDisposable where T : Form
-        {
-            readonly List<T> mDone = new List<T>();
-            readonly Timer mTimer = new Timer { Interval = 200 };
-
-            public Answer(Action<T> act)
-            {
-                mTimer.Tick += delegate
-                {
-                    foreach (T f in Application.OpenForms.OfType<T>().Where(f => f.Visible && !mDone.Contains(f)).ToList())
-                    {
-                        mDone.Add(f);
-                        act(f);
-                        if (f.Visible && f.DialogResult == DialogResult.None)
-                            f.Close();
-                    }
-                };
-                mTimer.Start();
-            }
-
-            public void Dispose()
-            {
-                mTimer.Dispose();
-                mDone.ForEach(f => f.Dispose());
-            }
-        }
-
         /// <summary>Types text into the box and presses key on it.</summary>
         private static void Type(Control form, string box, string text, Keys key)
         {

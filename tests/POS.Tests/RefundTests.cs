@@ -27,40 +27,10 @@ namespace POS.Tests
             hq.PointTill();
         }
 
-        /// <summary>
-        /// Answers the next visible T from a timer of its own: a dialog opened while an answer of the sale
-        /// window runs is not seen by the window's timer, which does not tick inside its own tick.
-        /// </summary>
-        static Timer Answering<T>(Action<T> answer) where T : Form
-        {
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += delegate
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (f == null) return;
-                timer.Stop();
-                answer(f);
-            };
-            timer.Start();
-            return timer;
-        }
-
-        /// <summary>frmDataExchange (opened for the unsent bills) is left to upload them, then closed.</summary>
-        static void Finish(frmDataExchange exchange)
-        {
-            Control ok = exchange.Controls.Find("btnOK", true)[0];
-            while (!ok.Enabled) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-            exchange.DoOK();
-        }
-
-        /// <summary>F10: the sales are sent to head office (frmMainWin leaves the dialog undisposed).</summary>
+        /// <summary>F10: the sales are sent to head office.</summary>
         static void Exchange(SaleWindow win)
         {
-            frmDataExchange exchange = null;
-            win.Answer<frmDataExchange>(d => { exchange = d; Finish(d); });
-            win.Key(Keys.F10);
-            exchange.Dispose();
+            win.Exchange();
             Assert.Equal(0, Convert.ToInt32(DataHelperLocal.GetValue("select count(*) from Pr_PosK where K_UpBz = 0")));
         }
 
@@ -116,10 +86,8 @@ namespace POS.Tests
             {
                 f.txtSendKey.Text = "13812345678";
                 // the member's earlier bills not yet sent are pointed out (frmDataExchange)
-                frmDataExchange exchange = null;
-                using (Answering<frmDataExchange>(d => { exchange = d; Finish(d); }))
+                using (new Answer<frmDataExchange>(d => Finish(d)))
                     Press(f, Keys.F7);
-                if (exchange != null) exchange.Dispose();
                 f.DoOK();
             });
             win.Key(Keys.F7);
@@ -488,10 +456,8 @@ namespace POS.Tests
                         offered = btnRef.Visible;
 
                         // frmMobileRef: more than is left is refused, then 2.50 of the line's 3.00
-                        frmMobileRef refForm = null;
-                        using (Answering<frmMobileRef>(r =>
+                        using (new Answer<frmMobileRef>(r =>
                         {
-                            refForm = r;
                             refDialog.Add(r.txtSendKey.Text);
                             r.txtSendKey.Text = "5.01";
                             r.DoOK();
@@ -505,8 +471,6 @@ namespace POS.Tests
                             SaleWindow.Raise(btnRef, "OnClick", EventArgs.Empty);
                             Sdk.Billing.Approve = false;
                         }
-                        // btn_ref_Click leaves it undisposed
-                        refForm.Dispose();
                         // the refunded line is not offered again
                         row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["MEntryID"].Value) == Convert.ToInt32(line["MEntryID"]));
                         grid.CurrentCell = row.Cells["prmc"];

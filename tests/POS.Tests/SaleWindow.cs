@@ -88,6 +88,37 @@ namespace POS.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// F10: the exchange is left to finish, then closed and disposed (frmMainWin leaves it undisposed);
+        /// answers its title and the lines it showed.
+        /// </summary>
+        public List<string> Exchange()
+        {
+            List<string> shown = null;
+            frmDataExchange exchange = null;
+            Answer<frmDataExchange>(f => { exchange = f; shown = Finish(f); });
+            Key(Keys.F10);
+            exchange.Dispose();
+            return shown;
+        }
+
+        /// <summary>Waits until frmDataExchange has run (btnOK enabled), then confirms it; answers its title and the lines it showed.</summary>
+        public static List<string> Finish(frmDataExchange exchange)
+        {
+            Control ok = Find<Control>(exchange, "btnOK");
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!ok.Enabled)
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            List<string> shown = new List<string> { Find<Control>(exchange, "lbTitle").Text };
+            shown.AddRange(Find<ListBox>(exchange, "lstMsg").Items.Cast<string>());
+            exchange.DoOK();
+            return shown;
+        }
+
         /// <summary>A code typed or scanned into the input box, then Enter.</summary>
         public void Scan(string code)
         {
@@ -194,6 +225,38 @@ namespace POS.Tests
             Form.Dispose();
             mDialogs.Dispose();
             mBoxes.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Answers each visible dialog of type T once with act (its own timer: a timer does not tick
+    /// while its own tick runs a modal dialog). Disposing stops it and disposes the dialogs answered,
+    /// which their callers may leave undisposed.
+    /// </summary>
+    public sealed class Answer<T> : IDisposable where T : Form
+    {
+        readonly List<T> mDone = new List<T>();
+        readonly Timer mTimer = new Timer { Interval = 200 };
+
+        public Answer(Action<T> act)
+        {
+            mTimer.Tick += delegate
+            {
+                foreach (T f in Application.OpenForms.OfType<T>().Where(f => f.Visible && !mDone.Contains(f)).ToList())
+                {
+                    mDone.Add(f);
+                    act(f);
+                    if (f.Visible && f.DialogResult == DialogResult.None)
+                        f.Close();
+                }
+            };
+            mTimer.Start();
+        }
+
+        public void Dispose()
+        {
+            mTimer.Dispose();
+            mDone.ForEach(f => f.Dispose());
         }
     }
 }

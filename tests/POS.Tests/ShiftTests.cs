@@ -440,18 +440,6 @@ namespace POS.Tests
             }
         }
 
-        /// <summary>F10: the exchange is left to finish, then closed.</summary>
-        static void Exchange(SaleWindow win)
-        {
-            win.Answer<frmDataExchange>(f =>
-            {
-                Control ok = f.Controls.Find("btnOK", true)[0];
-                while (!ok.Enabled) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-                f.DoOK();
-            });
-            win.Key(Keys.F10);
-        }
-
         static DataRow HqBill(string billNo)
         {
             return RmoWebService.GetPosDataTableBySql("select KInterID, FHeaQ_InterID, (select count(*) from Pr_PosMx where MInterID = k.KInterID) as FLines from Pr_PosK k where PBillNo = '" + billNo + "'").Rows.Cast<DataRow>().Single();
@@ -463,7 +451,7 @@ namespace POS.Tests
             using (SaleWindow win = SaleWindow.Open("1001", "123"))
             {
                 string billNo = TwoSales(win)[0];
-                Exchange(win);
+                win.Exchange();
                 int first = Convert.ToInt32(HqBill(billNo)["KInterID"]);
 
                 // 更改上传标识 on the bill's line in the sales view, then the next exchange sends it again
@@ -486,7 +474,7 @@ namespace POS.Tests
                 p.Add("@PBillNo", SqlDbType.VarChar, 50, billNo);
                 Assert.False(CommFunc.ConvertDBNullToBool(DataHelperLocal.GetDataTable("select K_UpBz from Pr_PosK where PBillNo = @PBillNo", p.Get_List()).Rows[0][0]));
 
-                Exchange(win);
+                win.Exchange();
                 DataRow hq = HqBill(billNo);
                 Assert.NotEqual(first, Convert.ToInt32(hq["KInterID"]));
                 Assert.Equal(2, Convert.ToInt32(hq["FLines"]));
