@@ -14,16 +14,20 @@ namespace POS
         private const string SubKey = RootKey + "\\" + ProductKey;
 
         /// <summary>
-        /// Runs before every read, write and delete, so even a read needs write access to
-        /// HKLM\SOFTWARE.
+        /// Runs before every read, write and delete; HKLM\SOFTWARE is opened for writing only
+        /// when the C8POS key is missing, so a read of an existing key needs no write access.
         /// </summary>
         private static void EnsureSubKeyExists()
         {
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(SubKey))
+            {
+                if (key != null) return;
+            }
             // 写入注册表 - 需要更高权限
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(RootKey, true)) // 使用 RegistryKey.OpenSubKey 方法打开注册表项，第二个参数为 true 表示打开注册表项的写入权限
             {
-                // If SOFTWARE cannot be opened for writing (key is null), nothing is created and
-                // no error is raised here; the caller's own open then decides.
+                // If SOFTWARE is missing (key is null), nothing is created here; the caller's own
+                // open then decides.
                 if (key != null && !key.GetSubKeyNames().Contains(ProductKey))
                 {
                     key.CreateSubKey(ProductKey); // 使用 RegistryKey.CreateSubKey 方法创建注册表项

@@ -264,13 +264,13 @@ namespace POS
                 }
                 else
                 {
-                    HandlerErrRmo(sHandlerErr);
+                    SysClass.HandlerErr(sHandlerErr);
                 }
 
             }
             catch (Exception err)
             {
-                HandlerErrRmo(sHandlerErr + err.Message);
+                SysClass.HandlerErr(sHandlerErr + err.Message);
             }
         } 
        
@@ -540,7 +540,7 @@ namespace POS
                     p.Add("@KFitemID", SqlDbType.Int, CommFunc.ConvertDBNullToInt32(row["KFitemID"]));
                     p.Add("@PLKprsl", SqlDbType.Decimal, CommFunc.ConvertDBNullToDecimal(row["PLKprsl"]));
                     p.Add("@PLKprdj", SqlDbType.Decimal, CommFunc.ConvertDBNullToDecimal(row["PLKprdj"]));
-                    p.Add("@PLKprje", SqlDbType.Decimal, CommFunc.ConvertDBNullToInt32(row["PLKprje"]));
+                    p.Add("@PLKprje", SqlDbType.Decimal, CommFunc.ConvertDBNullToDecimal(row["PLKprje"]));
                     p.Add("@PLKshbz", SqlDbType.Bit, CommFunc.ConvertDBNullToBool(row["PLKshbz"]));
                     p.Add("@PLKshsj", SqlDbType.DateTime, CommFunc.ConvertDBNullToDateTime(row["PLKshsj"]));
                     p.Add("@PLKczyID", SqlDbType.Int, CommFunc.ConvertDBNullToInt32(row["PLKczyID"]));
@@ -696,7 +696,7 @@ namespace POS
             try
             {
                 // The table and field names are placed straight into the SQL text, so they must be
-                // real identifiers. The time defaults to now in the current culture's format.
+                // real identifiers. The time defaults to now, written as yyyy-MM-dd HH:mm:ss.
                 string sql = string.Format(@"
                         if not exists(SELECT * FROM B_UpdateTimeEx where FItemID = {3})
                         begin
@@ -708,7 +708,7 @@ namespace POS
                         Select @mLastID = IsNull(max({1}),0) from {0}
                         Select @mModifyTime = IsNull(max({2}),0) from {0}
                         Update B_UpdateTimeEx set FLastID = @mLastID,FModifyTime = @mModifyTime ,FLastTime='{4}'
-                        where FItemID = {3}", sTableName, sIDField, sDtField, hDataType,!fLastTime.HasValue ? DateTime.Now.ToString() :fLastTime.ToString());
+                        where FItemID = {3}", sTableName, sIDField, sDtField, hDataType,(fLastTime ?? DateTime.Now).ToString("yyyy-MM-dd HH:mm:ss"));
 
                 DataHelperLocal.ExecuteSQL(sql);
 

@@ -262,14 +262,14 @@ namespace POS
             }
             string sPassWord = dtClerk.Rows[0]["password"].ToString();
             string sMd5PassWord = KSSecurity.Security.Md5For32(textBox2.Text);
-            if (sPassWord !=textBox2.Text && sPassWord != sMd5PassWord)
+            if ((sPassWord !=textBox2.Text || sPassWord.Length == sMd5PassWord.Length) && sPassWord != sMd5PassWord)
             {
                 MessageBox.Show("输入的用户密码错误!", "提示");
                 return false;
             }
 
             RegistryHelper.WriteValue("username", textBox1.Text);
-            RegistryHelper.WriteValue("password", textBox2.Text);
+            RegistryHelper.DeleteValue("password");
 
             DataRow rsClerk = dtClerk.Rows[0];
             SysVar.iUserID = Convert.ToInt32(rsClerk["haID"].ToString());
@@ -896,7 +896,7 @@ namespace POS
 
          private void tsm_RmoSet_Click(object sender, EventArgs e)
          {
-             if (textBox1.Text != "8888" || textBox1.Text != "8888")
+             if (textBox1.Text != "8888" || textBox2.Text != "8888")
              { MessageBox.Show("请输入超级用户名和密码！"); return; }
              frmConnectToRmo ftr = new frmConnectToRmo();
              ftr.ShowDialog();
@@ -1025,8 +1025,8 @@ namespace POS
         {
             // 获取时间戳
             double _millSeconds = DateTime.UtcNow.ToOADate();
-            long result = (long)((_millSeconds - 25567) * 86400000 / 1000);
-            // 25567 为VBA对应C#毫秒数时的常量
+            long result = (long)((_millSeconds - 25569) * 86400000 / 1000);
+            // 25569 为1970-01-01对应的OLE自动化日期
             return result;
         }
 
@@ -1122,7 +1122,7 @@ namespace POS
                         presults.Add(Convert.ToDecimal(0.57));
                         presults.Add(Convert.ToDecimal(0.513));
                         presults.Add(Convert.ToDecimal(0.92));
-                        decimal discountRate = mx.price/mx.mktprice;
+                        decimal discountRate = mx.mktprice == 0 ? 1 : mx.price/mx.mktprice;
                         decimal mFDiscount = presults.OrderBy(x => Math.Abs(x-discountRate)).First();
                         decimal mFAmount = mx.mktprice * mx.nums;
                         decimal mFDisAmount = mx.mktprice * mx.nums - mx.amount;

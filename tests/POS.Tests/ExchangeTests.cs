@@ -170,6 +170,26 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void GiftSchemeComesDownWithItsAmount()
+        {
+            Hq(@"INSERT INTO Pr_LargessK(KInterID, PLKdh, PLKsj, BeginDate, EndDate, PLKshsj, PLstID, KFitemID, PLtype, PLKprsl, PLKprdj, PLKprje, PLKshbz, PLstate)
+                VALUES(990351, 'LG990351', '2024-01-01', '2024-01-01', '2099-12-31', '2024-01-01', 0, 1003, 0, 2, 6.25, 12.5, 1, 1)
+                INSERT INTO Pr_LargessMx(MEntryID, MInterID, mEntryNO, MFitemID, mF_Przdm, MUnit_ID, PLMxprsl, PLMxprdj, PLMxPrje)
+                VALUES(990351, 990351, 1, 1001, 1001, 2, 1, 0, 0)");
+            try
+            {
+                Assert.True(SysDownRmoData.A_SetPosBase_Pr_Largess(990351));
+                Assert.Equal(12.5m, CommFunc.ConvertDBNullToDecimal(Local("SELECT PLKprje FROM Pr_LargessK WHERE KInterID = @ID", 990351)));
+            }
+            finally
+            {
+                DataHelperLocal.ExecuteSQL(@"DELETE FROM Pr_LargessMx WHERE MInterID = 990351 DELETE FROM Pr_LargessK WHERE KInterID = 990351
+                    DELETE FROM Pr_LargessSwap WHERE MInterID = 990351");
+                Hq("DELETE FROM Pr_LargessMx WHERE MInterID = 990351 DELETE FROM Pr_LargessK WHERE KInterID = 990351");
+            }
+        }
+
+        [Fact]
         public void OfflineTheExchangeReportsHeadOfficeOutOfReachAndKeepsTheBills()
         {
             int iBill = 0;

@@ -101,7 +101,35 @@ namespace POS.Tests
             List<string> shown = new List<string>();
             Assert.Equal(DialogResult.Cancel, Login("1001", "999", false, shown));
             Assert.Equal(DialogResult.Cancel, Login("nobody", "123", false, shown));
-            Assert.Equal(new[] { "提示|输入的用户密码错误!", "提示|用户不存在!" }, shown);
+            // the MD5 that 1002's password is stored as is not itself a password
+            Assert.Equal(DialogResult.Cancel, Login("1002", KSSecurity.Security.Md5For32("456"), false, shown));
+            Assert.Equal(new[] { "提示|输入的用户密码错误!", "提示|用户不存在!", "提示|输入的用户密码错误!" }, shown);
+        }
+
+        [Fact]
+        public void RemoteServerSettingsNeedTheSuperUserAndPassword()
+        {
+            using (MessageBoxWatcher watcher = new MessageBoxWatcher())
+            using (frmLogin frm = new frmLogin())
+            using (Timer close = new Timer())
+            {
+                int opened = 0;
+                close.Interval = 200;
+                close.Tick += delegate
+                {
+                    foreach (frmConnectToRmo f in Application.OpenForms.OfType<frmConnectToRmo>().ToList()) { opened++; f.Close(); }
+                };
+                close.Start();
+                MethodInfo click = typeof(frmLogin).GetMethod("tsm_RmoSet_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                frm.Controls.Find("textBox1", true)[0].Text = "8888";
+                frm.Controls.Find("textBox2", true)[0].Text = "123";
+                click.Invoke(frm, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "|请输入超级用户名和密码！" }, watcher.Shown);
+                Assert.Equal(0, opened);
+                frm.Controls.Find("textBox2", true)[0].Text = "8888";
+                click.Invoke(frm, new object[] { null, EventArgs.Empty });
+                Assert.Equal(1, opened);
+            }
         }
 
         [Fact]
@@ -134,8 +162,11 @@ namespace POS.Tests
             List<string> shown = new List<string>();
             Assert.Equal(DialogResult.OK, Login("1002", "456", false, shown));
             Assert.Equal("1002", API.IniReadValue("Local", "UserID", API.sIniFile));
+            Assert.Null(RegistryHelper.ReadValue("password"));   // the password is not kept
             RegistryHelper.WriteValue("username", "1001");   // Set.Ini wins over the registry
-            Assert.Equal("1002", ShowAndClose().Controls.Find("textBox1", true)[0].Text);
+            frmLogin frm = ShowAndClose();
+            Assert.Equal("1002", frm.Controls.Find("textBox1", true)[0].Text);
+            Assert.Equal("", frm.Controls.Find("textBox2", true)[0].Text);
         }
 
         [Fact]
