@@ -128,6 +128,7 @@ namespace POS
                 {
                     return false;
                 }
+                ds.Tables[0].Rows[0]["FPassword"] = KSSecurity.Security.Encrypt(frm.txtSendKey.Text);
                 DataTable vipValue = RmoWebService.CheckMemberPassword(ds);
                 if (vipValue == null)
                 {

@@ -168,6 +168,36 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void LinkType5StoredValueAsksHeadOfficeAboutThePasswordTyped()
+        {
+            // the member's password (here and at head office) is 123456
+            string password = KSSecurity.Security.Encrypt("123456");
+            DataHelperLocal.ExecuteSQL("update VIP_UserInfo set Password = '" + password + "' where VIP_InterID = 1");
+            RmoWebService.GetPosDataSetBySql("update VIP_UserInfo set Password = '" + password + "' where VIP_InterID = 1");
+            SysVar.mVIP_LinkType = 5;
+            try
+            {
+                Func<string, bool> check = typed =>
+                {
+                    using (new Answer<frmInputKey>(f => { f.txtSendKey.Text = typed; f.DoOK(); }))
+                        return new SysMemberService().CheckMemberPassword(1);
+                };
+                using (MessageBoxWatcher boxes = new MessageBoxWatcher())
+                {
+                    Assert.False(check("654321"));
+                    Assert.True(check("123456"));
+                    Assert.Equal(new[] { "|会员密码错误!" }, boxes.Shown);
+                }
+            }
+            finally
+            {
+                SysVar.mVIP_LinkType = 0;
+                DataHelperLocal.ExecuteSQL("update VIP_UserInfo set Password = '' where VIP_InterID = 1");
+                RmoWebService.GetPosDataSetBySql("update VIP_UserInfo set Password = '' where VIP_InterID = 1");
+            }
+        }
+
+        [Fact]
         public void DeclinedMobilePayLeavesTheBillOpenAndAPaidOneSettlesIt()
         {
             int bills = Bills();
