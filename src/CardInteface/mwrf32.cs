@@ -127,6 +127,8 @@ namespace POS.CardInteface
                             }
                             secnr = secnr + 1;
                         }
+                        //密钥未加载：释放读写器，下次重新加载
+                        if (sRet != "") { rf_exit(icdev); icdev = 0; }
                     }
                     else
                     {
@@ -160,7 +162,7 @@ namespace POS.CardInteface
             //写卡号
             byte[] databuff = new byte[16];
             string sCardVal = sCardNo;
-            databuff = Encoding.Default.GetBytes(sCardVal);
+            databuff = Encoding.Default.GetBytes(sCardVal.PadRight(16, '\0'));
             st = rf_write(icdev, iBlock * 4, databuff);
             if (st != 0) sRet += "IC卡读写器写卡失败;";
 
@@ -173,7 +175,7 @@ namespace POS.CardInteface
             //写折扣
             byte[] databuff1 = new byte[16];
             string sDiscount = dDiscount.ToString();
-            databuff1 = Encoding.Default.GetBytes(sDiscount);
+            databuff1 = Encoding.Default.GetBytes(sDiscount.PadRight(16, '\0'));
             st = rf_write(icdev, iBlock * 4 + 1, databuff1);
             if (st != 0) sRet += "IC卡读写器写折扣失败;";
 
@@ -186,7 +188,7 @@ namespace POS.CardInteface
             //写积分
             byte[] databuff2 = new byte[16];
             string sIntegral = dIntegral.ToString();
-            databuff2 = Encoding.Default.GetBytes(sIntegral);
+            databuff2 = Encoding.Default.GetBytes(sIntegral.PadRight(16, '\0'));
             st = rf_write(icdev, iBlock * 4 + 2, databuff2);
             if (st != 0) sRet += "写会员卡积分失败;";
 
@@ -203,7 +205,7 @@ namespace POS.CardInteface
 
             byte[] databuff3 = new byte[16];
             string sAmount = dAmount.ToString();
-            databuff3 = Encoding.Default.GetBytes(sAmount);
+            databuff3 = Encoding.Default.GetBytes(sAmount.PadRight(16, '\0'));
 
             st = rf_write(icdev, iBlock * 4, databuff3);
             if (st != 0) sRet += "验证会员卡写余额失败;";
@@ -319,7 +321,7 @@ namespace POS.CardInteface
                     //写会员卡积分
                     byte[] databuff2 = new byte[16];
                     string sIntegral = (dInt + dIntegral).ToString();
-                    databuff2 = Encoding.Default.GetBytes(sIntegral);
+                    databuff2 = Encoding.Default.GetBytes(sIntegral.PadRight(16, '\0'));
                     st = rf_write(icdev, iBlock * 4 + 2, databuff2);
                     if (st != 0) { sRet += "写会员卡积分失败;"; return false; }
                 }
@@ -344,7 +346,7 @@ namespace POS.CardInteface
                     //写会员卡余额
                     byte[] databuff4 = new byte[16];
                     string sAmount = (dAmt + dAmount).ToString();
-                    databuff4 = Encoding.Default.GetBytes(sAmount);
+                    databuff4 = Encoding.Default.GetBytes(sAmount.PadRight(16, '\0'));
                     st = rf_write(icdev, iBlock * 4, databuff4);
                     if (st != 0) { sRet += "验证会员卡写余额失败;"; return false; }
                 }
