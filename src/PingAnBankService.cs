@@ -200,8 +200,8 @@ namespace POS
         {
             var dic = BuildCommonRequestBody();
             dic.Add("TraderOrderNo", orderNo);
-            // The send time here is the current time, not ordertTime.
-            dic.Add("OrderSendTime", DateTime.Now.ToString("yyyyMMddHHmmss"));
+            // The send time is the original order's, which the bank matches the order by.
+            dic.Add("OrderSendTime", ordertTime.ToString("yyyyMMddHHmmss"));
             // JObject.Add throws if StoreId is already present from the common body, so the key is
             // removed first. The caller's StoreId then replaces the global one, even when it is
             // null.
@@ -308,7 +308,7 @@ namespace POS
                 // 如果没有明确的错误信息，返回主消息
                 return response?.Message?.ToString() ?? "未知错误";
             }
-            catch (LitJson.JsonException ex)
+            catch (Newtonsoft.Json.JsonException ex)
             {
                 // 处理JSON解析异常
                 Console.WriteLine($"JSON解析失败: {ex.Message}");
