@@ -505,12 +505,12 @@ namespace POS
             {
                 szSubsql += String.Format(" and VIP_UserInfo.CardNo = '{0}'", txt_Members.Text.Replace("'", "''"));
             }
-            szSubsql += "and Pr_PosMx.mFPromType<>99";
+            szSubsql += "and isnull(Pr_PosMx.mFPromType,0)<>99";
             //日期时间选择格式全部改为yyyy-MM-dd
             string szSql = string.Format(@"
                 SELECT Employee.emzdm, Employee.emmc, Pr_PosK.PPOSDate, 
                 SUM(Pr_PosMx.mFQty) AS mFQty, SUM(Pr_PosMx.mFAmount) AS FAmount, SUM(Pr_PosMx.mFActualAmount) AS FActualAmount, 
-                SUM(Pr_PosMx.mFReduceAmount) AS FReduceAmount,Sum(PDisAmount) as FDisAmount
+                SUM(Pr_PosMx.mFReduceAmount) AS FReduceAmount,Sum(Pr_PosMx.mFAmount-Pr_PosMx.mFActualAmount) as FDisAmount
                 FROM Pr_PosMx INNER JOIN 
                 Pr_PosK ON Pr_PosK.KInterID = Pr_PosMx.MInterID LEFT OUTER JOIN 
                 handlers ON handlers.haID = Pr_PosK.mczyID LEFT OUTER JOIN 
@@ -565,11 +565,11 @@ namespace POS
             {
                 szSubsql += String.Format(" and VIP_UserInfo.CardNo = '{0}'", txt_Members.Text.Replace("'", "''"));
             }
-            szSubsql += "and Pr_PosMx.mFPromType<>99";
+            szSubsql += "and isnull(Pr_PosMx.mFPromType,0)<>99";
             //日期时间选择格式全部改为yyyy-MM-dd
             string szSql = string.Format(@"SELECT Identity(int,1,1) as FIndex,dbo.Employee.emzdm, dbo.Employee.emmc, dbo.Pr_PosK.PPOSDate, 
                     SUM(dbo.Pr_PosMx.mFQty) AS mFQty, SUM(dbo.Pr_PosMx.mFAmount) AS FAmount, SUM(dbo.Pr_PosMx.mFActualAmount) AS FActualAmount, 
-                    SUM(dbo.Pr_PosMx.mFReduceAmount) AS FReduceAmount, SUM(dbo.Pr_PosK.PDisAmount) AS FDisAmount, dbo.Pr_PosK.PBillNo, 
+                    SUM(dbo.Pr_PosMx.mFReduceAmount) AS FReduceAmount, MAX(dbo.Pr_PosK.PDisAmount) AS FDisAmount, dbo.Pr_PosK.PBillNo, 
 	                dbo.handlers.hazdm, dbo.handlers.hamc, dbo.VIP_UserInfo.CardNo, dbo.VIP_UserInfo.UserName, dbo.Pr_PosClass.ClassBillNo, dbo.Pr_PosK.KInterID,dbo.Pr_PosK.mobile,dbo.Pr_PosK.vipName
                 INTO #Data_BillList FROM dbo.Pr_PosMx INNER JOIN
 	                dbo.Pr_PosK ON dbo.Pr_PosMx.MInterID = dbo.Pr_PosK.KInterID INNER JOIN
@@ -727,7 +727,7 @@ namespace POS
                 szSubsql += String.Format(" and VIP_UserInfo.CardNo = '{0}'", txt_Members.Text.Replace("'", "''"));
             }
 
-            szSubsql += "and Pr_PosMx.mFPromType<>99";
+            szSubsql += "and isnull(Pr_PosMx.mFPromType,0)<>99";
             //日期时间选择格式全部改为yyyy-MM-dd
             string szSql = string.Format(@"
                 SELECT handlers.hazdm, handlers.hamc, Pr_PosK.PPOSDate, SUM(Pr_PosMx.mFQty) AS mFQty, SUM(Pr_PosMx.mFAmount) AS FAmount, 
@@ -1011,8 +1011,9 @@ namespace POS
                 dbFAmount = dbRemainingRefundAmount;
             }
             frmMobileRef dlg = new frmMobileRef(dbFAmount, dbRemainingRefundAmount, szShopNumber+"["+szProductName+"]");
-            if (dlg.ShowDialog(this) != DialogResult.OK) return;
+            if (dlg.ShowDialog(this) != DialogResult.OK) { dlg.Dispose(); return; }
             dbFAmount = Convert.ToDecimal(dlg.txtSendKey.Text);
+            dlg.Dispose();
             // The bank request carries the original receipt number and time and the new return
             // number. The remark identifies the store, user and till.
             var result = PingAnBankService.ApplyRefund(dbFAmount.ToString(), szBillNo, szBillTime, szRemark,szNewBillNo);

@@ -375,6 +375,48 @@ namespace POS.Tests
             }
         }
 
+        [Fact]
+        public void SalesViewCountsABillsDiscountOnceAndLinesWithoutAPromotionType()
+        {
+            BeginShift();
+            int bill = Sale(1001, 2, 2m, 1, 11.6m, 11.6m);
+            try
+            {
+                // two more lines: one with the bill's discount of 0.40, one saved without a promotion type (as a
+                // whole return saves its lines)
+                SqlParameterList p = new SqlParameterList();
+                p.Add("@KInterID", SqlDbType.Int, bill);
+                Assert.Equal("", DataHelperLocal.ExecuteSQL(@"
+                    INSERT INTO Pr_PosMx(MInterID, mEntryNO, mFItemID, mFUnitID, mFQty, mFPrice, mFDiscount, mFDisAmount, mFActualPrice, mFAmount,
+                        mFActualAmount, mFReduceAmount, mFPOSType, mFDataType, mFPromType)
+                    SELECT MInterID, 2, mFItemID, mFUnitID, mFQty, mFPrice, mFDiscount, 0.4, 1.8, mFAmount, 3.6, 0, 1, 1, 0 FROM Pr_PosMx WHERE MInterID = @KInterID
+                    INSERT INTO Pr_PosMx(MInterID, mEntryNO, mFItemID, mFUnitID, mFQty, mFPrice, mFDiscount, mFDisAmount, mFActualPrice, mFAmount,
+                        mFActualAmount, mFReduceAmount, mFPOSType, mFDataType, mFPromType)
+                    SELECT MInterID, 3, mFItemID, mFUnitID, mFQty, mFPrice, mFDiscount, 0, mFActualPrice, mFAmount, mFActualAmount, 0, 1, 1, NULL FROM Pr_PosMx WHERE MInterID = @KInterID AND mEntryNO = 1
+                    UPDATE Pr_PosK SET PAmount = 12, PRealAmount = 11.6, PDisAmount = 0.4, PPayAmount = 11.6 WHERE KInterID = @KInterID", p.Get_List()));
+
+                using (frmPosView view = new frmPosView())
+                {
+                    view.Show();
+                    Put(view, "txtClassBillNo", SysVar.iClassBillNo);
+                    Refresh(view);
+                    Func<string, string, decimal[]> row = (grid, columns) =>
+                    {
+                        DataRowView r = (DataRowView)((DataGridView)view.Controls.Find(grid, true)[0]).Rows.Cast<DataGridViewRow>().Single(x => !x.IsNewRow).DataBoundItem;
+                        return columns.Split(',').Select(c => Convert.ToDecimal(r[c])).ToArray();
+                    };
+                    // salesperson/day, cashier/day, bills: 6 pieces, 0.40 off
+                    Assert.Equal(new[] { 6m, 0.4m }, row("gridEmployee", "mFQty,FDisAmount"));
+                    Assert.Equal(new[] { 6m, 0.4m }, row("gridHandler", "mFQty,FDisAmount"));
+                    Assert.Equal(new[] { 6m, 0.4m }, row("gridPosBillList", "mFQty,FDisAmount"));
+                }
+            }
+            finally
+            {
+                DeleteSales(bill);
+            }
+        }
+
         static T Field<T>(object o, string name)
         {
             return (T)o.GetType().BaseType.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
