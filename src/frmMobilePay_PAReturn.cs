@@ -355,6 +355,16 @@ namespace POS
 
         public override void DoOK()
         {
+            // The list is loaded again with the typed number, which providers 1-4 and 8 list the
+            // mobile payments by. A number that lists none of them refuses the return.
+            LoadData(txtSendKey.Text);
+            string sql = string.Format(@"SELECT count(*) FROM dbo.Pr_PosPay AS a INNER JOIN dbo.PayTypeInfo AS b ON a.POS_PayID = b.mpayid
+                WHERE (a.POS_PayJe > 0) and ((b.mpayindex = 8) OR (b.mpayindex = 9)) and a.MInterID = {0}", mKInterID);
+            if (gridList.Rows.Count == 0 && CommFunc.ConvertDBNullToInt32(DataHelperLocal.GetValue(sql)) > 0)
+            {
+                MessageBox.Show("未查询到移动支付订单");
+                return;
+            }
             // A mobile refund needs the entered number to match the POS_Refno of this sale's first
             // payment row. The comparison trims only the input.
             if (gridList.Rows.Count > 0)
@@ -782,8 +792,9 @@ namespace POS
             }
 
             //会员储值退款
+            // The stored value is given back after the bank's refund below, so a declined refund
+            // leaves it untouched.
             string sPOS_Refno = "";
-            if (!A_SetMemberRefund(mKInterID, 1, ref sPOS_Refno)) return;
             if (gridList.Rows.Count > 0)
             {
                 string kInterIDSql = @"SELECT * FROM Pr_PosK WHERE kInterID=" + mKInterID;
@@ -826,6 +837,7 @@ namespace POS
                     MessageBox.Show("移动支付退款成功");
                     //调用退款订单
                     string bankOrderNo = res.Data.BankOrderNo;
+                    if (!A_SetMemberRefund(mKInterID, 1, ref sPOS_Refno)) return;
                     //冲正，处理完成疏忽本地单据
                     if (!FullOrderRef(bankOrderNo))
                     {
@@ -836,8 +848,9 @@ namespace POS
             }
             else//大于0但没有移动支付时
             {
-                // With no mobile rows, only the local negative sale is written, with an empty
-                // refund number.
+                // With no mobile rows, only the member refund and the local negative sale are
+                // written, with an empty refund number.
+                if (!A_SetMemberRefund(mKInterID, 1, ref sPOS_Refno)) return;
                 if (!FullOrderRef(""))
                 {
                     MessageBox.Show("本地退款订单生成失败，请联系管理员");

@@ -363,16 +363,20 @@ namespace POS
                 return;
             }
 
-            //会员退费
-            string sPOS_Refno = "";
-            // The member funds are returned first. Any later failure returns without saving a
-            // return receipt.
-            if (!A_SetMemberRefund(mKInterID, 1, ref sPOS_Refno)) return;
+            // For providers 1-4 and 8 a key that names no mobile payment lists none, so a receipt
+            // paid by mobile is refused rather than reversed without its refund.
+            strSql = string.Format(@"SELECT count(*) FROM dbo.Pr_PosPay AS a INNER JOIN dbo.PayTypeInfo AS b ON a.POS_PayID = b.mpayid
+                WHERE (a.POS_PayJe > 0) and ((b.mpayindex = 8) OR (b.mpayindex = 9)) and a.MInterID = {0}", mKInterID);
+            if (dtList_mp.Rows.Count == 0 && CommFunc.ConvertDBNullToInt32(DataHelperLocal.GetValue(strSql)) > 0)
+            {
+                MessageBox.Show("未查询到移动支付订单");
+                return;
+            }
 
             //XJL POS（汇宜退款）
             if (SysVar.mbPay_type == 8)
             {
-                strSql = @"SELECT b.PBillNo as FBillNo, a.POS_PayJe as FAmount, a.POS_Refno
+                strSql = @"SELECT b.PBillNo as FBillNo, a.POS_PayJe, a.POS_Refno
                     FROM dbo.Pr_PosPay AS a INNER JOIN
                       dbo.Pr_PosK AS b ON a.MInterID = b.KInterID
                     WHERE (b.KInterID = {0}) AND (a.FPayIndex = 2)";
@@ -419,6 +423,13 @@ namespace POS
                     return;
                 }
             }
+
+            //会员退费
+            string sPOS_Refno = "";
+            // The member funds are returned after the bank and mobile refunds, so a declined
+            // refund leaves the stored value untouched. A later failure returns without saving a
+            // return receipt.
+            if (!A_SetMemberRefund(mKInterID, 1, ref sPOS_Refno)) return;
 
             //保存退单数据
             string strRetNo = SetPosDataSave(mKInterID, sPOS_Refno);
@@ -469,42 +480,44 @@ namespace POS
 
             try
             {
-                DataRow dr_BankPos = dt_BankPos.Rows[0];
-                string FAmount = CommFunc.ConvertDBNullToString(dr_BankPos["FAmount"]);
-                // Amount goes to the terminal in cents. The cast truncates, so 12.34 becomes 1234
-                // and 12.345 also becomes 1234.
-                int FAmountInt = (int)(SysFunction.ConvertToDecimal(FAmount) * 100);
+                // Each row is refunded in turn; the first that fails stops the rest.
+                foreach (DataRow dr_BankPos in dt_BankPos.Rows)
+                {
+                    string FAmount = CommFunc.ConvertDBNullToString(dr_BankPos["POS_PayJe"]);
+                    // Amount goes to the terminal in cents. The cast truncates, so 12.34 becomes 1234
+                    // and 12.345 also becomes 1234.
+                    int FAmountInt = (int)(SysFunction.ConvertToDecimal(FAmount) * 100);
 
-                char[] request = new char[4096];
-                byte[] response = new byte[4096];
-                // The request is a flat JSON object whose amount and original order id are sent as
-                // strings.
-                JsonData = "{\"tran_cd\":\""+tran_cd+"\",\"tran_amt\":\"" + FAmountInt.ToString() + "\",\"orig_sys_order_id\":\"" + CommFunc.ConvertDBNullToString(dr_BankPos["POS_Refno"]) + "\"}";
-                request = JsonData.ToCharArray();
-                HYBankCashier(request, response);
-                string JsonResult = System.Text.Encoding.UTF8.GetString(response);
-                Hashtable strResponse = GetResponseList(JsonResult);
+                    char[] request = new char[4096];
+                    byte[] response = new byte[4096];
+                    // The request is a flat JSON object whose amount and original order id are sent as
+                    // strings.
+                    JsonData = "{\"tran_cd\":\""+tran_cd+"\",\"tran_amt\":\"" + FAmountInt.ToString() + "\",\"orig_sys_order_id\":\"" + CommFunc.ConvertDBNullToString(dr_BankPos["POS_Refno"]) + "\"}";
+                    request = JsonData.ToCharArray();
+                    HYBankCashier(request, response);
+                    string JsonResult = System.Text.Encoding.UTF8.GetString(response);
+                    Hashtable strResponse = GetResponseList(JsonResult);
 
-                if (strResponse == null)
-                {
-                    string sMsg = "支付失败。返回异常。";
-                    MessageBox.Show(sMsg);
-                    return false;
+                    if (strResponse == null)
+                    {
+                        string sMsg = "支付失败。返回异常。";
+                        MessageBox.Show(sMsg);
+                        return false;
+                    }
+                    else if(CommFunc.ConvertDBNullToString(strResponse["resp_cd"]) == "00")
+                    {
+                        // Responses are logged with status 1 on success and 0 on a provider error.
+                        SysFunction.WriteServiceLog("1010", JsonData, JsonResult, 1);
+                    }
+                    else
+                    {
+                        string sMsg = "支付失败。错误为：" + CommFunc.ConvertDBNullToString(strResponse["resp_msg"]);
+                        SysFunction.WriteServiceLog("1010", JsonData, JsonResult, 0);
+                        MessageBox.Show(sMsg);
+                        return false;
+                    }
                 }
-                else if(CommFunc.ConvertDBNullToString(strResponse["resp_cd"]) == "00")
-                {
-                    // Responses are logged with status 1 on success and 0 on a provider error.
-                    SysFunction.WriteServiceLog("1010", JsonData, JsonResult, 1);
-                    return true;
-                   
-                }
-                else
-                {
-                    string sMsg = "支付失败。错误为：" + CommFunc.ConvertDBNullToString(strResponse["resp_msg"]);
-                    SysFunction.WriteServiceLog("1010", JsonData, JsonResult, 0);
-                    MessageBox.Show(sMsg);
-                    return false;
-                }
+                return true;
 
             }
             catch (Exception ex)
@@ -598,8 +611,9 @@ namespace POS
                 //移动支付类型
                 if (SysVar.mbPay_type == 5)  //XJL POS
                 {
-                    bool bRetPay = SetPaySDK_XJL(hBillCode, dr);
-                    return bRetPay;
+                    bRet = SetPaySDK_XJL(hBillCode, dr);
+                    if (!bRet) break;
+                    continue;
                 }
 
                 string sPayType = "微信退款";
@@ -703,7 +717,6 @@ namespace POS
 
                     }
 
-                    // Only the last row's outcome is returned, because each row overwrites bRet.
                     bRet = PayResultModel.isSuccess;
                 }
                 catch (Exception ex)
@@ -717,6 +730,8 @@ namespace POS
                 {
                     isSendPay = false;
                 }
+                // A row that is not refunded stops the rest, and the refund reports failure.
+                if (!bRet) break;
 
                 iNo++;
             }

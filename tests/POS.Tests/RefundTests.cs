@@ -340,6 +340,42 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void StoredValueAndMobileReceiptNeedsItsMobileOrderAndADeclinedRefundKeepsTheStoredValue()
+        {
+            decimal balance = HeadOfficeBalance();
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    SysVar.mVIP_LinkType = 4;
+                    string sold = SellForStoredValue(win, "6901234567908");
+                    // 1.00 more of it was paid by Alipay
+                    Assert.Equal("", DataHelperLocal.ExecuteSQL("insert into Pr_PosPay(MInterID, POS_PayID, POS_PayJe, FPayAmount, FPayIndex, POS_Trace) values(" + Bill(sold)["KInterID"] + ", 8, 1, 1, 8, 'T24')"));
+                    SysVar.mbPay_type = 1;
+                    win.Answer<frmMobilePay_Return>(f =>
+                    {
+                        // the number filled in (the stored value's) names no mobile payment
+                        Press(f, Keys.Enter);
+                        // the merchant order typed: the gateway declines its refund
+                        f.Controls.Find("txtSendKey", true)[0].Text = "T24";
+                        Press(f, Keys.Enter);
+                        f.Close();
+                    });
+                    ReturnReceipt(win, sold);
+
+                    Assert.Contains("|未查询到移动支付订单", win.Shown);
+                    Assert.Equal("|移动支付退单失败，请检查！", win.Shown.Last());
+                    Assert.Null(Bill(sold + "Rt"));
+                    Assert.Equal(balance - 3m, HeadOfficeBalance());
+                }
+            }
+            finally
+            {
+                ResetPay();
+            }
+        }
+
+        [Fact]
         public void BankCardRefundDeclinedByTheTerminalSavesNothing()
         {
             try
@@ -362,6 +398,69 @@ namespace POS.Tests
             {
                 ResetPay();
                 SysVar.XPay2 = null;
+            }
+        }
+
+        [Fact]
+        public void MobileRefundThroughTheTerminalIsAskedOfTheTerminal()
+        {
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    string sold = SellForCash(win, "1001");
+                    // the bill as an Alipay payment that the terminal is to refund (it declines every one here)
+                    Assert.Equal("", DataHelperLocal.ExecuteSQL("update Pr_PosPay set POS_PayID = 8, FPayIndex = 8, POS_Trace = 'T38', POS_Refno = 'HY0002' where MInterID = " + Bill(sold)["KInterID"]));
+                    SysVar.mbPay_type = 8;
+                    win.Answer<frmMobilePay_Return>(f =>
+                    {
+                        f.Controls.Find("txtSendKey", true)[0].Text = "T38";
+                        Press(f, Keys.Enter);
+                        f.Close();
+                    });
+                    ReturnReceipt(win, sold);
+
+                    Assert.Contains("|支付失败。错误为：银行卡终端拒绝交易", win.Shown);
+                    Assert.Equal("|移动支付退单失败，请检查！", win.Shown.Last());
+                    Assert.Null(Bill(sold + "Rt"));
+                }
+            }
+            finally
+            {
+                ResetPay();
+                SysVar.XPay2 = null;
+            }
+        }
+
+        [Fact]
+        public void XjlTillRefundsEachMobilePaymentOfTheReceipt()
+        {
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    string sold = SellForCash(win, "1001", "6901234567908");
+                    // the bill paid by Alipay twice: 2.00 and 3.00
+                    object id = Bill(sold)["KInterID"];
+                    Assert.Equal("", DataHelperLocal.ExecuteSQL("update Pr_PosPay set POS_PayID = 8, FPayIndex = 8, POS_PayJe = 2, FPayAmount = 2, POS_Trace = 'X35A' where MInterID = " + id
+                        + " insert into Pr_PosPay(MInterID, POS_PayID, POS_PayJe, FPayAmount, FPayIndex, POS_Trace) values(" + id + ", 8, 3, 3, 8, 'X35B')"));
+                    SysVar.mbPay_type = 5;
+                    SysVar.iSaveLogFlag = true;
+                    Sdk.Billing.Approve = true;
+                    win.Answer<frmMobilePay_Return>(f => Press(f, Keys.Enter));
+                    ReturnReceipt(win, sold);
+
+                    Assert.Contains("|退单成功！", win.Shown);
+                    // each payment's refund was made
+                    Assert.Equal(2, Convert.ToInt32(DataHelperLocal.GetValue("select count(*) from t_WebServiceLog where FSendStr like '%X35%' and FResultFlag = 1")));
+                    Assert.Equal(new[] { -2m, -3m }, Column(Rows("Pr_PosPay", Bill(sold + "Rt")), "POS_PayJe"));
+                }
+            }
+            finally
+            {
+                ResetPay();
+                SysVar.iSaveLogFlag = false;
+                SysVar.XPay = null;
             }
         }
 
@@ -421,6 +520,35 @@ namespace POS.Tests
                     Assert.Contains("|退货成功", win.Shown);
                     Assert.Equal(balance, HeadOfficeBalance());
                     Assert.Equal(-3m, Convert.ToDecimal(Bill(sold + "Rt")["PRealAmount"]));
+                }
+            }
+            finally
+            {
+                ResetPay();
+            }
+        }
+
+        [Fact]
+        public void PingAnTillKeepsTheStoredValueWhenTheBankDeclines()
+        {
+            decimal balance = HeadOfficeBalance();
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    SysVar.mbPay_type = 10;
+                    SysVar.mVIP_LinkType = 4;
+                    string sold = SellForStoredValue(win, "6901234567908");
+                    // 1.00 more of it was paid by Alipay
+                    Assert.Equal("", DataHelperLocal.ExecuteSQL("insert into Pr_PosPay(MInterID, POS_PayID, POS_PayJe, FPayAmount, FPayIndex, POS_Refno) values(" + Bill(sold)["KInterID"] + ", 8, 1, 1, 8, 'PA" + sold + "')"));
+
+                    Exchange(win);
+                    win.Answer<frmMobilePay_PAReturn>(f => { Press(f, Keys.Enter); f.Close(); });
+                    ReturnReceipt(win, sold);
+
+                    Assert.StartsWith("|平安银行拒绝交易", win.Shown.Last());
+                    Assert.Null(Bill(sold + "Rt"));
+                    Assert.Equal(balance - 3m, HeadOfficeBalance());
                 }
             }
             finally
