@@ -975,7 +975,7 @@ CREATE PROCEDURE [dbo].[pr_GetLargessSome2]
     
                         --定额赠送（含买100加1促销）->0、按全场(PLKPrsl=0)
                         select @PosAmt = isnull(SUM(mFActualAmount),0),@PosQty = isnull(SUM(mFQty),0)
-                        FROM dbo.t_FL_LargessMade GROUP BY mPrB_ID
+                        FROM dbo.t_FL_LargessMade
     
                         insert into t_FL_LargessSets(mFEntryID, mFDataType, mFSetName, mFItemID, mFParentID, mFQty, mFPrice, mFSelectType, mFGroupID)
                         SELECT b.MEntryID, a.PLtype, (CASE a.PLtype WHEN 2 THEN '买100加1赠送' ELSE '定额赠送促销' END) AS mFSetName, 
@@ -1092,16 +1092,16 @@ CREATE PROCEDURE [dbo].[pr_GetLargessSome2]
                         Delete From t_FL_LargessMade where mFItemID in (select mFParentID from t_FL_LargessSets)
     
                         ---定额赠送（含买100加1促销）->5、按多个商品(PLKPrsl=5) -同一单不允许多次使用PLKprdj = 0  
-                        SELECT c.MInterID, b.FAmount, b.FQty,
+                        SELECT b.MInterID, b.FAmount, b.FQty,
                         case a.PLKprdj when 0 then 1 else 
                         (
 		                    case a.FSaleType when 0 then FLOOR(b.FAmount/a.BeginJe) else FLOOR(b.FQty/a.BeginJe) end
 	                    ) end as FConvert INTO #Data_Made_Sale
-	                    FROM (SELECT MFitemID, MInterID FROM dbo.Pr_LargessMx WHERE (mFItemType = 1)
+	                    FROM (SELECT c.MInterID, SUM(m.mFActualAmount) AS FAmount, SUM(m.mFQty) AS FQty
+	                      FROM (SELECT MFitemID, MInterID FROM dbo.Pr_LargessMx WHERE (mFItemType = 1)
 	                      GROUP BY MFitemID, MInterID) AS c INNER JOIN
-	                      (SELECT mFItemID, SUM(mFActualAmount) AS FAmount, SUM(mFQty) AS FQty
-	                       FROM dbo.t_FL_LargessMade GROUP BY mFItemID) AS b ON c.MFitemID = b.mFItemID INNER JOIN
-                        dbo.Pr_LargessK AS a ON a.KInterID = c.MInterID
+	                      dbo.t_FL_LargessMade AS m ON c.MFitemID = m.mFItemID GROUP BY c.MInterID) AS b INNER JOIN
+                        dbo.Pr_LargessK AS a ON a.KInterID = b.MInterID
                         WHERE (a.BeginDate <= GETDATE()) AND (a.EndDate >= GETDATE()) AND (a.PLKshbz = 1) 
                         AND (a.PLtype = 1 OR a.PLtype = 2) and (a.PLKPrsl = 5) and (a.PLstID = @iStockID) and (a.PLstate = 1)
                         and ((a.BeginJe <= b.FAmount) and (a.EndJe >= b.FAmount) and (a.FSaleType = 0) and (a.PLKprdj = 0)

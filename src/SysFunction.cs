@@ -509,11 +509,11 @@ namespace POS
                         {                            
                             isEq = true;
                         }
-                        else
+                        else if (item.code.Equals("GOODS_IDS"))
                         {
-                            // Any condition other than GOODS_ALL is read as a goods-ID list, using
-                            // a substring match on przdm's text, so ID 12 also matches a list
-                            // holding 123.
+                            // Only a GOODS_IDS condition is read as a goods-ID list, using a
+                            // substring match on przdm's text, so ID 12 also matches a list
+                            // holding 123. Other conditions (grades, product IDs) do not match here.
                             ConditonParam cp = JsonConvert.DeserializeObject<ConditonParam>(item.parameters);
                             
                             if (cp.goodsId.Contains(przdm.ToString()))
@@ -595,9 +595,9 @@ namespace POS
                                 if (!string.IsNullOrEmpty(cp.grades))
                                 {
                                     string[] grades = cp.grades.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                                    // In OR mode the grade list is compared with the member's id,
-                                    // while AND mode below compares it with member.grade.
-                                    if (SysVar.member != null && grades.Contains(SysVar.member.id.ToString()))
+                                    // The grade list is compared with the member's grade, in OR mode
+                                    // as in AND mode below.
+                                    if (SysVar.member != null && grades.Contains(SysVar.member.grade.ToString()))
                                     {
                                         isEq = true;
                                     }
@@ -739,7 +739,7 @@ namespace POS
                                     // Only the AND discount path rounds the price to 2 places,
                                     // away from zero.
                                     dInPrice = Math.Round(dInPrice, 2, MidpointRounding.AwayFromZero);
-                                    mPromType = 120;
+                                    mPromType = 110;
                                     promotionDiscount = dNowPrice;
                                     code = "GOODS_DISCOUNT";
                                     return dInPrice;
@@ -753,7 +753,7 @@ namespace POS
                                         {
                                             dInPrice = items.price;
                                             dNowPrice = Math.Round(dInPrice / hPrice, 2, MidpointRounding.AwayFromZero);
-                                            mPromType = 110;
+                                            mPromType = 120;
                                             promotionDiscount = dNowPrice;
                                             code = "GOODS_PRICE";
                                             return dInPrice;
@@ -842,7 +842,7 @@ namespace POS
                                 if (!string.IsNullOrEmpty(cp.grades))
                                 {
                                     string[] grades = cp.grades.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (SysVar.member != null && grades.Contains(SysVar.member.id.ToString()))
+                                    if (SysVar.member != null && grades.Contains(SysVar.member.grade.ToString()))
                                     {
                                         isEq = true;
                                     }
@@ -967,7 +967,7 @@ namespace POS
                             {
                                 isEq = true;
                             }
-                            else
+                            else if (item.code.Equals("GOODS_IDS"))
                             {
                                 ConditonParam cp = JsonConvert.DeserializeObject<ConditonParam>(item.parameters);
                                 if (cp.goodsId.Contains(przdm.ToString()))
@@ -1385,6 +1385,7 @@ namespace POS
                 iRes = Convert.ToInt32(mForm.txtKey.Text);
             }
             mForm.TopMost = false;
+            mForm.Dispose();
             return iRes;
         }
 
@@ -2044,9 +2045,9 @@ namespace POS
             string mHintCaption = "";
 
 
-            // AND binds before OR, so every FStateID -1 order counts regardless of store or
-            // approval; only state 1 orders are filtered.
-            string sql = @"SELECT Count(KInterID) as FNewBill FROM t_Mall_BillMaster where FStateID = -1 Or FStateID = 1 and isnull(FApproveFlag,0) = 0 and FStockID = {0}";
+            // New orders of this store: every FStateID -1 order, and state 1 orders not yet
+            // approved.
+            string sql = @"SELECT Count(KInterID) as FNewBill FROM t_Mall_BillMaster where (FStateID = -1 Or FStateID = 1 and isnull(FApproveFlag,0) = 0) and FStockID = {0}";
             sql = string.Format(sql, SysVar.iStockID);
             DataTable dtMallBill = RmoWebService.GetPosDataTableBySql(sql);
             // Head office out of reach (no table): no count, the hint stays empty.
@@ -2218,7 +2219,7 @@ namespace POS
                                 if (!string.IsNullOrEmpty(cp.grades))
                                 {
                                     string[] grades = cp.grades.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (SysVar.member != null && grades.Contains(SysVar.member.id.ToString()))
+                                    if (SysVar.member != null && grades.Contains(SysVar.member.grade.ToString()))
                                     {
                                         isEq = true;
                                     }
@@ -2278,10 +2279,10 @@ namespace POS
                                 }
                                 else
                                 {
-                                    if (isEq && Convert.ToInt32(hQty / cp.nums) > 0)
+                                    if (isEq && (int)(hQty / cp.nums) > 0)
                                     {
                                         isEq = true;
-                                        discountCount = Convert.ToInt32(hQty / cp.nums);
+                                        discountCount = (int)(hQty / cp.nums);
                                     }
                                     else
                                         isEq = false;
@@ -2419,7 +2420,7 @@ namespace POS
                                 if (!string.IsNullOrEmpty(cp.grades))
                                 {
                                     string[] grades = cp.grades.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                                    if (SysVar.member != null && grades.Contains(SysVar.member.id.ToString()))
+                                    if (SysVar.member != null && grades.Contains(SysVar.member.grade.ToString()))
                                     {
                                         isEq = true;
                                     }

@@ -76,6 +76,7 @@ namespace POS
             catch (Exception)
             {
                 sqlTran.Rollback();
+                return;
             }
             finally
             {
@@ -149,21 +150,20 @@ namespace POS
                     
                     dRealAmount = mFunc.GetRealAmountRow(dRealQty * dPriceFor);
 
-                    // The discount ratio is computed only when the list price is non-zero.
-                    // Otherwise mFDiscount keeps the value from the previous loop pass, or 1 on
-                    // the first pass. For example, a list price of 10 and a pack price of 8 gives
-                    // 0.8.
+                    // The discount ratio is computed only when the list price is non-zero;
+                    // otherwise it is 1. For example, a list price of 10 and a pack price of 8
+                    // gives 0.8.
                     if (CommFunc.ConvertDBNullToDecimal(dr1["mFPrice"]) != 0)
                         mFDiscount = dPriceFor / CommFunc.ConvertDBNullToDecimal(dr1["mFPrice"]);
+                    else
+                        mFDiscount = 1;
 
 
                     dr1.BeginEdit();
                     // mFAmountFor is taken from the actual price before it is overwritten below,
                     // so it records the pre-pack amount used by SetLargessSomeUn.
                     dr1["mFAmountFor"] = (CommFunc.ConvertDBNullToDecimal(dr1["mFActualPrice"]) * dRealQty);
-                    // The quantity is written as a string formatted to at most two decimals, for
-                    // example 2.50 becomes "2.5", and relies on the column converting it.
-                    dr1["mFQty"] = dRealQty.ToString("0.##");
+                    dr1["mFQty"] = dRealQty;
                     dr1["mFAmount"] = mFunc.GetRealAmountRow(CommFunc.ConvertDBNullToDecimal(dr1["mFPrice"]) * dRealQty);
                     dr1["mFActualAmount"] = dRealAmount;
                     dr1["mFActualPrice"] = dPriceFor;
@@ -255,12 +255,12 @@ namespace POS
                 "mPrA_ID = ProductK.mPrA_ID FROM dbo.t_FL_LargessMade INNER JOIN "+
                 "dbo.ProductK ON dbo.t_FL_LargessMade.mFItemID = dbo.ProductK.FItemID "+ 
                 "Set nocount on Select * Into #DATA From t_FL_LargessMade where 1 = 0 "+ 
-                "Insert into #DATA(mFItemID, mFQty, mFPrice, mFActualPrice, mFAmount, mFActualAmount, mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID) "+ 
-                "Select mFItemID, Sum(mFQty) as mFQty, mFPrice, Sum(mFActualPrice) as mFActualPrice,Sum(mFAmount) as mFAmount,"+
+                "Insert into #DATA(mFInterID, mFItemID, mFQty, mFPrice, mFActualPrice, mFAmount, mFActualAmount, mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID) "+ 
+                "Select mFInterID, mFItemID, Sum(mFQty) as mFQty, mFPrice, Sum(mFActualPrice) as mFActualPrice,Sum(mFAmount) as mFAmount,"+
                 "Sum(mFActualAmount) as mFActualAmount, mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID From t_FL_LargessMade "+ 
-                "Group by mFItemID,mFPrice,mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID Delete From t_FL_LargessMade "+ 
-                "Insert into t_FL_LargessMade(mFItemID, mFQty, mFPrice, mFActualPrice, mFAmount, mFActualAmount, mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID) "+ 
-                "Select mFItemID, mFQty, mFPrice, mFActualPrice, mFAmount, mFActualAmount, mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID From #DATA Drop table #DATA";
+                "Group by mFInterID,mFItemID,mFPrice,mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID Delete From t_FL_LargessMade "+ 
+                "Insert into t_FL_LargessMade(mFInterID, mFItemID, mFQty, mFPrice, mFActualPrice, mFAmount, mFActualAmount, mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID) "+ 
+                "Select mFInterID, mFItemID, mFQty, mFPrice, mFActualPrice, mFAmount, mFActualAmount, mFDataType, mFClassID,mPrB_ID,mghdwID,mPrA_ID From #DATA Drop table #DATA";
                 DataHelperLocal.ExecuteSQL(strSql); 
             }
             catch (SqlException ex)
@@ -627,7 +627,7 @@ namespace POS
                         {
                             iQty = CommFunc.ConvertDBNullToDecimal(tRow["mFQty"]) - iLgQty;
                             tRow.BeginEdit();
-                            tRow["mFQty"] = iQty.ToString("0.##");
+                            tRow["mFQty"] = iQty;
                             tRow["mFAmount"] = (iQty * CommFunc.ConvertDBNullToDecimal(tRow["mFPrice"]));
                             tRow["mFActualAmount"] = mFunc.GetRealAmountRow(iQty * CommFunc.ConvertDBNullToDecimal(tRow["mFActualPrice"]));
                             tRow["mFDisAmount"] = (CommFunc.ConvertDBNullToDecimal(tRow["mFAmount"]) - CommFunc.ConvertDBNullToDecimal(tRow["mFActualAmount"]));
@@ -653,13 +653,12 @@ namespace POS
 
                             nRow["mFPromType"] = 121;
                             nRow["mEntryNO"] = dtSlaver.Rows.Count;
-                            nRow["mFQty"] = iLgQty.ToString("0.##");
+                            nRow["mFQty"] = iLgQty;
                             nRow["mFAmount"] = (iLgQty * CommFunc.ConvertDBNullToDecimal(nRow["mFPrice"]));
                             nRow["mFActualPrice"] = iLgPrice;
                             nRow["mFActualAmount"] = (iLgQty * iLgPrice);
-                            // This is the promotion amount minus the list amount, so the sign is
-                            // the reverse of the other lines' discount amount.
-                            nRow["mFDisAmount"] = (iLgQty * iLgPrice - iLgQty * CommFunc.ConvertDBNullToDecimal(nRow["mFPrice"]));
+                            // The list amount minus the promotion amount, as on the other lines.
+                            nRow["mFDisAmount"] = (iLgQty * CommFunc.ConvertDBNullToDecimal(nRow["mFPrice"]) - iLgQty * iLgPrice);
                             if (CommFunc.ConvertDBNullToDecimal(nRow["mFAmount"]) != 0)
                                 nRow["mFDiscount"] = (CommFunc.ConvertDBNullToDecimal(nRow["mFActualAmount"]) / CommFunc.ConvertDBNullToDecimal(nRow["mFAmount"]));
                             nRow["mFDiscount"] = System.Math.Round(CommFunc.ConvertDBNullToDecimal(nRow["mFDiscount"]), 2);

@@ -5,7 +5,7 @@ namespace Model
     /// <summary>Member (VIP) record returned by the remote member service (JSON); stored in SysVar.member.</summary>
     public class CoreCmsUser
     {
-        /// <summary>Member id (written to drowMaster["mVIP_ID"]; compared as text with promotion grade lists).</summary>
+        /// <summary>Member id (written to drowMaster["mVIP_ID"]).</summary>
         public int id { get; set; }
         /// <summary>Mobile number (card no shown in txtCardNo).</summary>
         public string mobile { get; set; }

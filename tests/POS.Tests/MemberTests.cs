@@ -85,6 +85,33 @@ namespace POS.Tests
             }
         }
 
+        // A scheme on member grades matches the member's grade, not the member's id, whether its conditions are
+        // ORed or listed plainly; plain pricing passes over a grade condition it does not read as goods.
+        [Fact]
+        public void GradeSchemesMatchTheMembersGrade()
+        {
+            Assert.Equal("", DataHelperLocal.ExecuteSQL(@"INSERT INTO corecmspromotion(id, name, type, sort, startTime, endTime, isEnable, isDel,
+                storeScope, conditions, results, conditionalType) VALUES(91, N'普通会员八折', 1, 91, '2024-01-01', '2099-12-31', 1, 0, '[all]',
+                '[{""code"":""USER_GRADE"",""parameters"":""{\""grades\"":\""1\""}""}]',
+                '[{""code"":""GOODS_DISCOUNT"",""parameters"":""{\""discount\"":8}""}]', 'OR')"));
+            try
+            {
+                SysVar.member = new Model.CoreCmsUser { id = 7, grade = 1 };
+                SysFunction fun = new SysFunction();
+                int type = 0, count = 0;
+                decimal discount = 0;
+                string code = "";
+                Assert.Equal(2.4m, fun.GetPromotionPriceByConditon(1, 1002, 1, 3m, 3m, 1002, ref type, ref discount, ref count, ref code));
+                Assert.Equal(2m, fun.GetPromotionPrice(1, 1001, 1, 2m, 2m, 1001, ref type));
+                Assert.Equal(new[] { 1003 }, fun.GetPromotionPrice(DataHelperLocal.GetDataTable("select * from ProductK where FItemID in (1001, 1003)")).Keys);
+            }
+            finally
+            {
+                SysVar.member = null;
+                DataHelperLocal.ExecuteSQL("delete from corecmspromotion where id = 91");
+            }
+        }
+
         // Menu 118 (其它功能, Ins) opens frmGetMember: the member found at head office goes on the bill.
         [Fact]
         public void MemberIsLookedUpFromTheFunctionsMenu()

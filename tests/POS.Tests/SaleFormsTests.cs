@@ -132,6 +132,30 @@ namespace POS.Tests
             DataHelperLocal.ExecuteSQL("delete from t_FL_LargessSets delete from t_FL_LargessMade");
         }
 
+        // GIVE_GOODS under AND: a quantity edited to 5 with a sausage for every 3 colas is one whole set.
+        [Fact]
+        public void EditedQuantityDrawsAGiftForEachWholeSetOnly()
+        {
+            Sql(@"INSERT INTO corecmspromotion(id, name, type, sort, startTime, endTime, isEnable, isDel, storeScope, conditions, results, conditionalType)
+                VALUES(90, N'买3可乐送火腿肠', 1, 90, '2024-01-01', '2099-12-31', 1, 0, '[all]',
+                '[{""code"":""GOODS_IDS"",""parameters"":""{\""goodsId\"":\""1002\"",\""nums\"":3}""}]',
+                '[{""code"":""GIVE_GOODS"",""parameters"":""{\""productsId\"":\""1007\"",\""nums\"":1}""}]', 'AND')");
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    win.Scan("1002");
+                    win.Get<Control>("txtSendKey").Text = "5";
+                    win.Key(Keys.Multiply);
+                    Assert.Equal(new[] { "1002", "1007" }, Numbers(win));
+                }
+            }
+            finally
+            {
+                DataHelperLocal.ExecuteSQL("delete from corecmspromotion where id = 90");
+            }
+        }
+
         [Fact]
         public void BillIsParkedWithinTheLimitAndRecalled()
         {
@@ -311,6 +335,72 @@ namespace POS.Tests
             dt = Lines(1010, 1, 30m, 1011, 1, 10m);
             new SysLargessMade().SetLargessPack(dt, 78);
             Assert.Equal(new[] { 30m, 10m }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["mFActualPrice"])));
+        }
+
+        // pr_GetLargessSome2: a whole-store scheme sums the whole bill, not one brand of it; a scheme on
+        // several goods sums them together and sets its gift once.
+        [Fact]
+        public void GiftSchemesSumTheWholeBillAndSetTheirGiftOnce()
+        {
+            SysVar.iStockID = 1;
+            Sql(@"INSERT INTO Pr_LargessK(KInterID, PLKdh, BeginDate, EndDate, PLstID, KFitemID, Selectbz, FSaleType, PLtype, BeginJe, EndJe,
+                    PLKprsl, PLKprdj, PLKshbz, PLstate) VALUES(91, 'LG0091', '2024-01-01', '2099-12-31', 1, 0, 0, 0, 1, 10, 1000, 0, 0, 1, 1)
+                INSERT INTO Pr_LargessMx(MEntryID, MInterID, mEntryNO, MFitemID, mFItemType, PLMxprsl, PLMxprdj) VALUES(91, 91, 1, 1007, 0, 1, 0)");
+            try
+            {
+                SysClass.SetSalesPromFlag();
+                DataTable dt = Lines(1001, 3, 2m, 1002, 2, 3m);   // 6.00 of brand 1 and 6.00 of brand 2
+                SysLargessMade sm = new SysLargessMade();
+                sm.SetLargessData(dt);
+                sm.SetLargessMade();
+                Assert.Equal(new[] { "1007|1" }, GiftSets());
+
+                // a sausage for each 5.00 spent on water and cola together
+                Sql(@"UPDATE Pr_LargessK SET PLKprsl = 5, BeginJe = 5, PLKprdj = 1 WHERE KInterID = 91
+                    INSERT INTO Pr_LargessMx(MEntryID, MInterID, mEntryNO, MFitemID, mFItemType, PLMxprsl, PLMxprdj) VALUES(92, 91, 2, 1001, 1, 1, 0)
+                    INSERT INTO Pr_LargessMx(MEntryID, MInterID, mEntryNO, MFitemID, mFItemType, PLMxprsl, PLMxprdj) VALUES(93, 91, 3, 1002, 1, 1, 0)");
+                sm.SetLargessData(dt);
+                sm.SetLargessMade();
+                Assert.Equal(new[] { "1007|2" }, GiftSets());
+            }
+            finally
+            {
+                DataHelperLocal.ExecuteSQL("delete from Pr_LargessMx where MInterID = 91 delete from Pr_LargessK where KInterID = 91 delete from t_FL_LargessSets delete from t_FL_LargessMade");
+                SysClass.SetSalesPromFlag();
+            }
+        }
+
+        private static string[] GiftSets()
+        {
+            return DataHelperLocal.GetDataTable("select mFItemID, mFQty from t_FL_LargessSets").Rows.Cast<DataRow>()
+                .Select(r => r["mFItemID"] + "|" + Convert.ToDecimal(r["mFQty"]).ToString("0.##")).ToArray();
+        }
+
+        // pr_GetLargessSome1 (trade-up, PLtype 90): a cola lets one of three waters go for 1.00; the split
+        // line's discount is what it takes off, like every other line's.
+        [Fact]
+        public void TradeUpSplitLineBooksItsDiscountLikeTheOthers()
+        {
+            SysVar.iStockID = 1;
+            Sql(@"INSERT INTO Pr_LargessK(KInterID, PLKdh, BeginDate, EndDate, PLstID, KFitemID, Selectbz, FSaleType, PLtype, BeginJe, EndJe,
+                    PLKprsl, PLKprdj, PLKshbz, PLstate) VALUES(92, 'LG0092', '2024-01-01', '2099-12-31', 1, 1002, 0, 0, 90, 0, 0, 1, 0, 1, 1)
+                INSERT INTO Pr_LargessMx(MEntryID, MInterID, mEntryNO, MFitemID, mFItemType, PLMxprsl, PLMxprdj) VALUES(94, 92, 1, 1001, 0, 1, 1)");
+            try
+            {
+                SysClass.SetSalesPromFlag();
+                DataTable dt = Lines(1002, 1, 3m, 1001, 3, 2m);
+                dt.Columns.Add("mFPriceFor", typeof(decimal));
+                dt.Columns.Add("mFDiscountFor", typeof(decimal));
+                new SysLargessMade().SetLargessSome1(dt, 0, 9m);
+                Assert.Equal(new[] { "1001|2|4|0", "1001|1|1|1" }, dt.Rows.Cast<DataRow>().Skip(1).Select(r => r["mFItemID"] + "|" +
+                    Convert.ToDecimal(r["mFQty"]).ToString("0.##") + "|" + Convert.ToDecimal(r["mFActualAmount"]).ToString("0.##") + "|" +
+                    Convert.ToDecimal(r["mFDisAmount"]).ToString("0.##")));
+            }
+            finally
+            {
+                DataHelperLocal.ExecuteSQL("delete from Pr_LargessMx where MInterID = 92 delete from Pr_LargessK where KInterID = 92 delete from t_FL_LargessSome");
+                SysClass.SetSalesPromFlag();
+            }
         }
 
         [Fact]
