@@ -245,7 +245,8 @@ namespace POS
 
         /// <summary>
         /// KeyPreview is on, so these keys work from any control: 27 is Esc, 114 is F3, 115 is F4
-        /// and 116 is F5, matching the button captions.
+        /// and 116 is F5, matching the button captions. F4 and F5 are marked handled so the key
+        /// box does not run them a second time.
         /// </summary>
         private void frmGoods_KeyDown(object sender, KeyEventArgs e)
         {
@@ -260,9 +261,11 @@ namespace POS
                     break;
                 case 115:
                     btnFiler_Click(null, null);
+                    e.Handled = true;
                     break;
                 case 116:   // F5 
                     btnOK_Click(null, null);
+                    e.Handled = true;
                     break;
             }
         }
@@ -343,7 +346,7 @@ namespace POS
                     {
                         HideOpaqueLayer();
                     }));
-                    this.btnFiler_Click(null,null);
+                    this.Invoke(new MethodInvoker(() => this.btnFiler_Click(null, null)));
                     otherSetStateControls(true);
                     break;
                 }

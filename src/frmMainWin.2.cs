@@ -777,8 +777,9 @@ namespace POS
 
                     // minpfj acts as the lowest allowed discount ratio: when the actual price
                     // falls below price times minpfj, it is raised back to that floor. For
-                    // example, a floor of 0.7 on a price of 10 gives at least 7.
-                    if (price1 != decimal.Zero)
+                    // example, a floor of 0.7 on a price of 10 gives at least 7. Gift rows
+                    // keep their zero price.
+                    if (price1 != decimal.Zero && !isGiftRow)
                     {
                         if (actprice1/price1 < minDisCount  )
                         {

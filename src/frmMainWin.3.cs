@@ -30,21 +30,22 @@ namespace POS
     public partial class frmMainWin : BaseForm
     {
         /// <summary>
-        /// Header cells have index −1 and are skipped. Rows whose promotion type is 99 are drawn in
-        /// gray italic.
+        /// Header cells have index −1 and are skipped. Add-on lines (promotion type 150) are drawn
+        /// in gray italic, with one font for every cell.
         /// </summary>
         private void gridPos_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
 
             // 检查是否是加购商品
-            if (gridPos.Rows[e.RowIndex].Cells["mFPromType"].Value?.ToString() == "99")
+            if (gridPos.Rows[e.RowIndex].Cells["mFPromType"].Value?.ToString() == "150")
             {
                 // 设置加购商品的样式：灰色文字 + 斜体字体
                 e.CellStyle.ForeColor = Color.Gray;
-                e.CellStyle.Font = new Font("宋体", 13, FontStyle.Italic);
+                e.CellStyle.Font = fontAddOn;
             }
         }
+        private static readonly Font fontAddOn = new Font("宋体", 13, FontStyle.Italic);
 
 
         /// <summary>

@@ -134,6 +134,7 @@ namespace POS
                         frmDataExchange frmDataExchange;
                         frmDataExchange = new frmDataExchange();
                         frmDataExchange.ShowDialog();
+                        frmDataExchange.Dispose();
                         break;
                     }
                 case (int)Keys.F11: A_SetDataHand(); break;
@@ -220,7 +221,7 @@ namespace POS
             {
                 SysFunction sysFunction = new SysFunction();
 
-                frmInputTxt frmInputTxt = new frmInputTxt();
+                using frmInputTxt frmInputTxt = new frmInputTxt();
                 frmInputTxt.lbFlag.Text = sText;
                 if (frmInputTxt.ShowDialog() == DialogResult.OK)
                 {
@@ -642,8 +643,8 @@ namespace POS
                 decimal price3 = CommFunc.ConvertDBNullToDecimal(row["mFActualPrice"]);
 
                 // With no global member, the promotion is computed from list price and not from
-                // the current actual price.
-                if (SysVar.member == null)
+                // the current actual price. Gift rows (data type 88) keep their zero price.
+                if (SysVar.member == null && CommFunc.ConvertDBNullToInt32(row["mFDataType"]) != 88)
                 {
                     // 如果没会员 按原价走
                     price3 = price2;
@@ -694,8 +695,9 @@ namespace POS
         }
 
         /// <summary>
-        /// Clears the online member and reprices every line, discountable or not. The discount rate
-        /// is reset to 1 first. Unlike A_GetMemberData, any promotion price is always applied.
+        /// Clears the online member and reprices every line but gifts, discountable or not. The
+        /// discount rate is reset to 1 first. Unlike A_GetMemberData, any promotion price is always
+        /// applied.
         /// </summary>
         private void A_CancelMemberData(Model.CoreCmsUser member)
         {
@@ -727,7 +729,8 @@ namespace POS
 
                 decimal price2 = CommFunc.ConvertDBNullToDecimal(row["mFActualPrice"]);
 
-                if (SysVar.member == null)
+                // Gift rows (data type 88) keep their zero price.
+                if (SysVar.member == null && CommFunc.ConvertDBNullToInt32(row["mFDataType"]) != 88)
                 {
                     price2 = price1;
                 }
@@ -802,9 +805,9 @@ namespace POS
 
                 decimal price4 = row["mFActualPrice"] == DBNull.Value ? 0 : CommFunc.ConvertDBNullToDecimal(row["mFActualPrice"]);
                 row["mFActualAmount"] = sysFunction.GetRealAmountRow(qty2 * price4);
-                // Since dDisc is 1 here, this is quantity × list price, the same value as
-                // mFAmount.
-                row["mFDisAmount"] = qty2 * price2 * dDisc;
+                // The discount amount is quantity × list price, the value of mFAmount, less
+                // the actual amount.
+                row["mFDisAmount"] = qty2 * price2 - CommFunc.ConvertDBNullToDecimal(row["mFActualAmount"]);
                 row["mFAmount"] = qty2 * price2;
                 row["mFReduceAmount"] = 0;
             }

@@ -90,7 +90,7 @@ namespace POS
                                 dbo.VIP_UserInfo AS v ON b.mVIP_ID = v.VIP_InterID LEFT OUTER JOIN
                                 (SELECT mFScEntryID, SUM(- mFQty) AS mFQty FROM dbo.Pr_PosMx AS p
                                 WHERE(mFScEntryID > 0) GROUP BY mFScEntryID) AS c ON a.MEntryID = c.mFScEntryID
-                                WHERE (b.KInterID = {0}) AND ((c.mFScEntryID IS NULL) OR (a.mFQty - c.mFQty > c.mFQty))", dt.Rows[0]["KInterID"]);
+                                WHERE (b.KInterID = {0}) AND ((c.mFScEntryID IS NULL) OR (a.mFQty - c.mFQty > 0))", dt.Rows[0]["KInterID"]);
                 DataTable dtDetail = DataHelperLocal.GetDataTable(sql);
                 if (dtDetail.Rows.Count == 0)
                 {
@@ -241,7 +241,7 @@ namespace POS
                 refno = refno.Substring(refno.Length - 24, 24);
             string sql = string.Format(@"UPDATE Pr_PosPay SET POS_Trace = '{1}' WHERE (MInterID = {0}) AND (ISNULL(POS_Trace, '') = '')", KInterID, refno);
             DataHelperLocal.ExecuteSQL(sql);
-            frmMobilePay_Return frm = new frmMobilePay_Return(KInterID);
+            using frmMobilePay_Return frm = new frmMobilePay_Return(KInterID);
             string sError = "";
             if (frm.A_SetMemberRefund(KInterID, -1, ref sError))
                 return true;

@@ -854,15 +854,15 @@ namespace POS
                         where a.MInterID = 0");
             DataTable dt = DataHelperLocal.GetDataTable(sql);
             binDetail.DataSource = dt;
-            // The handler is added again on every call, and each new bill calls this method, so
-            // CellFormatting ends up firing once per bill created.
+            // Each new bill calls this method, so the handler is taken off before it is added and
+            // stays subscribed once.
+            gridPos.CellFormatting -= new DataGridViewCellFormattingEventHandler(gridPos_CellFormatting);
             gridPos.CellFormatting += new DataGridViewCellFormattingEventHandler(gridPos_CellFormatting);
         }
         /// <summary>
-        /// Renumbers the lines and recomputes the totals. An empty detail list returns early,
-        /// leaving the previous totals on screen. Piece-priced lines (FPriceMode 1) count as 1
-        /// each, while other lines add their quantity. For example, 2 piece lines plus 0.5 kg gives
-        /// 2.5.
+        /// Renumbers the lines and recomputes the totals; an empty detail list gives zero totals.
+        /// Piece-priced lines (FPriceMode 1) count as 1 each, while other lines add their
+        /// quantity. For example, 2 piece lines plus 0.5 kg gives 2.5.
         /// </summary>
         private void A_CalTotal()
         {
@@ -870,7 +870,7 @@ namespace POS
 
             decimal dQty = 0;
             DataTable dtDetail = (DataTable)binDetail.DataSource;
-            if (dtDetail == null || dtDetail.Rows.Count == 0) return;
+            if (dtDetail == null) return;
             for (int i = 0; i < dtDetail.Rows.Count; i++)
             {
                 dtDetail.Rows[i]["mEntryNO"] = i + 1;

@@ -85,6 +85,55 @@ namespace POS.Tests
             }
         }
 
+        // A card member's input cancelled and taking the member off confirmed (A_ShowInputForm flag 7): each
+        // line's discount amount is what its list amount exceeds its actual amount by.
+        [Fact]
+        public void CardMemberTakenOffKeepsTheDiscountAmounts()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                win.Scan("1002");
+                win.Get<Control>("txtCardNo").Text = "88000001";
+                win.Answer<frmInputTxt>(f => f.Close());
+                win.BoxAnswers.Enqueue(DialogResult.OK);
+                typeof(frmMainWin).GetMethod("A_ShowInputForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(win.Form, new object[] { "请输入会员卡号", 7 });
+                Assert.Equal("请问：|要取消会员选择吗?", win.Shown.Single());
+                DataRow line = win.Lines.Rows[0];
+                Assert.Equal(new[] { 3m, 2.5m, 0.5m }, new[] { "mFAmount", "mFActualAmount", "mFDisAmount" }.Select(c => Convert.ToDecimal(line[c])));
+            }
+        }
+
+        // A free gift stays free when the member is put on the bill, cleared (F7, F4) and the member label
+        // clicked with none.
+        [Fact]
+        public void GiftStaysFreeWhenTheMemberIsCleared()
+        {
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    win.Scan("1006");
+                    win.Answer<frmSelMember>(f =>
+                    {
+                        LookUp(f, "13812345678");
+                        Type(f, "txtSendKey", "13812345678", Keys.Enter);
+                    });
+                    win.Key(Keys.F7);
+                    win.Answer<frmSelMember>(f => SaleWindow.Raise(f, "OnKeyDown", new KeyEventArgs(Keys.F4)));
+                    win.Key(Keys.F7);
+                    Assert.Null(SysVar.member);
+                    win.Click("lblVIP");
+                    Assert.Equal(0m, Convert.ToDecimal(win.Lines.Rows[1]["mFActualAmount"]));
+                    Assert.Equal("4.50", win.Text("lbMoney"));
+                }
+            }
+            finally
+            {
+                SysVar.member = null;
+            }
+        }
+
         // Menu 118 (其它功能, Ins) opens frmGetMember: the member found at head office goes on the bill.
         [Fact]
         public void MemberIsLookedUpFromTheFunctionsMenu()

@@ -234,6 +234,28 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void LineReturnedInPartKeepsWhatIsLeftToReturn()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                win.Scan("1001");
+                win.Get<Control>("txtSendKey").Text = "2";
+                win.Key(Keys.Multiply);
+                string sold = SellForCash(win);
+                ReturnReceipt(win, sold);
+                win.Answer<frmSetBalance>(f => Press(f, Keys.Enter));
+                win.Key(Keys.Enter);
+                // one of the two came back
+                DataRow back = Bill(win.Text("txtBillNo"));
+                Assert.Equal("", DataHelperLocal.ExecuteSQL("update Pr_PosMx set mFQty = -1 where MInterID = " + back["KInterID"]));
+
+                ReturnReceipt(win, sold);
+                Assert.Equal(new[] { -1m }, Column(win.Lines.Rows.Cast<DataRow>(), "mFQty"));
+                Assert.Equal(-2m, Column(win.Lines.Rows.Cast<DataRow>(), "mFActualAmount").Single());
+            }
+        }
+
+        [Fact]
         public void CashReceiptIsReturnedWholeOnceAsItsRtBill()
         {
             try

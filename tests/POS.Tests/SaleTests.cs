@@ -273,6 +273,24 @@ namespace POS.Tests
         }
 
         [Fact]
+        public void CancelledBillLeavesZeroTotalsAndOneGridFormatter()
+        {
+            using (SaleWindow win = SaleWindow.Open("1001", "123"))
+            {
+                win.Scan("1001");
+                win.BoxAnswers.Enqueue(DialogResult.OK);
+                win.Key(Keys.F6);
+                Assert.Equal("0件", win.Text("lbQty"));
+                Assert.Equal("0.00", win.Text("lbMoney"));
+                // each bill binds its lines again; the grid's formatting handler stays subscribed once
+                object key = typeof(DataGridView).GetField("CellFormattingEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component)
+                    .GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(win.Get<DataGridView>("gridPos"));
+                Assert.Single(events[key].GetInvocationList());
+            }
+        }
+
+        [Fact]
         public void HelpOtherFunctionsStatusAndExit()
         {
             using (SaleWindow win = SaleWindow.Open("1001", "123"))
@@ -370,6 +388,26 @@ namespace POS.Tests
             finally
             {
                 DataHelperLocal.ExecuteSQL("UPDATE ProductK SET minpfj = 0 WHERE FItemID = 1003");
+            }
+        }
+
+        [Fact]
+        public void GiftStaysFreeWhateverItsLowestDiscount()
+        {
+            DataHelperLocal.ExecuteSQL("UPDATE ProductK SET minpfj = 0.5 WHERE FItemID = 1007");
+            try
+            {
+                using (SaleWindow win = SaleWindow.Open("1001", "123"))
+                {
+                    win.Scan("1006");
+                    Assert.Equal(new[] { "1006", "1007" }, Numbers(win));
+                    Assert.Equal(0m, Col(win, 1, "mFActualAmount"));
+                    Assert.Equal("4.50", win.Text("lbMoney"));
+                }
+            }
+            finally
+            {
+                DataHelperLocal.ExecuteSQL("UPDATE ProductK SET minpfj = 0 WHERE FItemID = 1007");
             }
         }
 

@@ -89,7 +89,7 @@ namespace POS.Tests
         }
 
         /// <summary>
-        /// F10: the exchange is left to finish, then closed and disposed (frmMainWin leaves it undisposed);
+        /// F10: the exchange is left to finish, then closed and disposed (frmMainWin disposes it as well);
         /// answers its title and the lines it showed.
         /// </summary>
         public List<string> Exchange()
