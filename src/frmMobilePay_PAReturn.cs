@@ -358,9 +358,9 @@ namespace POS
             // The list is loaded again with the typed number, which providers 1-4 and 8 list the
             // mobile payments by. A number that lists none of them refuses the return.
             LoadData(txtSendKey.Text);
-            string sql = string.Format(@"SELECT count(*) FROM dbo.Pr_PosPay AS a INNER JOIN dbo.PayTypeInfo AS b ON a.POS_PayID = b.mpayid
-                WHERE (a.POS_PayJe > 0) and ((b.mpayindex = 8) OR (b.mpayindex = 9)) and a.MInterID = {0}", mKInterID);
-            if (gridList.Rows.Count == 0 && CommFunc.ConvertDBNullToInt32(DataHelperLocal.GetValue(sql)) > 0)
+            string sql = @"SELECT count(*) FROM dbo.Pr_PosPay AS a INNER JOIN dbo.PayTypeInfo AS b ON a.POS_PayID = b.mpayid
+                WHERE (a.POS_PayJe > 0) and ((b.mpayindex = 8) OR (b.mpayindex = 9)) and a.MInterID = @MInterID";
+            if (gridList.Rows.Count == 0 && CommFunc.ConvertDBNullToInt32(DataHelperLocal.GetDataTable(sql, new SqlParameter[] { new SqlParameter("@MInterID", mKInterID) }).Rows[0][0]) > 0)
             {
                 MessageBox.Show("未查询到移动支付订单");
                 return;

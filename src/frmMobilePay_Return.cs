@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -365,9 +366,9 @@ namespace POS
 
             // For providers 1-4 and 8 a key that names no mobile payment lists none, so a receipt
             // paid by mobile is refused rather than reversed without its refund.
-            strSql = string.Format(@"SELECT count(*) FROM dbo.Pr_PosPay AS a INNER JOIN dbo.PayTypeInfo AS b ON a.POS_PayID = b.mpayid
-                WHERE (a.POS_PayJe > 0) and ((b.mpayindex = 8) OR (b.mpayindex = 9)) and a.MInterID = {0}", mKInterID);
-            if (dtList_mp.Rows.Count == 0 && CommFunc.ConvertDBNullToInt32(DataHelperLocal.GetValue(strSql)) > 0)
+            strSql = @"SELECT count(*) FROM dbo.Pr_PosPay AS a INNER JOIN dbo.PayTypeInfo AS b ON a.POS_PayID = b.mpayid
+                WHERE (a.POS_PayJe > 0) and ((b.mpayindex = 8) OR (b.mpayindex = 9)) and a.MInterID = @MInterID";
+            if (dtList_mp.Rows.Count == 0 && CommFunc.ConvertDBNullToInt32(DataHelperLocal.GetDataTable(strSql, new SqlParameter[] { new SqlParameter("@MInterID", mKInterID) }).Rows[0][0]) > 0)
             {
                 MessageBox.Show("未查询到移动支付订单");
                 return;
