@@ -414,26 +414,10 @@ namespace POS.Tests
                     Assert.Contains("|支付失败。错误为：银行卡终端拒绝交易", win.Shown);
                     Assert.Equal("|移动支付退单失败，请检查！", win.Shown.Last());
                     Assert.Null(Bill(sold + "Rt"));
-                }
-            }
-            finally
-            {
-                ResetPay();
-                SysVar.XPay2 = null;
-            }
-        }
 
-        [Fact]
-        public void MobileRefundThroughTheTerminalIsAskedOfTheTerminal()
-        {
-            try
-            {
-                using (SaleWindow win = SaleWindow.Open("1001", "123"))
-                {
-                    string sold = SellForCash(win, "1001");
-                    // the bill as an Alipay payment that the terminal is to refund (it declines every one here)
+                    // the bill as an Alipay payment that the terminal is to refund: it is asked too, and declines
+                    win.Shown.Clear();
                     Assert.Equal("", DataHelperLocal.ExecuteSQL("update Pr_PosPay set POS_PayID = 8, FPayIndex = 8, POS_Trace = 'T38', POS_Refno = 'HY0002' where MInterID = " + Bill(sold)["KInterID"]));
-                    SysVar.mbPay_type = 8;
                     win.Answer<frmMobilePay_Return>(f =>
                     {
                         f.Controls.Find("txtSendKey", true)[0].Text = "T38";
