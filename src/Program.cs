@@ -141,12 +141,6 @@ namespace POS
             {
                 frm_login.Dispose();
 
-                try
-                {
-                }
-                catch
-                {
-                }
                 // The resolver is registered only at this point, so Json loads made during login
                 // do not use it.
                 Initialize();
