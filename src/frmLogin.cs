@@ -1066,7 +1066,7 @@ namespace POS
                 foreach (CoreCmsOrder order in kctOrders)
                 {
 
-                    int fBatchID = (int)sysF.GetMaxID("Pr_PosK", "FBatchID");
+                    int fBatchID = sysF.GetMaxID("Pr_PosK", "FBatchID");
                     decimal FAmount =order.items.Sum(p=>(p.mktprice * p.nums));
                     decimal PRealAmount = order.payedAmount;
                     decimal PDiscount = FAmount - PRealAmount;
