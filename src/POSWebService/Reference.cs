@@ -139,6 +139,14 @@ namespace POS.POSWebService {
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
     public delegate void HelloWorldCompletedEventHandler(object sender, HelloWorldCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    public delegate void SetReceiveDataCompletedEventHandler(object sender, SetReceiveDataCompletedEventArgs e);
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9032.0")]
+    public delegate void SetPosUserLogCompletedEventHandler(object sender, SetPosUserLogCompletedEventArgs e);
 }
 
 namespace POS.POSWebService {
