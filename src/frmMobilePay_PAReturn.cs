@@ -275,12 +275,12 @@ namespace POS
                 if (!CommFunc.ConvertDBNullToBool(dtbll.Rows[0]["K_UpBz"]))
                 {
                     frmDataExchange frm = new frmDataExchange();
-                    int A_KInterID = CommFunc.ConvertDBNullToInt32(dtbll.Rows[0]["KInterID"]);
-                    int A_hClassID = CommFunc.ConvertDBNullToInt32(dtbll.Rows[0]["hClassID"]);
-                    int A_FBillID = frm.A_UpPosData_One(A_KInterID, A_hClassID);
-                    if (A_FBillID > 0)
+                    int hKInterID = CommFunc.ConvertDBNullToInt32(dtbll.Rows[0]["KInterID"]);
+                    int hClassID = CommFunc.ConvertDBNullToInt32(dtbll.Rows[0]["hClassID"]);
+                    int iFBillID = frm.A_UpPosData_One(hKInterID, hClassID);
+                    if (iFBillID > 0)
                     {
-                        sql = "Update Pr_PosK Set K_UpBz = 1,FHeaQ_InterID = " + A_FBillID.ToString() + " where KInterID = " + A_KInterID.ToString();
+                        sql = "Update Pr_PosK Set K_UpBz = 1,FHeaQ_InterID = " + iFBillID.ToString() + " where KInterID = " + hKInterID.ToString();
                         DataHelperLocal.ExecuteSQL(sql);
                     }
                     else
@@ -467,7 +467,7 @@ namespace POS
             try
             {
                 SysFunction sf = new SysFunction();
-                int A_KInterID = sf.GetMaxID("Pr_PosK", "KInterID");
+                int MaxID = sf.GetMaxID("Pr_PosK", "KInterID");
                 SysMemberService sms = new SysMemberService();
                 // The member points reversal runs before the inserts, and its flag is stored on
                 // the new header.
@@ -495,7 +495,7 @@ namespace POS
                 SELECT a.MEntryID,b.PBillNo FROM dbo.Pr_PosMx AS a INNER JOIN dbo.Pr_PosK AS b ON a.MInterID = b.KInterID Where a.MInterID = @MaxID";
                 // The format arguments follow the placeholder numbers, not the order they appear
                 // in. {4} is sRetOrderNo, written as POS_POSID, and {6} is sPOS_Refno.
-                salesql = string.Format(salesql, iKInterID, A_KInterID, SysVar.iUserID, SysVar.iClassID, sRetOrderNo, mFIntegralFlag, sPOS_Refno);
+                salesql = string.Format(salesql, iKInterID, MaxID, SysVar.iUserID, SysVar.iClassID, sRetOrderNo, mFIntegralFlag, sPOS_Refno);
                 DataTable dt = DataHelperLocal.GetDataTable(salesql);
                 if (dt.Rows.Count > 0)
                 {
