@@ -96,10 +96,10 @@ namespace POS
 
         private void btnGetVipCard_Click(object sender, EventArgs e)
         {
-            string block = this.txtSendKey.Text;
+            string sMobile = this.txtSendKey.Text;
             // Validation runs before any local query or remote call, so an empty or malformed
             // number shows a message and leaves the current member and labels as they were.
-            if (!CommFunc.IsValidPhoneNumber(block))
+            if (!CommFunc.IsValidPhoneNumber(sMobile))
             {
                 MessageBox.Show("手机号码格式不正确");
                 return;
@@ -111,7 +111,7 @@ namespace POS
             string sqlPrin1 = $@"SELECT TOP 1 Pr_PosK.KInterID, Pr_PosK.K_UpBz
                         FROM Pr_PosK INNER JOIN
                               Pr_PosMx ON Pr_PosK.KInterID = Pr_PosMx.MInterID
-                        WHERE (Pr_PosK.K_UpBz = 0) and mobile='" + block.Replace("'", "''") + "'";
+                        WHERE (Pr_PosK.K_UpBz = 0) and mobile='" + sMobile.Replace("'", "''") + "'";
 
             DataTable dtPrin1 = DataHelperLocal.GetDataTable(sqlPrin1);
             if (dtPrin1.Rows.Count > 0)
@@ -123,7 +123,7 @@ namespace POS
             }
 
             var member = new Model.CoreCmsUser();
-            var o = new { mobile = block, storeId = SysVar.userStoreId };
+            var o = new { mobile = sMobile, storeId = SysVar.userStoreId };
             // The lookup goes to the remote member service even when the unsent-sales dialog was
             // shown; that dialog only warns and does not block the lookup.
             var resp = GALVOVIKService.GetUserPointByOrgAndMobile(o);
