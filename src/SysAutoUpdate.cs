@@ -11,37 +11,37 @@ namespace POS
         {
             // Starts false so that any failure in the lookups, including an exception swallowed
             // below, reports "not yet at this version" and lets the caller run the upgrade.
-            bool tc = false;
+            bool bResult = false;
             try
             {
                 // Returns a row only when the stored PosDBVersion is at least mVersion. For
                 // example, a stored 20220305 checked against 20220305 matches, so the method
                 // returns true and nothing is changed.
-                string lk = string.Format("select * from AutoID where FName ='PosDBVersion' and FLastID >= {0}", mVersion);
-                System.Data.DataTable kkd = DataHelperLocal.GetDataTable(lk);
+                string sql = string.Format("select * from AutoID where FName ='PosDBVersion' and FLastID >= {0}", mVersion);
+                System.Data.DataTable dtVersion = DataHelperLocal.GetDataTable(sql);
                 // No row here means either the stored version is older or there is no PosDBVersion
                 // row at all; these two cases are told apart below.
-                if (kkd.Rows.Count == 0)
+                if (dtVersion.Rows.Count == 0)
                 {
-                    lk = "Select * from AutoID where FName = 'PosDBVersion'";
-                    System.Data.DataTable kkk = DataHelperLocal.GetDataTable(lk);
+                    sql = "Select * from AutoID where FName = 'PosDBVersion'";
+                    System.Data.DataTable dtAutoID = DataHelperLocal.GetDataTable(sql);
                     // The row is created only when it is entirely missing. It is seeded with 0,
                     // below every version, so the method returns false and the caller runs the
                     // upgrade; until an upgrade succeeds and raises it, later startups retry.
-                    if (kkk.Rows.Count == 0)
+                    if (dtAutoID.Rows.Count == 0)
                     {
-                        lk = "Insert into AutoID(FName,FLastID)values('PosDBVersion',0)";
-                        DataHelperLocal.ExecuteSQL(lk);
+                        sql = "Insert into AutoID(FName,FLastID)values('PosDBVersion',0)";
+                        DataHelperLocal.ExecuteSQL(sql);
                     }
                 }
                 else
                 {
-                    tc = true;
+                    bResult = true;
                 }
             }
             catch
             { }
-            return tc;
+            return bResult;
         }
 
         /// <summary>
@@ -50,14 +50,14 @@ namespace POS
         public bool Exe20220305(int mVersion)
         {
             // Collects the error text from ExecuteSQL; an empty string means the ALTER succeeded.
-            string lk = "";
+            string sErr = "";
             // ALTER PROCEDURE requires pr_GetLargessSome2 to exist already; if it does not, the
             // error text is shown and the version is left unchanged. Inside the procedure, the
             // buy-one-get-one pass runs only when the whole-store pass found nothing, because the
             // procedure returns as soon as t_FL_LargessSets has rows. The category, brand, item
             // and supplier passes then work on t_FL_LargessMade after the consumed sale lines have
             // been deleted from it.
-            string kk = @"ALTER PROCEDURE [dbo].[pr_GetLargessSome2]
+            string sql = @"ALTER PROCEDURE [dbo].[pr_GetLargessSome2]
                     @FStockID int,
                     @FMemberID int
                     as 
@@ -221,15 +221,15 @@ namespace POS
 		
 	                    drop table #Data_Made_Sale
                      end";
-            // The result is appended rather than assigned, so lk holds only what this single call
+            // The result is appended rather than assigned, so sErr holds only what this single call
             // returned.
-            lk += DataHelperLocal.ExecuteSQL(kk);
+            sErr += DataHelperLocal.ExecuteSQL(sql);
             // Any non-empty text counts as failure. The version is not advanced, so
             // checkPosDataVersion still returns false and the replace is tried again on the next
             // startup.
-            if (lk != "")
+            if (sErr != "")
             {
-                MessageBox.Show(lk, "数据升级出错:");
+                MessageBox.Show(sErr, "数据升级出错:");
                 return false;
             }
             else
@@ -237,8 +237,8 @@ namespace POS
                 // The version is raised only after the procedure has been replaced successfully.
                 // This update assumes the PosDBVersion row exists, which checkPosDataVersion
                 // creates when it is missing.
-                kk = string.Format("Update AutoID Set FLastID = {0} where FName = 'PosDBVersion'", mVersion);
-                DataHelperLocal.ExecuteSQL(kk);
+                sql = string.Format("Update AutoID Set FLastID = {0} where FName = 'PosDBVersion'", mVersion);
+                DataHelperLocal.ExecuteSQL(sql);
                 return true;
             }
         }
@@ -253,14 +253,14 @@ namespace POS
             // step. A failed replace leaves the version as it was, so the step is retried on the
             // next startup.
             if (!checkPosDataVersion(20220305)) Exe20220305(20220305);//定额赠促销更新
-            string lk = "";
+            string sErr = "";
             // This redefinition runs on every startup with no version check, because ALTER
             // PROCEDURE can simply be repeated. The result masks Pr_PosK.mobile only when it is
             // exactly 11 digits: for example, a stored 13812345678 is printed as 138****5678. Any
             // other value is returned unchanged. The procedure reads Pr_PosK.mobile and
             // pointBalance, which the column block below adds, so on a database without those
             // columns this ALTER fails on the first run.
-            string kk = @"ALTER PROCEDURE [dbo].[pr_GetPOSPrinData]
+            string sql = @"ALTER PROCEDURE [dbo].[pr_GetPOSPrinData]
     @hBillNo Varchar(50)
 AS
 SET NOCOUNT ON 
@@ -341,21 +341,21 @@ ORDER BY Pr_PosMx.mEntryNO;";
 
             // A failure to redefine the print procedure is shown together with the errors from
             // the column batch below.
-            lk += DataHelperLocal.ExecuteSQL(kk);
+            sErr += DataHelperLocal.ExecuteSQL(sql);
 
             // All the schema statements below are joined into a single batch and sent to the
             // database in one ExecuteSQL call.
-            kk = "";            
+            sql = "";            
             // Each block tests syscolumns or sys.all_objects before its ALTER or CREATE, so
             // running the batch again on an upgraded database adds nothing. Where one block adds
             // two columns, only the first column's name is tested, so if the second column already
             // exists on its own, that ALTER fails.
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('handlers') and name='FToken')
                 begin
                      alter table [dbo].[handlers] add FToken varchar(1000)
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('ProductK') and name='goodsScope')
                 begin
                      alter table [dbo].[ProductK]  add goodsScope varchar(1000)
@@ -364,22 +364,22 @@ ORDER BY Pr_PosMx.mEntryNO;";
 
             // Only storeId is tested here; storeName is assumed to be missing whenever storeId is
             // missing.
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('handlers') and name='storeId')
                 begin
                    ALTER TABLE [dbo].[handlers] ADD [storeName] varchar(200) NULL ; ALTER TABLE [dbo].[handlers] ADD [storeId] int NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('handlers') and name='deleted')
                 begin
                    ALTER TABLE [dbo].[handlers] ADD [deleted] tinyint NULL ; ALTER TABLE [dbo].[handlers] ADD [isDel] tinyint NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Parameter_Pos') and name='mDefaultPaymentType')
                 begin
                      alter table [dbo].[Parameter_Pos] add mDefaultPaymentType int NULL 
                 end;";
-            kk += @"IF not EXISTS (SELECT * FROM sys.all_objects WHERE object_id = OBJECT_ID(N'[dbo].[corecmspromotion]') AND type IN ('U'))
+            sql += @"IF not EXISTS (SELECT * FROM sys.all_objects WHERE object_id = OBJECT_ID(N'[dbo].[corecmspromotion]') AND type IN ('U'))
 
                    begin
 
@@ -410,13 +410,13 @@ ORDER BY Pr_PosMx.mEntryNO;";
             // This line has no existence test and runs every time. It depends on goodsScope having
             // been added by the earlier block in the same batch, and it resets that column's type
             // and collation on each run.
-            kk += @"ALTER TABLE [dbo].[ProductK] ALTER COLUMN [goodsScope] varchar(1000) COLLATE Chinese_PRC_CI_AS NULL;";
-            kk += @"
+            sql += @"ALTER TABLE [dbo].[ProductK] ALTER COLUMN [goodsScope] varchar(1000) COLLATE Chinese_PRC_CI_AS NULL;";
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('handlers') and name='attrs')
                 begin
                         ALTER TABLE [dbo].[handlers] ADD [attrs] varchar(1000) NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('t_SC_CheckOrder') and name='discountRate')
                 begin
                        ALTER TABLE [dbo].[t_SC_CheckOrder] ADD [discountRate] nvarchar(255) NULL;
@@ -425,9 +425,9 @@ ORDER BY Pr_PosMx.mEntryNO;";
 
             // Unguarded like the goodsScope change: it runs every startup and needs
             // corecmspromotion, which the CREATE TABLE earlier in this batch ensures exists.
-            kk += @"
+            sql += @"
                 ALTER TABLE [dbo].[corecmspromotion] ALTER COLUMN [storeScope] varchar(2000) COLLATE Chinese_PRC_CI_AS NULL;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Parameter_Pos') and name='mMerchantCode')
                 begin
                         ALTER TABLE [dbo].[Parameter_Pos] ADD [mMerchantCode] varchar(100)  NULL;
@@ -435,61 +435,61 @@ ORDER BY Pr_PosMx.mEntryNO;";
                 end;";
             // This seeds payment type 13 only once, keyed on mpayid. A row that already uses
             // mpayid 13 is left unchanged, whatever its contents.
-            kk += @"
+            sql += @"
 
                 if not exists(select * from [dbo].[PayTypeInfo] where mpayid=13)
                 begin
                 INSERT INTO [dbo].[PayTypeInfo] ([mpayid], [mpayindex], [mpayzdm], [mpaylbmc], [mCaption], [mpayname], [mCardNo], [mpay_Je], [mKeyWord], [mKeyChr], [mPayList], [mspace], [update_time], [FCloudItemID], [FModifyTime], [FDeleted]) VALUES (13, 13, '1013', '银联', '银联', '银联', NULL, .0000, 130, '130', NULL, '', NULL, NULL, 601441924, 1)
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Pr_PosMx') and name='FSourceInterID')
                 begin
                       ALTER TABLE [dbo].[Pr_PosMx] ADD [FSourceInterID] int NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Parameter_Pos') and name='mPAStoreId')
                 begin
                      ALTER TABLE [dbo].[Parameter_Pos] ADD [mPAStoreId] nvarchar(100) COLLATE Chinese_PRC_CI_AS  NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Pr_PosK') and name='checkResult')
                 begin
                 ALTER TABLE [dbo].[Pr_PosK] ADD [checkResult] int  NULL
                 ALTER TABLE [dbo].[Pr_PosK] ADD [oldPBillNo] nvarchar(50) COLLATE Chinese_PRC_CI_AS  NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('corecmspromotion') and name='conditionalType')
                 begin
                 ALTER TABLE [dbo].[corecmspromotion] ADD [conditionalType] nvarchar(10) COLLATE Chinese_PRC_CI_AS  NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Pr_PosK') and name='mobile')
                 begin
                 ALTER TABLE [dbo].[Pr_PosK] ADD [mobile] nvarchar(20) COLLATE Chinese_PRC_CI_AS  NULL
                 ALTER TABLE [dbo].[Pr_PosK] ADD [vipName] nvarchar(20) COLLATE Chinese_PRC_CI_AS  NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Storage') and name='PushToNC')
                 begin
                 ALTER TABLE [dbo].[Storage] ADD [PushToNC] int NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Pr_PosClass') and name='checkResult')
                 begin
                 ALTER TABLE [dbo].[Pr_PosClass] ADD [checkResult] int  NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Pr_PosClass') and name='hasPushToNc')
                 begin
                 ALTER TABLE [dbo].[Pr_PosClass] ADD [hasPushToNc] int NULL
                 end;";
 
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('ProductK') and name='isGroup')
                 begin
                 ALTER TABLE [dbo].[ProductK] ADD [isGroup] tinyint  NULL
                 end;";
-            kk += @"IF not EXISTS (SELECT * FROM sys.all_objects WHERE object_id = OBJECT_ID(N'[dbo].[corecmsgoodsdetailgroup]') AND type IN ('U'))
+            sql += @"IF not EXISTS (SELECT * FROM sys.all_objects WHERE object_id = OBJECT_ID(N'[dbo].[corecmsgoodsdetailgroup]') AND type IN ('U'))
  
                          begin
 
@@ -505,18 +505,18 @@ ORDER BY Pr_PosMx.mEntryNO;";
                     end ; 
  
                     ";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Pr_PosMx') and name='sourceRowId')
                 begin
                 ALTER TABLE [dbo].[Pr_PosMx] ADD [sourceRowId] bigint  NULL;
                 ALTER TABLE [dbo].[Pr_PosMx] ADD [rowId] bigint  NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('ProductK') and name='posPoint')
                 begin
                  ALTER TABLE[dbo].[ProductK] ADD[posPoint] int NULL
                 end;";
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Storage') and name='posOrdersRewardProportion')
                 begin
                  ALTER TABLE[dbo].[Storage] ADD[posOrdersRewardProportion] int NULL
@@ -524,18 +524,18 @@ ORDER BY Pr_PosMx.mEntryNO;";
             // pointBalance is added without an explicit NULL or NOT NULL, so its nullability
             // follows the database's ANSI null default setting. This is the column that the print
             // procedure above selects.
-            kk += @"
+            sql += @"
                 if not exists(select * from syscolumns where id=object_id('Pr_PosK') and name='pointBalance')
                 begin
                 ALTER TABLE [dbo].[Pr_PosK] ADD [pointBalance] decimal(18,4) 
                 end;";
             // The statements in the batch run in order, so the columns and tables that later
             // statements alter have to be created first within the same batch.
-            lk += DataHelperLocal.ExecuteSQL(kk);
+            sErr += DataHelperLocal.ExecuteSQL(sql);
             // Error text of a single character or less is ignored. The method returns true even
             // when the batch failed, so callers cannot tell from the result whether the schema is
             // complete.
-            if (lk.Length > 1) MessageBox.Show("错误："+lk);
+            if (sErr.Length > 1) MessageBox.Show("错误："+sErr);
             return true;
         }
 
