@@ -2072,7 +2072,7 @@ namespace POS
                 {
                     // Flags 0x1 and 0x20000 are SND_ASYNC and SND_FILENAME, so the file plays
                     // without blocking. The relative path depends on the current directory.
-                    PlaySound(soundPath, 0, (int)(0x00000001 | 0x00020000));
+                    PlaySound(soundPath, 0, 0x00000001 | 0x00020000);
                     Thread.Sleep(0);
                 }
             }
