@@ -189,7 +189,7 @@ namespace POS
         {
             // @PageIndex and @PageSize are not declared here; the caller must declare and set them
             // around this text. A page size of 0 becomes 2.
-            string sPageSql = string.Format(@"Declare @RowCount int 
+            return string.Format(@"Declare @RowCount int 
                     Declare @StartRecord int
                     Declare @EndRecord int 
                     if (@PageSize = 0) Set @PageSize = 2
@@ -198,7 +198,6 @@ namespace POS
                     Select @RowCount=Count({0}) {2}
                     select *,@RowCount as FRowCount from (select row_number() over (order by {0}) as FRowId,
                     {1} {2}) as t where FRowId > @StartRecord and FRowId <= @EndRecord", sPrimary, sFieldList, sql);
-            return sPageSql;
         }
 
         /// <summary>
@@ -1506,8 +1505,7 @@ namespace POS
             double Allval = Convert.ToDouble(value);
             if (value < 0)
             {
-                decimal NewVal = CommFunc.ConvertDBNullToDecimal(Math.Round(Allval, decimals, MidpointRounding.AwayFromZero));
-                return NewVal;
+                return CommFunc.ConvertDBNullToDecimal(Math.Round(Allval, decimals, MidpointRounding.AwayFromZero));
             }
             else
             {
