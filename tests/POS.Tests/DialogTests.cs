@@ -39,7 +39,7 @@ namespace POS.Tests
             return timer;
         }
 
-        // A goods without a price asks for one (frmMainWin.2.cs A_GetGoods): the caller reads the
+        // A goods without a price asks for one (frmMainWin.Scan.cs A_GetGoods): the caller reads the
         // text as a decimal, so text that is not a number is not confirmed; Esc cancels.
         [Fact]
         public void PriceDialogConfirmsOnlyANumber()
