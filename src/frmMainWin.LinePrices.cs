@@ -173,7 +173,7 @@ namespace POS
 
                 SysVar.sGetPriceLog = SysVar.sGetPriceLog + "\r\n商品取价：" + mrow["lsj"].ToString();
 
-                int iii = Convert.ToInt32(_newrow["mFItemID"]);
+                int iItemID = Convert.ToInt32(_newrow["mFItemID"]);
                 int przdm = Convert.ToInt32(_newrow["mF_Przdm"]);
 
                 // These current* fields are what AddGiftRow later uses to attach gifts to this
@@ -528,7 +528,7 @@ namespace POS
                             MessageBox.Show("输入的数量小数位不能大于所设置的非生鲜商品数量小数位.");
                             return;
                         }
-                        var reaswetr = 0;
+                        var iRule = 0;
                         decimal dploss;
                         dploss = 0;
                         decimal tmp_QtyPrice = CommFunc.ConvertDBNullToDecimal(mrow["mFPrice"]);
@@ -542,7 +542,7 @@ namespace POS
                         // as the discount, and discountType tells us whether a quantity-tier
                         // discount applied.
                         ndj = new SysFunction().GetPromotionPriceByConditon(SysVar.iStockID, FItemid, hvalue,
-                    tmp_QtyPrice, wq_ActualPrice, FPrzdm, ref mPromType11, ref dploss,ref reaswetr,ref discountType);
+                    tmp_QtyPrice, wq_ActualPrice, FPrzdm, ref mPromType11, ref dploss,ref iRule,ref discountType);
                         // A quantity-tier discount turns the line into data type 111. A later
                         // quantity edit on the same line is then refused by the data type check
                         // above.
@@ -711,10 +711,10 @@ namespace POS
                        mPromType = CommFunc.ConvertDBNullToInt32(mrow["mFPromType"]);
                         if (hDataType == 1)
                         {
-                            int iii = Convert.ToInt32(mrow["mFItemID"]);
+                            int iItemID = Convert.ToInt32(mrow["mFItemID"]);
                             // For a quantity change, the special price is fetched again for the
                             // new quantity, and the line's promotion type is updated to match.
-                            djj1 = mfun.GetSpPrice(SysVar.iStockID, iii, qty, djj, ndj, ref mPromType);
+                            djj1 = mfun.GetSpPrice(SysVar.iStockID, iItemID, qty, djj, ndj, ref mPromType);
                             mrow["mFActualPrice"] = djj1;
                             mrow["mFPromType"] = mPromType;
                         }
