@@ -661,10 +661,10 @@ namespace POS
                 SysFunction sysFunction = new SysFunction();
                 int itemId = Convert.ToInt32(row["mFItemID"]);
                 int DepID = Convert.ToInt32(row["mF_Przdm"]); // DepID  2020-12-07
-                int IsIntegral = 0;
-                decimal PointforAmount = 0;
-                string Remark = "";
-                decimal SalesPrice = sysFunction.GetPromotionPriceByConditon(SysVar.iStockID, itemId, qty2, price2, price3, DepID, ref iPromType, ref PointforAmount, ref IsIntegral, ref Remark);
+                int iRule = 0;
+                decimal dOutDiscount = 0;
+                string sOutCode = "";
+                decimal SalesPrice = sysFunction.GetPromotionPriceByConditon(SysVar.iStockID, itemId, qty2, price2, price3, DepID, ref iPromType, ref dOutDiscount, ref iRule, ref sOutCode);
                 // 有会员且促销价高于实际售价时不赋值
                 if (SysVar.member != null)
                 {
@@ -679,9 +679,9 @@ namespace POS
 
                 if (CommFunc.ConvertDBNullToDecimal(row["mFPrice"]) != 0)
                 {
-                    // PointforAmount replaces the discount only when positive. Otherwise
+                    // dOutDiscount replaces the discount only when positive. Otherwise
                     // mFDiscount keeps its previous value.
-                    if (PointforAmount > 0) row["mFDiscount"] = PointforAmount;
+                    if (dOutDiscount > 0) row["mFDiscount"] = dOutDiscount;
                 }
 
                 decimal price4 = CommFunc.ConvertDBNullToDecimal(row["mFActualPrice"]);
@@ -747,16 +747,16 @@ namespace POS
                 int itemId = Convert.ToInt32(row["mFItemID"]);
                 int DepID = Convert.ToInt32(row["mF_Przdm"]); // DepID  2020-12-07
 
-                int IsIntegral = 0;
-                decimal PointforAmount = 0;
-                string Remark = "";
+                int iRule = 0;
+                decimal dOutDiscount = 0;
+                string sOutCode = "";
 
-                decimal SalesPrice = sysFunction.GetPromotionPriceByConditon(SysVar.iStockID, itemId, qty2, price1, price2, DepID, ref iPromType, ref PointforAmount, ref IsIntegral, ref Remark);
+                decimal SalesPrice = sysFunction.GetPromotionPriceByConditon(SysVar.iStockID, itemId, qty2, price1, price2, DepID, ref iPromType, ref dOutDiscount, ref iRule, ref sOutCode);
                 row["mFActualPrice"] = SalesPrice; //促销价
 
                 if (CommFunc.ConvertDBNullToDecimal(row["mFPrice"]) != 0)
                 {
-                    if (PointforAmount > 0) row["mFDiscount"] = PointforAmount;
+                    if (dOutDiscount > 0) row["mFDiscount"] = dOutDiscount;
                 }
 
                 decimal price3 = CommFunc.ConvertDBNullToDecimal(row["mFActualPrice"]);
