@@ -250,20 +250,19 @@ namespace POS
         /// </summary>
         private void frmGoods_KeyDown(object sender, KeyEventArgs e)
         {
-            int key = e.KeyValue;
-            switch (key)
+            switch (e.KeyValue)
             {
-                case 27:    // ESC
+                case (int)Keys.Escape:    // ESC
                     this.Close();
                     break;
-                case 114:   ///筛选
+                case (int)Keys.F3:   ///筛选
                     txtKey.Focus();
                     break;
-                case 115:
+                case (int)Keys.F4:
                     btnFiler_Click(null, null);
                     e.Handled = true;
                     break;
-                case 116:   // F5 
+                case (int)Keys.F5:   // F5 
                     btnOK_Click(null, null);
                     e.Handled = true;
                     break;
@@ -276,22 +275,21 @@ namespace POS
         /// </summary>
         private void txtKey_KeyDown(object sender, KeyEventArgs e)
         {
-            int key = e.KeyValue;
-            switch (key)
+            switch (e.KeyValue)
             {
-                case 13:
+                case (int)Keys.Return:
                     btnOK.Focus();
                     break;
-                case 38:    // 上
+                case (int)Keys.Up:    // 上
                     binDetail.MovePrevious();
                     break;
-                case 40:    // 下
+                case (int)Keys.Down:    // 下
                     binDetail.MoveNext();
                     break;
-                case 115:
+                case (int)Keys.F4:
                     btnFiler_Click(null, null);
                     break; 
-                case 116:   // F5
+                case (int)Keys.F5:   // F5
                     btnOK_Click(null, null);
                     break;
             }
