@@ -1,5 +1,3 @@
-#define DEBUG
-#define TRACE
 using System;
 using System.Windows.Forms;
 using System.Data;
