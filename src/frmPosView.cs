@@ -687,8 +687,8 @@ namespace POS
                               Employee e ON v.FEmpID = e.EmID
                        where (a.mDatatype = 1 or a.mDatatype = 3) and a.mDate >= '" + dt1.Value.ToString("yyyy-MM-dd") + " 00:00:01' and a.mDate <= '" + dt2.Value.ToString("yyyy-MM-dd") + " 23:59:59' {0}";
             szSql = string.Format(szSql, szSubsql);
-            DataTable dtPosPay = DataHelperLocal.GetDataTable(szSql);
-            this.gridVIPSpareJe.DataSource = dtPosPay;
+            DataTable dtVIPSpareJe = DataHelperLocal.GetDataTable(szSql);
+            this.gridVIPSpareJe.DataSource = dtVIPSpareJe;
         }
         #region 
         /// <summary>
