@@ -991,7 +991,7 @@ namespace POS
                     cmd.Parameters.Add("@sysmode", SqlDbType.Int).Value = 1;
                     cmd.Parameters.Add("@usesystem", SqlDbType.Int).Value = 0;
                     cmd.Parameters.Add("@uses_name", SqlDbType.VarChar).Value =user.userName;
-                    cmd.Parameters.Add("@FModifyTime", SqlDbType.Int).Value = GetCurrentMillSeconds();
+                    cmd.Parameters.Add("@FModifyTime", SqlDbType.Int).Value = GetCurrentSeconds();
                     cmd.Parameters.Add("@FRightCodeBar", SqlDbType.Int).Value = 3;
                     cmd.Parameters.Add("@storeName", SqlDbType.VarChar).Value =user.storeName==null?"":user.storeName;
                     cmd.Parameters.Add("@storeId", SqlDbType.Int).Value = user.storeId;
@@ -1021,11 +1021,11 @@ namespace POS
         /// 获取当前系统时间的秒数
         /// </summary>
         /// <returns></returns>
-        private static long GetCurrentMillSeconds()
+        private static long GetCurrentSeconds()
         {
             // 获取时间戳
-            double _millSeconds = DateTime.UtcNow.ToOADate();
-            long result = (long)((_millSeconds - 25569) * 86400000 / 1000);
+            double _oaDate = DateTime.UtcNow.ToOADate();
+            long result = (long)((_oaDate - 25569) * 86400000 / 1000);
             // 25569 为1970-01-01对应的OLE自动化日期
             return result;
         }
@@ -1072,8 +1072,8 @@ namespace POS
                     decimal PDiscount = FAmount - PRealAmount;
                     int M_Id = sysF.GetMaxID("Pr_PosK", "KInterID");
                     sSql = "select * from Pr_PosK where PBillNo='" + order.orderId.Replace("'", "''") + "'";
-                    DataTable pprk = DataHelperLocal.GetDataTable(sSql);
-                    if (pprk != null && pprk.Rows.Count > 0)
+                    DataTable dtPosK = DataHelperLocal.GetDataTable(sSql);
+                    if (dtPosK != null && dtPosK.Rows.Count > 0)
                     {
                         continue;
                     }
