@@ -297,13 +297,13 @@ namespace POS
                 DataSet dsvResult = RmoWebService.SetMemberConsume(ds);
                 if (dsvResult == null)
                     return KInterID;
-                DataTable instmtr = dsvResult.Tables[0];
-                if (instmtr.Rows.Count == 0)
+                DataTable dtVip = dsvResult.Tables[0];
+                if (dtVip.Rows.Count == 0)
                 {
                     MessageBox.Show("操作失败，无法获取远程返回值!");
                     return 0;
                 }
-                DataRow drvVip = instmtr.Rows[0];
+                DataRow drvVip = dtVip.Rows[0];
                 decimal mBeginBalance = CommFunc.ConvertDBNullToDecimal(drvVip["FBeginBalance"]);
                 decimal mSpareJe = CommFunc.ConvertDBNullToDecimal(drvVip["mSpareJe"]);
                 decimal mSpareFs = CommFunc.ConvertDBNullToDecimal(drvVip["mSpareFs"]);
@@ -316,11 +316,11 @@ namespace POS
                     return 0;
                 }
                 SysVar.mPOS_Refno = "";
-                if (instmtr.Columns.Contains("FPay_No"))
+                if (dtVip.Columns.Contains("FPay_No"))
                 {
                     SysVar.mPOS_Refno = CommFunc.ConvertDBNullToString(drvVip["FPay_No"]);
                 }
-                if (instmtr.Columns.Contains("KInterID"))
+                if (dtVip.Columns.Contains("KInterID"))
                 {
                     SysVar.mVIP_SpareJeID = CommFunc.ConvertDBNullToInt32(drvVip["KInterID"]);
                 }
@@ -438,13 +438,13 @@ namespace POS
                 }
                 if (dsvResult == null)
                     return KInterID;
-                DataTable instmtr = dsvResult.Tables[0];
-                if (instmtr.Rows.Count == 0)
+                DataTable dtVip = dsvResult.Tables[0];
+                if (dtVip.Rows.Count == 0)
                 {
                     MessageBox.Show("操作失败，无法获取远程返回值!");
                     return 0;
                 }
-                DataRow drvVip = instmtr.Rows[0];
+                DataRow drvVip = dtVip.Rows[0];
                 decimal mBeginBalance = CommFunc.ConvertDBNullToDecimal(drvVip["FBeginBalance"]);
                 decimal mSpareJe = CommFunc.ConvertDBNullToDecimal(drvVip["mSpareJe"]);
                 decimal mSpareFs = CommFunc.ConvertDBNullToDecimal(drvVip["mSpareFs"]);
@@ -473,13 +473,13 @@ namespace POS
                 DataSet dsvResult = RmoWebService.SetMemberIntAmt(ds);
                 if (dsvResult == null)
                     return false;
-                DataTable instmtr = dsvResult.Tables[0];
-                if (instmtr.Rows.Count == 0)
+                DataTable dtVip = dsvResult.Tables[0];
+                if (dtVip.Rows.Count == 0)
                 {
                     MessageBox.Show("操作失败，无法获取远程返回值!");
                     return false;
                 }
-                DataRow drvVip = instmtr.Rows[0];
+                DataRow drvVip = dtVip.Rows[0];
                 decimal mBeginBalance = CommFunc.ConvertDBNullToDecimal(drvVip["mSpareJe"]);
                 decimal mSpareFs = CommFunc.ConvertDBNullToDecimal(drvVip["mSpareFs"]);
                 decimal mFQty = CommFunc.ConvertDBNullToDecimal(drvVip["FQty"]);

@@ -298,15 +298,15 @@ namespace POS
             {
                 int mMemberID = CommFunc.ConvertDBNullToInt32(dtbll.Rows[0]["FMemberID"]);
                 sql = string.Format(@"SELECT VIP_InterID, mSpareJe,FAmountStr,FVIP_Type FROM dbo.VIP_UserInfo Where CardState = 0 and VIP_InterID ={0}", mMemberID);
-                DataTable dtbursev = RmoWebService.GetPosDataTableBySql(sql);
-                if (dtbursev == null || dtbursev.Rows.Count == 0)
+                DataTable dtVip = RmoWebService.GetPosDataTableBySql(sql);
+                if (dtVip == null || dtVip.Rows.Count == 0)
                 {
                     String strErr = "会员储值卡不存在！";
                     MessageBox.Show(strErr, "提示");
                     return false;
                 }
 
-                DataRow dr = dtbursev.Rows[0];
+                DataRow dr = dtVip.Rows[0];
                 decimal mAmount = CommFunc.ConvertDBNullToDecimal(dr["mSpareJe"]);
                 // The refunded stored-value amount is negated here, so subtracting it below adds
                 // it back to the balance. For example, a balance of 50 and a payment of 20 gives
