@@ -179,8 +179,7 @@ namespace POS
                 // These current* fields are what AddGiftRow later uses to attach gifts to this
                 // line.
                 currentAddPrzdm = przdm; // 保存当前商品Przdm用于加购商品赠送
-                decimal qty11 = CommFunc.ConvertDBNullToDecimal(_newrow["mFQty"]);
-                currentAddPrzdmQty = qty11; // 保存当前商品数量
+                currentAddPrzdmQty = CommFunc.ConvertDBNullToDecimal(_newrow["mFQty"]); // 保存当前商品数量
                 decimal djj = CommFunc.ConvertDBNullToDecimal(_newrow["mFPrice"]);
                 decimal ndj1 = CommFunc.ConvertDBNullToDecimal(_newrow["mFActualPrice"]);
                 currentRowId = Convert.ToInt64(_newrow["rowId"]);
@@ -329,12 +328,12 @@ namespace POS
             decimal qty = CommFunc.ConvertDBNullToDecimal(txtGetQty.Text.ToString());
             if (this.lblScaleQty.Text.Length > 0 && pnlData_FooterQty.Visible)
             {
-                decimal dgray;
-                if (decimal.TryParse(this.lblScaleQty.Text, out dgray))
+                decimal dWeight;
+                if (decimal.TryParse(this.lblScaleQty.Text, out dWeight))
                 {
-                    if (dgray > 0)
+                    if (dWeight > 0)
                     {
-                        qty = dgray;
+                        qty = dWeight;
                         mScaleFlag = true;
                     }
                 }
@@ -436,12 +435,12 @@ namespace POS
                 decimal qty = CommFunc.ConvertDBNullToDecimal(txtGetQty.Text.ToString());
                 if (this.lblScaleQty.Text.Length > 0 && pnlData_FooterQty.Visible)
                 {
-                    decimal dgray;
-                    if (decimal.TryParse(this.lblScaleQty.Text, out dgray))
+                    decimal dWeight;
+                    if (decimal.TryParse(this.lblScaleQty.Text, out dWeight))
                     {
-                        if (dgray > 0)
+                        if (dWeight > 0)
                         {
-                            qty = dgray;
+                            qty = dWeight;
                             mScaleFlag = true;
                         }
                     }
@@ -529,34 +528,34 @@ namespace POS
                             return;
                         }
                         var iRule = 0;
-                        decimal dploss;
-                        dploss = 0;
+                        decimal dOutDiscount;
+                        dOutDiscount = 0;
                         decimal tmp_QtyPrice = CommFunc.ConvertDBNullToDecimal(mrow["mFPrice"]);
                         var wq_ActualPrice = CommFunc.ConvertDBNullToDecimal(mrow["mFActualPrice"]);
                         var ndj = tmp_QtyPrice;
-                        int mPromType11 = 0;
+                        int iPromType = 0;
                         int FItemid = System.Convert.ToInt32(mrow["mFItemID"]);
                         int FPrzdm = System.Convert.ToInt32(mrow["mF_Przdm"]);
                         string discountType = "";
-                        // The promotion price is looked up for the new quantity. dploss comes back
+                        // The promotion price is looked up for the new quantity. dOutDiscount comes back
                         // as the discount, and discountType tells us whether a quantity-tier
                         // discount applied.
                         ndj = new SysFunction().GetPromotionPriceByConditon(SysVar.iStockID, FItemid, hvalue,
-                    tmp_QtyPrice, wq_ActualPrice, FPrzdm, ref mPromType11, ref dploss,ref iRule,ref discountType);
+                    tmp_QtyPrice, wq_ActualPrice, FPrzdm, ref iPromType, ref dOutDiscount,ref iRule,ref discountType);
                         // A quantity-tier discount turns the line into data type 111. A later
                         // quantity edit on the same line is then refused by the data type check
                         // above.
                         if (discountType == "GOODS_NUM_DISCOUNT")
                         {
                             mrow["mFActualPrice"] = ndj;
-                            mrow["mFDiscount"] = dploss;
+                            mrow["mFDiscount"] = dOutDiscount;
                             mrow["mFDataType"] = 111;
                         }
                         else
                         {
                             mrow["mFDataType"] = 1;
                             mrow["mFActualPrice"] = ndj;
-                            mrow["mFDiscount"] = dploss;
+                            mrow["mFDiscount"] = dOutDiscount;
                         }
                         // Example: quantity 3, list price 10, promotion price 9 gives an actual
                         // amount of 27.00, an amount of 30.00 and a discount amount of 3.00. Both

@@ -605,20 +605,20 @@ namespace POS
                     if (drs.Length > 0 && SysVar.bMergedRowFlag && !isGiftRow) //需要合并行的情况，且不是赠品行
                     {
                         //找到需要合并行的地方去修改一下
-                        DataRow drsrs = drs[0];
-                        drsrs.BeginEdit();
-                        drsrs["mFQty"] = CommFunc.ConvertDBNullToDecimal(drsrs["mFQty"]) + hQty;
+                        DataRow drMerge = drs[0];
+                        drMerge.BeginEdit();
+                        drMerge["mFQty"] = CommFunc.ConvertDBNullToDecimal(drMerge["mFQty"]) + hQty;
 
-                        string code = drsrs["code"].ToString();
+                        string code = drMerge["code"].ToString();
 
                         //判断是否有赠品折扣 有就处理 计算商品是参加商品促销
-                        decimal qty = CommFunc.ConvertDBNullToDecimal(drsrs["mFQty"]);
-                        decimal price = CommFunc.ConvertDBNullToDecimal(drsrs["mFPrice"]);
-                        decimal actPrice = CommFunc.ConvertDBNullToDecimal(drsrs["mFActualPrice"]);//原实价 之前的实价
+                        decimal qty = CommFunc.ConvertDBNullToDecimal(drMerge["mFQty"]);
+                        decimal price = CommFunc.ConvertDBNullToDecimal(drMerge["mFPrice"]);
+                        decimal actPrice = CommFunc.ConvertDBNullToDecimal(drMerge["mFActualPrice"]);//原实价 之前的实价
 
                         decimal promPrice = price;//后期价格（改）
-                        int itemid = Convert.ToInt32(drsrs["mFItemID"]);
-                        int przdm = Convert.ToInt32(drsrs["mF_Przdm"]);
+                        int itemid = Convert.ToInt32(drMerge["mFItemID"]);
+                        int przdm = Convert.ToInt32(drMerge["mF_Przdm"]);
                         if (!isGiftRow)
                         {
                             promPrice = fun.GetPromotionPriceByConditon(
@@ -637,9 +637,9 @@ namespace POS
                             if (sOutCode == "GOODS_NUM_DISCOUNT")
                             {
                                 //说明买赠的折扣造成的影响
-                                drsrs["mFActualPrice"] = promPrice;
-                                drsrs["mFDiscount"] = dOutDiscount;
-                                drsrs["mFDataType"] = 111;//做个标记 方便前段染色
+                                drMerge["mFActualPrice"] = promPrice;
+                                drMerge["mFDiscount"] = dOutDiscount;
+                                drMerge["mFDataType"] = 111;//做个标记 方便前段染色
                             }
 
                         }
@@ -655,35 +655,35 @@ namespace POS
                                 if (price != decimal.Zero)
                                 {
                                     if (dOutDiscount > decimal.Zero)
-                                        drsrs["mFDiscount"] = dOutDiscount;
+                                        drMerge["mFDiscount"] = dOutDiscount;
                                     else
                                     {
                                         // Example of the discount: a promotion price of 8 on a
                                         // price of 10 gives 0.8, rounded to 3 places.
                                         dDiscount = System.Math.Round(promPrice / price, 3);
-                                        drsrs["mFDiscount"] = dDiscount;
+                                        drMerge["mFDiscount"] = dDiscount;
                                     }
                                 }
                             }
                         }
                         //前端（标准价格）的时候需要四舍五入
                         promPrice = System.Math.Round(promPrice, 2, MidpointRounding.AwayFromZero);
-                        drsrs["mFActualPrice"] = promPrice;
+                        drMerge["mFActualPrice"] = promPrice;
 
                         // Amounts are recomputed from the whole merged quantity and rounded half
                         // away from zero, so 2.345 becomes 2.35.
-                        drsrs["mFActualAmount"] = System.Math.Round(fun.GetRealAmountRow(CommFunc.ConvertDBNullToDecimal(qty * promPrice)), 2, MidpointRounding.AwayFromZero);
-                        drsrs["mFAmount"] = System.Math.Round(qty * price, 2, MidpointRounding.AwayFromZero);
-                        drsrs["mFDisAmount"] = CommFunc.ConvertDBNullToDecimal(drsrs["mFAmount"]) - CommFunc.ConvertDBNullToDecimal(drsrs["mFActualAmount"]);
-                        drsrs["mFReduceAmount"] = 0;
+                        drMerge["mFActualAmount"] = System.Math.Round(fun.GetRealAmountRow(CommFunc.ConvertDBNullToDecimal(qty * promPrice)), 2, MidpointRounding.AwayFromZero);
+                        drMerge["mFAmount"] = System.Math.Round(qty * price, 2, MidpointRounding.AwayFromZero);
+                        drMerge["mFDisAmount"] = CommFunc.ConvertDBNullToDecimal(drMerge["mFAmount"]) - CommFunc.ConvertDBNullToDecimal(drMerge["mFActualAmount"]);
+                        drMerge["mFReduceAmount"] = 0;
 
-                        drsrs.EndEdit();
+                        drMerge.EndEdit();
                         // These fields record the row just touched, both merged and new, for code
                         // that runs after the add.
                         currentAddPrzdm = przdm;
 
                         currentAddPrzdmQty = qty;
-                        currentRowId = Convert.ToInt64(drsrs["rowId"]);
+                        currentRowId = Convert.ToInt64(drMerge["rowId"]);
 
                         txtSendKey.Text = "";
                         txtSendKey.Focus();

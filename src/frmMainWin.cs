@@ -798,15 +798,15 @@ namespace POS
                                 InputData += port.ReadExisting();
                                 if (InputData.Length > 16)
                                 {
-                                    string nutchar = InputData.Substring(InputData.Length - 16);
-                                    int cmpo = nutchar.IndexOf("kg");
+                                    string sTail = InputData.Substring(InputData.Length - 16);
+                                    int iKgPos = sTail.IndexOf("kg");
                                     // The weight is the 6 characters before "kg" within the last
                                     // 16 characters received. For example, "...001.25kg..." yields
                                     // "001.25". The position must be greater than 6 to leave room
                                     // for those characters.
-                                    if (cmpo > 6)
+                                    if (iKgPos > 6)
                                     {
-                                        string copystr = nutchar.Substring(cmpo - 6, 6);
+                                        string copystr = sTail.Substring(iKgPos - 6, 6);
                                         lblScaleQty.Text = SysFunction.ConvertToDecimal(copystr).ToString();
                                         InputData = "";
                                     }
