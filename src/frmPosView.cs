@@ -961,10 +961,9 @@ namespace POS
             string szSql_ = String.Format(@"SELECT KInterID,FSourceInterID,PRealAmount FROM Pr_PosK where FSourceInterID ={0}",PosInterId);
             DataTable dt_ = DataHelperLocal.GetDataTable(szSql_);
             int iCount = dt_.Rows.Count;
-            // The name reads as "already refunded", but the value is the original receipt's paid
-            // total, which is the starting point for the remaining amount.
-            decimal dbHasRefundAmount = Convert.ToDecimal(_currentSelectedRow.Cells["PRealAmount"].Value.ToString().Trim());
-            decimal dbRemainingRefundAmount = dbHasRefundAmount;
+            // The original receipt's paid total is the starting point for the remaining amount.
+            decimal dbPaidAmount = Convert.ToDecimal(_currentSelectedRow.Cells["PRealAmount"].Value.ToString().Trim());
+            decimal dbRemainingRefundAmount = dbPaidAmount;
             // Receipt numbering: with no earlier return, "A100" becomes "A100Rt". With one earlier
             // return it becomes "A100Rt1", with two "A100Rt2", so each return keeps a distinct
             // number.
@@ -985,7 +984,7 @@ namespace POS
                 // Return receipts store PRealAmount as a negative, so adding them reduces the
                 // remainder. Example: paid 100, one earlier return of -30, so 100 + (-30) leaves
                 // 70 refundable.
-                dbRemainingRefundAmount = dbHasRefundAmount + dbReAmount;
+                dbRemainingRefundAmount = dbPaidAmount + dbReAmount;
                 szNewBillNo = szBillNo + "Rt" + iCount.ToString();
             }
             string szBillTime = _currentSelectedRow.Cells["PPOSTime"].Value.ToString().Trim();
