@@ -136,7 +136,7 @@ namespace POS
 
         private void frmGetRight_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 SendKeys.Send("{tab}");
             }
@@ -146,10 +146,10 @@ namespace POS
         {
             switch (e.KeyValue)
             {
-                case 13:
+                case (int)Keys.Enter:
                     this.DoOK();
                     break;
-                case 27:
+                case (int)Keys.Escape:
                     this.Close();
                     break;
             }
@@ -164,10 +164,10 @@ namespace POS
         {
             switch (e.KeyValue)
             {
-                case 13:
+                case (int)Keys.Enter:
                     this.DoOK();
                     break;
-                case 27:
+                case (int)Keys.Escape:
                     this.Close();
                     break;
             }

@@ -490,19 +490,19 @@ namespace POS
             TRLYResp TRLY = TRLYService.GetPosClass(SysVar.iClassBillNo);
             if(TRLY.code == 0)
             {
-                CoreCmsPosClass kk = JsonConvert.DeserializeObject<CoreCmsPosClass>(JsonConvert.SerializeObject(TRLY.data));
-                if(kk.ncStatus == 1)
+                CoreCmsPosClass posClass = JsonConvert.DeserializeObject<CoreCmsPosClass>(JsonConvert.SerializeObject(TRLY.data));
+                if(posClass.ncStatus == 1)
                 {
                     MessageBox.Show("服务端NC交班中,请稍等登录");
                     return false;
                 }
-                else if (kk.ncStatus == 2)
+                else if (posClass.ncStatus == 2)
                 {
                     strSQL = "select sum(PRealAmount) from pr_posK where mClassID="+ SysVar.iClassID.ToString();
                     decimal clsorderamount =Convert.ToDecimal(DataHelperLocal.GetValue(strSQL)==DBNull.Value?0: DataHelperLocal.GetValue(strSQL));
-                    if (kk.classOrderAmount != clsorderamount)
+                    if (posClass.classOrderAmount != clsorderamount)
                     {
-                        MessageBox.Show(string.Format("服务端订单金额{0}与收银端金额{1}不一致，【{2}】", kk.classOrderAmount, clsorderamount, kk.invoiceNo));
+                        MessageBox.Show(string.Format("服务端订单金额{0}与收银端金额{1}不一致，【{2}】", posClass.classOrderAmount, clsorderamount, posClass.invoiceNo));
                         return false;
                     }
                     strSQL = "Update Pr_PosClass set FBillCount = b.FBillCount FROM dbo.Pr_PosClass AS a INNER JOIN\r\n" +
@@ -511,7 +511,7 @@ namespace POS
                   "                              WHERE (ISNULL(a.FOffWorkFlag, 0) = 0) AND (a.FHeaQ_InterID > 0)";
                     DataHelperLocal.ExecuteSQL(strSQL);
                     strSQL = "Update Pr_PosClass set FBillcode = '{0}',FStepsFlag01 = 1 where KInterID = {1}";
-                    strSQL = string.Format(strSQL,kk.invoiceNo, SysVar.iClassID);
+                    strSQL = string.Format(strSQL,posClass.invoiceNo, SysVar.iClassID);
                     DataHelperLocal.ExecuteSQL(strSQL);
                     SysClass sysc = new SysClass();
                     sysc.setPosClassBillCount(SysVar.iClassID);
@@ -524,7 +524,7 @@ namespace POS
                     string resu = DataHelperLocal.ExecuteSQL(strSQL);
                     return showClassBegin();
                 }
-                else if(kk.ncStatus == 3)
+                else if(posClass.ncStatus == 3)
                 {
                     SysVar.hasPushToNc = 1;
                 }
@@ -599,7 +599,7 @@ namespace POS
 
         private void textBox2_KeyDown(object sender, KeyEventArgs e)
         {
-            if(e.KeyValue == 38)
+            if(e.KeyValue == (int)Keys.Up)
             {
                 textBox1.Focus();
             }
@@ -607,7 +607,7 @@ namespace POS
 
         private void textBox1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 40)
+            if (e.KeyValue == (int)Keys.Down)
             {
                 textBox2.Focus();
             }
@@ -716,15 +716,15 @@ namespace POS
 
         private void frmLogin_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 27)
+            if (e.KeyValue == (int)Keys.Escape)
             {
                 this.Close();
             }
-            else if (e.KeyValue == 123 || e.KeyValue ==120)
+            else if (e.KeyValue == (int)Keys.F12 || e.KeyValue == (int)Keys.F9)
             {
                 lbl_Register_Click(null, null);
             }
-            if (e.KeyValue == 119)//F8
+            if (e.KeyValue == (int)Keys.F8)//F8
             {
                 tsm_NetState_Click(null, null);
             }
