@@ -755,7 +755,7 @@ namespace POS
         {
             switch (e.KeyValue)
             {
-                case 27://Esc退出
+                case (int)Keys.Escape://Esc退出
                     this.Close();
                     break;
                 case (char)Keys.Enter:

@@ -861,12 +861,12 @@ namespace POS
         {
             switch (e.KeyValue)
             {
-                case 27: //Esc
+                case (int)Keys.Escape: //Esc
                     Close();
                     break;
 
                 // The first Enter only loads the receipt. Later presses carry out the reversal.
-                case 13:
+                case (int)Keys.Enter:
                     if (dtList_mp == null)
                     {
                         LoadData(txtSendKey.Text);

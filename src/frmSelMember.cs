@@ -81,12 +81,12 @@ namespace POS
         {
             switch (e.KeyValue)
             {
-                case 13:   //回车
+                case (int)Keys.Enter:   //回车
                     {
                         DoOK();
                         break;
                     }
-                case 118:    //F7
+                case (int)Keys.F7:    //F7
                     {
                         break;
                     }
@@ -177,56 +177,56 @@ namespace POS
         {
             switch (e.KeyValue)
             {
-                case 27://ESC 
+                case (int)Keys.Escape://ESC 
                     this.Close();
                     break;
-                case 34://PageDown 
+                case (int)Keys.PageDown://PageDown 
                     break;
-                case 112://F1
+                case (int)Keys.F1://F1
                     {
                        
                         break;
                     }
-                case 113://F2
+                case (int)Keys.F2://F2
                     break;
 
-                case 114://F3 
+                case (int)Keys.F3://F3 
                     break;
 
-                case 115://F4
+                case (int)Keys.F4://F4
                     {
                         btnChangePsd_Click(null, null);
                         break;
                     }
-                case 116:    //F5
+                case (int)Keys.F5:    //F5
                     break;
 
-                case 117:    //F6
+                case (int)Keys.F6:    //F6
                     {
                         btnSetCancel_Click(null, null);
                         break;
                     }
-                case 118:  //F7
+                case (int)Keys.F7:  //F7
                     {
                         btnGetVipCard_Click(null, null);
                         break;
                     }
-                case 119:    //F8
+                case (int)Keys.F8:    //F8
                     break;
-                case 120:   //F9
+                case (int)Keys.F9:   //F9
                     break;
 
-                case 121: //F10
+                case (int)Keys.F10: //F10
                     {
                         btnPrin_Click(null, null);
                         break;
                     }
-                case 122://F11 
+                case (int)Keys.F11://F11 
                     {
                         btnSave_Click(null, null);
                         break;
                     }
-                case 123://F12
+                case (int)Keys.F12://F12
                     break;
             }
         }
@@ -296,7 +296,7 @@ namespace POS
 
         private void txtSpareFsIn_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
                
             }
@@ -304,7 +304,7 @@ namespace POS
 
         private void txtSetRealAmt_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyValue == (int)Keys.Enter)
             {
             }
         }
@@ -317,7 +317,7 @@ namespace POS
         {
             if ((e.KeyChar < '0' || e.KeyChar > '9'))
                 e.Handled = true;
-            if (e.KeyChar == 8 || Convert.ToInt32(e.KeyChar) == 46)
+            if (e.KeyChar == (char)Keys.Back || Convert.ToInt32(e.KeyChar) == 46)
             {
                 e.Handled = false;
             }
