@@ -402,7 +402,7 @@ namespace POS
                 txtSendKey.Text = txtSendKey.Text.Trim();
                 txtSendKey.Focus();
                 txtSendKey.SelectionStart = 5000;
-                if (e.KeyChar == 13)
+                if (e.KeyChar == (char)Keys.Enter)
                 {
                     if (txtSendKey.Text.Trim() == "")
                     {
